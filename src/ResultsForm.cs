@@ -121,7 +121,7 @@ public sealed class ResultsForm : BaseForm
         InitializeComponent();
         PerformLayout();
 
-        anh = pathText;
+        PanelKey = pathText;
         viewMode = kind;
 
         rescanButton.Visible = secondaryActionButton.Visible = (kind == 1);
@@ -200,13 +200,13 @@ public sealed class ResultsForm : BaseForm
 
         if (setState)
         {
-            if (!aoh() & !aok())
+            if (!IsPaneVisible() & !IsPaneOpen())
             {
                 suppressItemEvents = true;
-                aoh(isSet = true);
+                SetPaneVisible(isSet = true);
                 suppressItemEvents = false;
             }
-            aom();
+            ActivatePane();
         }
 
         return isSet;
@@ -214,17 +214,17 @@ public sealed class ResultsForm : BaseForm
 
     public bool TryFocusList(bool setState)
     {
-        if (aok() & setState)
+        if (IsPaneOpen() & setState)
         {
-            if (aoh())
+            if (IsPaneVisible())
             {
-                if (ftt().TopLevelControl is eSIMILAR.eSIMILAR)
+                if (GetHostControl().TopLevelControl is eSIMILAR.eSIMILAR)
                 {
                     if (Focused) return true;
                 }
-                else ftt().Focus();
+                else GetHostControl().Focus();
             }
-            else aom();
+            else ActivatePane();
         }
 
         return false;
@@ -232,7 +232,7 @@ public sealed class ResultsForm : BaseForm
 
     public void CollapseIfActive(bool setState)
     {
-        if (setState && aoh()) aom();
+        if (setState && IsPaneVisible()) ActivatePane();
     }
 
     public void SortByColumn(ListView items, int clm, bool toggling)
@@ -314,7 +314,7 @@ public sealed class ResultsForm : BaseForm
             if (viewMode == 1) rescanButton.Enabled = itemList.Items.Count != 0;
         }
 
-        Text = fts() +
+        Text = GetText() +
                StringTable.aij(272737905) +
                itemList.Items.Count + StringTable.aij(272691998)
                ;
@@ -363,7 +363,7 @@ public sealed class ResultsForm : BaseForm
         if (isForce || currentNode != cFile)
         {
             ClearItems();
-            Text = fts();
+            Text = GetText();
 
             if (cFile.Category == 256)
             {
@@ -1445,10 +1445,10 @@ public sealed class ResultsForm : BaseForm
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
         this.ClientSize = new System.Drawing.Size(714, 261);
         this.Controls.Add(this.mainPanel);
-        this.aoa(ViewMode.Panel);
+        this.SetViewMode(ViewMode.Panel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
-        this.aog(true);
-        this.aoh(true);
+        this.SetHideOnClose(true);
+        this.SetPaneVisible(true);
         this.Name = StringTable.aij(272718228);
         this.Text = StringTable.aij(272718228);
         this.Activated += new System.EventHandler(this.OnActivatedFocus);

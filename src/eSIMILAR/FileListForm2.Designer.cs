@@ -456,7 +456,7 @@ public sealed class FileListForm2 : BaseForm
     {
         this.InitializeComponent();
         this.PerformLayout();
-        this.anh = caption;
+        this.PanelKey = caption;
         ColumnSorter sorter = new ColumnSorter(true, 0, SortOrder.Ascending, ColumnSorter.ColumnKind.Text);
         sorter.dvn(new ColumnSorter.ColumnKind[] {
                         ColumnSorter.ColumnKind.Text,
@@ -663,24 +663,24 @@ public sealed class FileListForm2 : BaseForm
         bool shown = false;
         if (show)
         {
-            if (!this.aoh() & !this.aok())
+            if (!this.IsPaneVisible() & !this.IsPaneOpen())
             {
                 this.SuppressEvents = true;
-                this.aoh(shown = true);
+                this.SetPaneVisible(shown = true);
                 this.SuppressEvents = false;
             }
-            this.aom();
+            this.ActivatePane();
         }
         return shown;
     }
 
     public bool TryFocusList(bool focus)
     {
-        if (this.aok() & focus)
+        if (this.IsPaneOpen() & focus)
         {
-            if (this.aoh())
+            if (this.IsPaneVisible())
             {
-                if (this.ftt().TopLevelControl is eSIMILAR.eSIMILAR)
+                if (this.GetHostControl().TopLevelControl is eSIMILAR.eSIMILAR)
                 {
                     if (this.Focused)
                     {
@@ -689,12 +689,12 @@ public sealed class FileListForm2 : BaseForm
                 }
                 else
                 {
-                    this.ftt().Focus();
+                    this.GetHostControl().Focus();
                 }
             }
             else
             {
-                this.aom();
+                this.ActivatePane();
             }
         }
         return false;
@@ -702,9 +702,9 @@ public sealed class FileListForm2 : BaseForm
 
     public void CloseIfShown(bool close)
     {
-        if (close && this.aoh())
+        if (close && this.IsPaneVisible())
         {
-            this.aom();
+            this.ActivatePane();
         }
     }
 
@@ -5177,13 +5177,13 @@ public sealed class FileListForm2 : BaseForm
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
         this.ClientSize = new System.Drawing.Size(741, 261);
         this.Controls.Add(this.MainPanel);
-        this.aoa(ViewMode.Docked);
+        this.SetViewMode(ViewMode.Docked);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
-        this.aog(true);
+        this.SetHideOnClose(true);
         this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.aij(272681779))));
-        this.aoh(true);
+        this.SetPaneVisible(true);
         this.Name = StringTable.aij(272737845);
-        this.aoa(StringTable.aij(272746131));
+        this.SetTabText(StringTable.aij(272746131));
         this.Text = StringTable.aij(272746131);
         this.Activated += new System.EventHandler(this.OnActivated);
         this.Load += new System.EventHandler(this.FormLoaded);

@@ -92,7 +92,7 @@ namespace eSIMILAR
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
             this.SetHideOnClose(true);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.SetPanelVisible(true);
+            this.SetPaneVisible(true);
             this.Name = "uCatalog";
             this.SetTabText("TreeView");
             this.Text = "TreeView";

@@ -48,20 +48,20 @@ namespace eSIMILAR
         {
             if (active == true)
             {
-                if (this.IsPanelVisible() == false && this.IsPanelOpen() == false)
-                    this.SetPanelVisible(true);
+                if (this.IsPaneVisible() == false && this.IsPaneOpen() == false)
+                    this.SetPaneVisible(true);
 
-                this.ActivatePanel();
+                this.ActivatePane();
             }
         }
 
         public bool TryFocusTopLevel(bool active)
         {
-            if (this.IsPanelOpen() == true && active == true)
+            if (this.IsPaneOpen() == true && active == true)
             {
-                if (this.IsPanelVisible() == true)
+                if (this.IsPaneVisible() == true)
                 {
-                    if (this.HostPanel().TopLevelControl is eSIMILAR)
+                    if (this.GetHostControl().TopLevelControl is eSIMILAR)
                     {
                         if (this.Focused == true)
                         {
@@ -70,12 +70,12 @@ namespace eSIMILAR
                     }
                     else
                     {
-                        this.HostPanel().Focus();
+                        this.GetHostControl().Focus();
                     }
                 }
                 else
                 {
-                    this.ActivatePanel();
+                    this.ActivatePane();
                 }
             }
             return false;
@@ -83,8 +83,8 @@ namespace eSIMILAR
 
         public void DeactivateIfActive(bool active)
         {
-            if (active == true && this.IsPanelVisible() == true)
-                this.ActivatePanel();
+            if (active == true && this.IsPaneVisible() == true)
+                this.ActivatePane();
         }
 
         void itemTree_AfterSelect(object sender, TreeViewEventArgs e)

@@ -49,7 +49,7 @@ public sealed class FileListForm : BaseForm
         InitializeComponent();
         PerformLayout();
 
-        formName = key;
+        PanelKey = key;
         ColumnSorter columnSorter = new ColumnSorter();
         columnSorter.SetColumnKinds(new ColumnSorter.ColumnKind[]
         {
@@ -102,7 +102,7 @@ public sealed class FileListForm : BaseForm
     {
         if (forced)
         {
-            if (!GetPaneVisible() & !IsPaneOpen())
+            if (!IsPaneVisible() & !IsPaneOpen())
             {
                 SetPaneVisible(true);
             }
@@ -114,7 +114,7 @@ public sealed class FileListForm : BaseForm
     {
         if (IsPaneOpen() & shown)
         {
-            if (GetPaneVisible())
+            if (IsPaneVisible())
             {
                 if (GetHostControl().TopLevelControl is eSIMILAR.eSIMILAR)
                 {
@@ -138,7 +138,7 @@ public sealed class FileListForm : BaseForm
 
     public void HideIfActive(bool shown)
     {
-        if (shown && GetPaneVisible())
+        if (shown && IsPaneVisible())
         {
             ActivatePane();
         }
@@ -810,7 +810,7 @@ public sealed class FileListForm : BaseForm
         Icon = (Icon)resources.GetObject(StringTable.Get(272681779));
         SetPaneVisible(true);
         this.Name = StringTable.Get(272750640);
-        SetTitle(StringTable.Get(272750627));
+        SetTabText(StringTable.Get(272750627));
         this.Text = StringTable.Get(272750627);
         WindowState = FormWindowState.Minimized;
         Activated += new EventHandler(OnActivated);

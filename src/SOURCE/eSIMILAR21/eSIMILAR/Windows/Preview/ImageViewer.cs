@@ -16,7 +16,7 @@ public sealed class ImageViewer : BaseForm
         this.InitializeComponent();
         this.PerformLayout();
 
-        this.anh = name;
+        this.PanelKey = name;
 
         toolStrip.Renderer = new ToolStripProfessionalRenderer() {
             RoundedEdges = false
@@ -97,30 +97,30 @@ public sealed class ImageViewer : BaseForm
 
     public void ShowOrFitImage(bool activate)
     {
-        if (!this.aoh() && !this.aok()) {
-            this.aoh(true);
+        if (!this.IsPaneVisible() && !this.IsPaneOpen()) {
+            this.SetPaneVisible(true);
         }
 
         if (activate) {
-            this.aom();
+            this.ActivatePane();
         }
     }
 
     public bool TryFocusViewer(bool focus)
     {
-        if (this.aok() & focus) {
-            if (this.aoh()) {
-                if (this.ftt()
+        if (this.IsPaneOpen() & focus) {
+            if (this.IsPaneVisible()) {
+                if (this.GetHostControl()
                         .TopLevelControl is eSIMILAR.eSIMILAR) {
                     if (this.Focused) {
                         return true;
                     }
                 } else {
-                    this.ftt()
+                    this.GetHostControl()
                         .Focus();
                 }
             } else {
-                this.aom();
+                this.ActivatePane();
             }
         }
 
@@ -129,7 +129,7 @@ public sealed class ImageViewer : BaseForm
 
     public void UpdateTitle()
     {
-        this.windowTitle = this.fts() + StringTable.aij(272689259);
+        this.windowTitle = this.GetText() + StringTable.aij(272689259);
         if (this.imageBox.Image != null) {
             if (this.HasImage) {
                 this.windowTitle = this.windowTitle + StringTable.aij(272692206) + this.ImageWidth.ToString() + StringTable.aij(272670314) +
@@ -1034,14 +1034,14 @@ public sealed class ImageViewer : BaseForm
         this.ClientSize                   = new Size(295, 255);
         this.Controls.Add(this.toolStrip);
         this.Controls.Add(this.viewPanel);
-        this.aoa(ViewMode.Preview);
+        this.SetViewMode(ViewMode.Preview);
         this.FormBorderStyle              = FormBorderStyle.Sizable;
-        this.aog(true);
+        this.SetHideOnClose(true);
         this.Icon                         =
             ((Icon)(resources.GetObject(StringTable.aij(272681779))));
-        this.aoh(true);
+        this.SetPaneVisible(true);
         this.Name                         = StringTable.aij(272731212);
-        this.aoa(StringTable.aij(272731234));
+        this.SetTabText(StringTable.aij(272731234));
         this.Text                         = StringTable.aij(272731234);
         this.Activated += this.ImageViewer_Activated;
         this.Deactivate += this.ImageViewer_Deactivate;
