@@ -133,18 +133,18 @@ public sealed class ResultsForm : BaseForm
         }
 
         sorter = new ColumnSorter(true, 0, SortOrder.Ascending, ColumnSorter.ColumnKind.Text);
-        sorter.dvn(new ColumnSorter.ColumnKind[]
+        sorter.SetColumnKinds(new ColumnSorter.ColumnKind[]
         {
-            ColumnSorter.ColumnKind.Text, ColumnSorter.ColumnKind.Depth, ColumnSorter.ColumnKind.Text,
-            ColumnSorter.ColumnKind.Numeric, ColumnSorter.ColumnKind.Text, ColumnSorter.ColumnKind.Attributes,
-            ColumnSorter.ColumnKind.Attributes, ColumnSorter.ColumnKind.Text, ColumnSorter.ColumnKind.Text
+            ColumnSorter.ColumnKind.Text, ColumnSorter.ColumnKind.Similarity, ColumnSorter.ColumnKind.Text,
+            ColumnSorter.ColumnKind.Number, ColumnSorter.ColumnKind.Text, ColumnSorter.ColumnKind.Date,
+            ColumnSorter.ColumnKind.Date, ColumnSorter.ColumnKind.Text, ColumnSorter.ColumnKind.Text
         });
 
         itemList.ListViewItemSorter = sorter;
 
         itemList.TileSize = new Size(506, 118);
-        sorter.dvn(1);
-        sorter.dvn(SortOrder.Ascending);
+        sorter.ToggleColumn(1);
+        sorter.SetOrder(SortOrder.Ascending);
 
         itemList.Sort();
 
@@ -165,12 +165,12 @@ public sealed class ResultsForm : BaseForm
     {
         ApplyFont();
 
-        sorter.dvn(1);
-        sorter.dvn(SortOrder.Descending);
+        sorter.ToggleColumn(1);
+        sorter.SetOrder(SortOrder.Descending);
         itemList.Sort();
 
         itemList.ContextMenuStrip = eSIMILAR.eSIMILAR.Instance.ContextMenu02;
-        itemList.SmallImageList = eSIMILAR.eSIMILAR.Instance.IconViewButton.Checked ? eSIMILAR.eSIMILAR.LargeIcons.pa() : eSIMILAR.eSIMILAR.SmallIcons.pa();
+        itemList.SmallImageList = eSIMILAR.eSIMILAR.Instance.IconViewButton.Checked ? eSIMILAR.eSIMILAR.LargeIcons.GetImageList() : eSIMILAR.eSIMILAR.SmallIcons.GetImageList();
 
         // set column positions
         NameHeader.Tag = 0;
@@ -239,8 +239,8 @@ public sealed class ResultsForm : BaseForm
     {
         items.ListViewItemSorter = sorter;
 
-        if (toggling) sorter.dvn(clm);
-        else sorter.dvo(clm);
+        if (toggling) sorter.ToggleColumn(clm);
+        else sorter.SetColumn(clm);
 
         items.Sort();
         ApplyColumnTitles(items);
@@ -258,9 +258,9 @@ public sealed class ResultsForm : BaseForm
         items.Columns[7].Text = StringTable.aij(272639276);
         items.Columns[8].Text = StringTable.aij(272682344);
 
-        items.Columns[sorter.dvj].Text =
-            ((sorter.dvk == SortOrder.Descending) ? StringTable.aij(272633318) : StringTable.aij(272633339)) +
-            items.Columns[sorter.dvj].Text;
+        items.Columns[sorter.SortColumn].Text =
+            ((sorter.Order == SortOrder.Descending) ? StringTable.aij(272633318) : StringTable.aij(272633339)) +
+            items.Columns[sorter.SortColumn].Text;
     }
 
     public void SetTooltipMaxWidth()
@@ -328,7 +328,7 @@ public sealed class ResultsForm : BaseForm
         itemList.BeginUpdate();
         foreach (ListViewItem item in itemList.Items)
         {
-            item.Selected = ((ListEntry)item.Tag).dvd.IsEncrypted;
+            item.Selected = ((ListEntry)item.Tag).Source.IsEncrypted;
         }
         itemList.EndUpdate();
 
@@ -342,7 +342,7 @@ public sealed class ResultsForm : BaseForm
         itemList.BeginUpdate();
         foreach (ListViewItem item in itemList.Items)
         {
-            item.Checked = ((ListEntry)item.Tag).dvd.IsEncrypted;
+            item.Checked = ((ListEntry)item.Tag).Source.IsEncrypted;
         }
         itemList.EndUpdate();
 
@@ -368,19 +368,19 @@ public sealed class ResultsForm : BaseForm
             if (cFile.Category == 256)
             {
                 currentNode = cFile;
-                eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode = ((FolderNode)cFile.Cookie).doz;
-                eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode.EnsureVisible();
+                eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode = ((FolderNode)cFile.Cookie).Node;
+                eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode.EnsureVisible();
             }
             else
             {
                 currentNode = selFile ?? cFile;
 
-                if (eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode != cFile.Details.doz &&
+                if (eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode != cFile.Details.Node &&
                     (eSIMILAR.eSIMILAR.FileList2.GetToggleFlags() & 1) == 0 &&
-                    eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode != cFile.Details.doz)
+                    eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode != cFile.Details.Node)
                 {
-                    eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode = cFile.Details.doz;
-                    eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode.EnsureVisible();
+                    eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode = cFile.Details.Node;
+                    eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode.EnsureVisible();
                 }
             }
 
@@ -415,7 +415,7 @@ public sealed class ResultsForm : BaseForm
                 if (cFile.Index != null)
                 {
                     EntryIndex v1 = cFile.Index;
-                    if (v1.dpn.Count > 0)
+                    if (v1.Entries.Count > 0)
                     {
                         eSIMILAR.eSIMILAR.GroupPanels[0].itemList.BeginUpdate();
 
@@ -425,7 +425,7 @@ public sealed class ResultsForm : BaseForm
 
                         int itemNum = 0;
                         eventPumpInterval = 197;
-                        foreach (FileEntry3 childFile in v1.dpn.Keys)
+                        foreach (FileEntry3 childFile in v1.Entries.Keys)
                         {
                             if ((processedCount++ % eventPumpInterval) == 0) Application.DoEvents();
                             try
@@ -465,12 +465,12 @@ public sealed class ResultsForm : BaseForm
                                         }
                                         eSIMILAR.eSIMILAR.GroupPanels[0].itemList.Items.Add(temp);
 
-                                        if (((ListEntry)temp.Tag).dvd == selFile)
+                                        if (((ListEntry)temp.Tag).Source == selFile)
                                         {
                                             // for nodes
-                                            if ((((ListEntry)temp.Tag).dvd.Category & 256) != 0)
-                                                eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode = ((FolderNode)((ListEntry)temp.Tag).dvd.Cookie).dpa;
-                                            else eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode = ((ListEntry)temp.Tag).dvd.Details.dpa;
+                                            if ((((ListEntry)temp.Tag).Source.Category & 256) != 0)
+                                                eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((FolderNode)((ListEntry)temp.Tag).Source.Cookie).dpa;
+                                            else eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((ListEntry)temp.Tag).Source.Details.dpa;
                                         }
                                     }
                                 }
@@ -525,19 +525,19 @@ public sealed class ResultsForm : BaseForm
 
         Cursor.Current = Cursors.WaitCursor;
 
-        if ((((ListEntry)e.Item.Tag).dvd.Flags & (0x0001 | 0x0002 | 0x0010 | 0x0020)) != 0)
+        if ((((ListEntry)e.Item.Tag).Source.Flags & (0x0001 | 0x0002 | 0x0010 | 0x0020)) != 0)
         {
-            ((ListEntry)e.Item.Tag).dvd.IsEncrypted = e.Item.Checked = false;
+            ((ListEntry)e.Item.Tag).Source.IsEncrypted = e.Item.Checked = false;
         }
         else
         {
-            if (((ListEntry)e.Item.Tag).dvd.IsEncrypted != e.Item.Checked) eSIMILAR.eSIMILAR.FolderTree.cxe = true;
+            if (((ListEntry)e.Item.Tag).Source.IsEncrypted != e.Item.Checked) eSIMILAR.eSIMILAR.FolderTree.Modified = true;
 
-            ((ListEntry)e.Item.Tag).dvd.IsEncrypted = e.Item.Checked;
+            ((ListEntry)e.Item.Tag).Source.IsEncrypted = e.Item.Checked;
 
             if (!e.Item.Selected || (itemList.SelectedIndices.Count == ++selectionCounter))
             {
-                eSIMILAR.eSIMILAR.FolderTree.gcp();
+                eSIMILAR.eSIMILAR.FolderTree.RefreshLists();
                 selectionCounter = 0;
             }
         }
@@ -582,26 +582,26 @@ public sealed class ResultsForm : BaseForm
                 if (isSingle)
                 {
                     suppressItemEvents = true;
-                    if (((ListEntry)e.Item.Tag).dvd != null)
+                    if (((ListEntry)e.Item.Tag).Source != null)
                     {
                         if (previewToggleButton.Checked)
-                            eSIMILAR.eSIMILAR.SyncPairSelection(eSIMILAR.eSIMILAR.LeftPreview.gce(), ((ListEntry)e.Item.Tag).dvc, ((ListEntry)e.Item.Tag).dvd);
+                            eSIMILAR.eSIMILAR.SyncPairSelection(eSIMILAR.eSIMILAR.LeftPreview.HasLoadedImage(), ((ListEntry)e.Item.Tag).Target, ((ListEntry)e.Item.Tag).Source);
 
                         // left bottom
-                        eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((ListEntry)e.Item.Tag).dvd.FullPath;
+                        eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((ListEntry)e.Item.Tag).Source.FullPath;
                     }
 
-                    FileEntry3 f2 = ((ListEntry)e.Item.Tag).dvd;
+                    FileEntry3 f2 = ((ListEntry)e.Item.Tag).Source;
                     if ((f2.Category & 256) != 0)
                     {
-                        eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode = ((FolderNode)f2.Cookie).dpa;
+                        eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((FolderNode)f2.Cookie).dpa;
                     }
                     else
                     {
-                        eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode = f2.Details.dpa;
+                        eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = f2.Details.dpa;
                     }
 
-                    if (eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode != null) eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode.EnsureVisible();
+                    if (eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode != null) eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode.EnsureVisible();
                     lastSelectedItem = e.Item;
                     suppressItemEvents = false;
 
@@ -609,11 +609,11 @@ public sealed class ResultsForm : BaseForm
                 }
                 else
                 {
-                    if (((ListView)sender).SelectedItems.Count == 0) eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode = null;
+                    if (((ListView)sender).SelectedItems.Count == 0) eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = null;
                     if (lastSelectedItem != null)
                     {
                         lastSelectedItem = null;
-                        eSIMILAR.eSIMILAR.RightPreview.cwa();
+                        eSIMILAR.eSIMILAR.RightPreview.ResetImage();
                     }
                 }
 
@@ -645,7 +645,7 @@ public sealed class ResultsForm : BaseForm
         var items = (ListView)sender;
         ListViewItem item;
         if ((item = items.GetItemAt(e.X, e.Y)) != null &&
-            (((ListEntry)item.Tag).dvd.Flags & (0x0001 | 0x0002 | 0x0010 | 0x0020)) == 0 &&
+            (((ListEntry)item.Tag).Source.Flags & (0x0001 | 0x0002 | 0x0010 | 0x0020)) == 0 &&
             eSIMILAR.eSIMILAR.Instance.GetViewMode() != 2)
         {
             // Do activate this item?
@@ -656,7 +656,7 @@ public sealed class ResultsForm : BaseForm
                 var hit = items.HitTest(e.X, e.Y);
 
                 hoverTip.Hide(items);
-                eSIMILAR.eSIMILAR.ToolPanel.bvm();
+                eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
 
                 if (hit.Item != null && hit.SubItem != null)
                 {
@@ -675,19 +675,19 @@ public sealed class ResultsForm : BaseForm
                         {
                             if (i == 0 && eSIMILAR.eSIMILAR.Instance.ActiveIndex != 0)
                             {
-                                if (eSIMILAR.eSIMILAR.Instance.ActiveFlag || (((ListEntry)item.Tag).dvd.Category & 2) != 0)
+                                if (eSIMILAR.eSIMILAR.Instance.ActiveFlag || (((ListEntry)item.Tag).Source.Category & 2) != 0)
                                 {
                                     var aic1 = StringTable.aij(272744288) +
-                                                ((((ListEntry)item.Tag).dvd == ((ListEntry)item.Tag).dvc) ? StringTable.aij(272740482) : StringTable.aij(272744301)) +
+                                                ((((ListEntry)item.Tag).Source == ((ListEntry)item.Tag).Target) ? StringTable.aij(272740482) : StringTable.aij(272744301)) +
                                                 StringTable.aij(272740531);
-                                    eSIMILAR.eSIMILAR.ToolPanel.bve = 5000;
-                                    if (!eSIMILAR.eSIMILAR.ToolPanel.bvl(((ListEntry)item.Tag).dvd, aic1, eSIMILAR.eSIMILAR.FileList2.BuildRowText(item, string.Empty)))
+                                    eSIMILAR.eSIMILAR.ToolPanel.displayMilliseconds = 5000;
+                                    if (!eSIMILAR.eSIMILAR.ToolPanel.ShowFor(((ListEntry)item.Tag).Source, aic1, eSIMILAR.eSIMILAR.FileList2.BuildRowText(item, string.Empty)))
                                     {
-                                        eSIMILAR.eSIMILAR.ToolPanel.bvm();
+                                        eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
                                     }
 
                                     // Show path in left bottom status
-                                    eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((ListEntry)item.Tag).dvd.FullPath.Replace(StringTable.aij(272678535), StringTable.aij(272675508));
+                                    eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((ListEntry)item.Tag).Source.FullPath.Replace(StringTable.aij(272678535), StringTable.aij(272675508));
                                     break;
                                 }
                             }
@@ -697,7 +697,7 @@ public sealed class ResultsForm : BaseForm
                                    hit.SubItem.Text
                                    ;
 
-                            if (!eSIMILAR.eSIMILAR.Options.byn) break;
+                            if (!eSIMILAR.eSIMILAR.Options.AutoLoad) break;
 
                             var g = Graphics.FromImage(new Bitmap(Width, 16));
                             var stringFormat = new StringFormat();
@@ -713,7 +713,7 @@ public sealed class ResultsForm : BaseForm
                                 curPos -= items.Bounds.Width - x - items.Columns[i].Width + scrollInfo.Position;
                             else if (x + curPos + 2 < scrollInfo.Position)
                             {
-                                if (sorter.dvm[i] == ColumnSorter.ColumnKind.Numeric)
+                                if (sorter.ColumnKinds[i] == ColumnSorter.ColumnKind.Number)
                                     curPos += scrollInfo.Position - x;
                                 else curPos = items.Columns[i].Width;
                             }
@@ -740,7 +740,7 @@ public sealed class ResultsForm : BaseForm
         {
             hoverTip.Hide(items);
             eSIMILAR.eSIMILAR.Instance.SelectedListItem = null;
-            eSIMILAR.eSIMILAR.ToolPanel.bvm();
+            eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
             eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = StringTable.aij(272638538);
 
             // Show selected items count in left bottom status
@@ -766,7 +766,7 @@ public sealed class ResultsForm : BaseForm
             {
                 Rectangle bounds = dragStartItem.Bounds;
                 bool isPlainRow = eSIMILAR.eSIMILAR.ViewMode != 2 ||
-                                  ((ListEntry)dragStartItem.Tag).dvd == ((ListEntry)dragStartItem.Tag).dvc;
+                                  ((ListEntry)dragStartItem.Tag).Source == ((ListEntry)dragStartItem.Tag).Target;
 
                 bool onCheckMark = isPlainRow
                     ? (e.X >= bounds.X && e.Y >= bounds.Y &&
@@ -779,16 +779,16 @@ public sealed class ResultsForm : BaseForm
                     suppressItemEvents = true;
                     isDragging = true;
 
-                    bool state_flag = !(((ListEntry)dragStartItem.Tag).dvd).IsEncrypted;
-                    if ((((ListEntry)dragStartItem.Tag).dvd.CombineFlags(0x4000) & (eSIMILAR.eSIMILAR.Options.cfp | 51)) == 0)
+                    bool state_flag = !(((ListEntry)dragStartItem.Tag).Source).IsEncrypted;
+                    if ((((ListEntry)dragStartItem.Tag).Source.CombineFlags(0x4000) & (eSIMILAR.eSIMILAR.Options.FlagsMask | 51)) == 0)
                     {
                         if ((startWasSelected = dragStartItem.Selected))
                         {
                             foreach (ListViewItem item in lv.SelectedItems)
                             {
                                 draggedItems.Add(item);
-                                if ((((ListEntry)item.Tag).dvd.CombineFlags(0x4000) & (eSIMILAR.eSIMILAR.Options.cfp | 51)) == 0
-                                    ) ((ListEntry)item.Tag).dvd.IsEncrypted = state_flag;
+                                if ((((ListEntry)item.Tag).Source.CombineFlags(0x4000) & (eSIMILAR.eSIMILAR.Options.FlagsMask | 51)) == 0
+                                    ) ((ListEntry)item.Tag).Source.IsEncrypted = state_flag;
                             }
                         }
                         else
@@ -798,7 +798,7 @@ public sealed class ResultsForm : BaseForm
                                 draggedItems.Add(item);
                             }
 
-                            ((ListEntry)dragStartItem.Tag).dvd.IsEncrypted = state_flag;
+                            ((ListEntry)dragStartItem.Tag).Source.IsEncrypted = state_flag;
                         }
                     }
                 }
@@ -824,16 +824,16 @@ public sealed class ResultsForm : BaseForm
 
             suppressSelectionEvents = false;
 
-            if (eSIMILAR.eSIMILAR.Options.bzm && !eSIMILAR.eSIMILAR.FolderTree.cxe)
+            if (eSIMILAR.eSIMILAR.Options.CompactOnSave && !eSIMILAR.eSIMILAR.FolderTree.Modified)
             {
-                eSIMILAR.eSIMILAR.FolderTree.cxe = true;
+                eSIMILAR.eSIMILAR.FolderTree.Modified = true;
                 eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
             }
 
             isDragging = false;
 
             eSIMILAR.eSIMILAR.FileList2.PressedItem = dragStartItem = null;
-            eSIMILAR.eSIMILAR.FolderTree.gcp();
+            eSIMILAR.eSIMILAR.FolderTree.RefreshLists();
         }
         else
         {
@@ -846,7 +846,7 @@ public sealed class ResultsForm : BaseForm
 
     private void OnListMouseLeave(object sender, EventArgs e)
     {
-        eSIMILAR.eSIMILAR.ToolPanel.bvm();
+        eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
     }
 
     public void OnActivatedFocus(object sender, EventArgs e)
@@ -863,30 +863,30 @@ public sealed class ResultsForm : BaseForm
 
     private void OnColumnsMenuOpening(object sender, EventArgs e)
     {
-        showNameMenuItem.Checked = eSIMILAR.eSIMILAR.Options.cci[viewMode];
-        showTypeMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ccj[viewMode];
-        showHiddenMenuItem.Checked = eSIMILAR.eSIMILAR.Options.cck[viewMode];
-        showSizeMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ccl[viewMode];
-        showDateMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ccm[viewMode];
-        showAttributesMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ccn[viewMode];
-        showStatusMenuItem.Checked = eSIMILAR.eSIMILAR.Options.cco[viewMode];
-        showPathMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ccp[viewMode];
-        showCountMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ccq[viewMode];
+        showNameMenuItem.Checked = eSIMILAR.eSIMILAR.Options.EnabledLayers[viewMode];
+        showTypeMenuItem.Checked = eSIMILAR.eSIMILAR.Options.SlotVisible[viewMode];
+        showHiddenMenuItem.Checked = eSIMILAR.eSIMILAR.Options.LockedLayers[viewMode];
+        showSizeMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ExpandedLayers[viewMode];
+        showDateMenuItem.Checked = eSIMILAR.eSIMILAR.Options.PinnedLayers[viewMode];
+        showAttributesMenuItem.Checked = eSIMILAR.eSIMILAR.Options.HiddenLayers[viewMode];
+        showStatusMenuItem.Checked = eSIMILAR.eSIMILAR.Options.ReversedLayers[viewMode];
+        showPathMenuItem.Checked = eSIMILAR.eSIMILAR.Options.MirroredLayers[viewMode];
+        showCountMenuItem.Checked = eSIMILAR.eSIMILAR.Options.SlotHidden[viewMode];
     }
 
     private void OnColumnMenuItemClick(object sender, EventArgs e)
     {
         if (((ToolStripMenuItem)sender) == showHiddenMenuItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cck[viewMode] = !eSIMILAR.eSIMILAR.Options.cck[viewMode])
+            if (eSIMILAR.eSIMILAR.Options.LockedLayers[viewMode] = !eSIMILAR.eSIMILAR.Options.LockedLayers[viewMode])
             {
                 HiddenHeader.DisplayIndex = (int)HiddenHeader.Tag;
-                HiddenHeader.Width = eSIMILAR.eSIMILAR.Options.cbz[viewMode];
+                HiddenHeader.Width = eSIMILAR.eSIMILAR.Options.DefaultValues[viewMode];
             }
             else
             {
                 HiddenHeader.DisplayIndex = CountHeader.DisplayIndex;
-                eSIMILAR.eSIMILAR.Options.cbz[viewMode] = HiddenHeader.Width;
+                eSIMILAR.eSIMILAR.Options.DefaultValues[viewMode] = HiddenHeader.Width;
                 HiddenHeader.Width = 0;
             }
 
@@ -894,16 +894,16 @@ public sealed class ResultsForm : BaseForm
         }
         else if (((ToolStripMenuItem)sender) == showSizeMenuItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.ccl[viewMode] = !eSIMILAR.eSIMILAR.Options.ccl[viewMode])
+            if (eSIMILAR.eSIMILAR.Options.ExpandedLayers[viewMode] = !eSIMILAR.eSIMILAR.Options.ExpandedLayers[viewMode])
             {
                 SizeHeader.DisplayIndex = (int)SizeHeader.Tag + 8
                                    - SizeHeader.DisplayIndex - ((int)PathHeader.Tag - CountHeader.DisplayIndex);
-                SizeHeader.Width = eSIMILAR.eSIMILAR.Options.cca[viewMode];
+                SizeHeader.Width = eSIMILAR.eSIMILAR.Options.PaddingY[viewMode];
             }
             else
             {
                 SizeHeader.DisplayIndex = CountHeader.DisplayIndex;
-                eSIMILAR.eSIMILAR.Options.cca[viewMode] = SizeHeader.Width;
+                eSIMILAR.eSIMILAR.Options.PaddingY[viewMode] = SizeHeader.Width;
                 SizeHeader.Width = 0;
             }
 
@@ -911,16 +911,16 @@ public sealed class ResultsForm : BaseForm
         }
         else if (((ToolStripMenuItem)sender) == showDateMenuItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.ccm[viewMode] = !eSIMILAR.eSIMILAR.Options.ccm[viewMode])
+            if (eSIMILAR.eSIMILAR.Options.PinnedLayers[viewMode] = !eSIMILAR.eSIMILAR.Options.PinnedLayers[viewMode])
             {
                 DateHeader.DisplayIndex = (int)DateHeader.Tag + 8
                                    - DateHeader.DisplayIndex - ((int)PathHeader.Tag - CountHeader.DisplayIndex);
-                DateHeader.Width = eSIMILAR.eSIMILAR.Options.ccb[viewMode];
+                DateHeader.Width = eSIMILAR.eSIMILAR.Options.BorderWidths[viewMode];
             }
             else
             {
                 DateHeader.DisplayIndex = CountHeader.DisplayIndex + ((int)DateHeader.Tag - DateHeader.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.ccb[viewMode] = DateHeader.Width;
+                eSIMILAR.eSIMILAR.Options.BorderWidths[viewMode] = DateHeader.Width;
                 DateHeader.Width = 0;
             }
 
@@ -928,16 +928,16 @@ public sealed class ResultsForm : BaseForm
         }
         else if (((ToolStripMenuItem)sender) == showAttributesMenuItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.ccn[viewMode] = !eSIMILAR.eSIMILAR.Options.ccn[viewMode])
+            if (eSIMILAR.eSIMILAR.Options.HiddenLayers[viewMode] = !eSIMILAR.eSIMILAR.Options.HiddenLayers[viewMode])
             {
                 AttributesHeader.DisplayIndex = (int)AttributesHeader.Tag + 8
                                    - AttributesHeader.DisplayIndex - ((int)PathHeader.Tag - CountHeader.DisplayIndex);
-                AttributesHeader.Width = eSIMILAR.eSIMILAR.Options.ccc[viewMode];
+                AttributesHeader.Width = eSIMILAR.eSIMILAR.Options.BorderHeights[viewMode];
             }
             else
             {
                 AttributesHeader.DisplayIndex = CountHeader.DisplayIndex + ((int)AttributesHeader.Tag - AttributesHeader.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.ccc[viewMode] = AttributesHeader.Width;
+                eSIMILAR.eSIMILAR.Options.BorderHeights[viewMode] = AttributesHeader.Width;
                 AttributesHeader.Width = 0;
             }
 
@@ -945,16 +945,16 @@ public sealed class ResultsForm : BaseForm
         }
         else if (((ToolStripMenuItem)sender) == showStatusMenuItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cco[viewMode] = !eSIMILAR.eSIMILAR.Options.cco[viewMode])
+            if (eSIMILAR.eSIMILAR.Options.ReversedLayers[viewMode] = !eSIMILAR.eSIMILAR.Options.ReversedLayers[viewMode])
             {
                 StatusHeader.DisplayIndex = (int)StatusHeader.Tag + 8
                                    - StatusHeader.DisplayIndex - ((int)PathHeader.Tag - CountHeader.DisplayIndex);
-                StatusHeader.Width = eSIMILAR.eSIMILAR.Options.ccd[viewMode];
+                StatusHeader.Width = eSIMILAR.eSIMILAR.Options.LowerBounds[viewMode];
             }
             else
             {
                 StatusHeader.DisplayIndex = CountHeader.DisplayIndex + ((int)StatusHeader.Tag - StatusHeader.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.ccd[viewMode] = StatusHeader.Width;
+                eSIMILAR.eSIMILAR.Options.LowerBounds[viewMode] = StatusHeader.Width;
                 StatusHeader.Width = 0;
             }
 
@@ -962,16 +962,16 @@ public sealed class ResultsForm : BaseForm
         }
         else if (((ToolStripMenuItem)sender) == showPathMenuItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.ccp[viewMode] = !eSIMILAR.eSIMILAR.Options.ccp[viewMode])
+            if (eSIMILAR.eSIMILAR.Options.MirroredLayers[viewMode] = !eSIMILAR.eSIMILAR.Options.MirroredLayers[viewMode])
             {
                 PathHeader.DisplayIndex = (int)PathHeader.Tag + 8
                                    - PathHeader.DisplayIndex - ((int)PathHeader.Tag - CountHeader.DisplayIndex);
-                PathHeader.Width = eSIMILAR.eSIMILAR.Options.cce[viewMode];
+                PathHeader.Width = eSIMILAR.eSIMILAR.Options.OffsetsY[viewMode];
             }
             else
             {
                 PathHeader.DisplayIndex = CountHeader.DisplayIndex + ((int)PathHeader.Tag - PathHeader.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.cce[viewMode] = PathHeader.Width;
+                eSIMILAR.eSIMILAR.Options.OffsetsY[viewMode] = PathHeader.Width;
                 PathHeader.Width = 0;
             }
 
@@ -997,10 +997,10 @@ public sealed class ResultsForm : BaseForm
                     e.NewWidth = itemList.Columns[e.ColumnIndex].Width = 128;
                 }
 
-                if (eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
+                if (eSIMILAR.eSIMILAR.Instance != null && eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
                 {
                     var sz = eSIMILAR.eSIMILAR.ClampThumbnailSize(e.NewWidth, itemList.ClientSize.Height);
-                    eSIMILAR.eSIMILAR.ImageListPlugins[viewMode].pa().ImageSize = new Size(sz, sz);
+                    eSIMILAR.eSIMILAR.ImageListPlugins[viewMode].GetImageList().ImageSize = new Size(sz, sz);
                 }
             }
 
@@ -1013,10 +1013,10 @@ public sealed class ResultsForm : BaseForm
         if (itemList.Columns.Count != 0)
         {
             eSIMILAR.eSIMILAR.FitLastColumn(itemList, 8);
-            if (e.ColumnIndex == 0 && eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
+            if (e.ColumnIndex == 0 && eSIMILAR.eSIMILAR.Instance != null && eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
             {
                 var sz = eSIMILAR.eSIMILAR.ClampThumbnailSize(itemList.Columns[e.ColumnIndex].Width, itemList.ClientSize.Height);
-                eSIMILAR.eSIMILAR.ImageListPlugins[viewMode].pa().ImageSize = new Size(sz, sz);
+                eSIMILAR.eSIMILAR.ImageListPlugins[viewMode].GetImageList().ImageSize = new Size(sz, sz);
             }
         }
 
@@ -1031,7 +1031,7 @@ public sealed class ResultsForm : BaseForm
             if (eSIMILAR.eSIMILAR.Instance != null && eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
             {
                 var sz = eSIMILAR.eSIMILAR.ClampThumbnailSize(itemList.Columns[0].Width, itemList.ClientSize.Height);
-                eSIMILAR.eSIMILAR.ImageListPlugins[viewMode].pa().ImageSize = new Size(sz, sz);
+                eSIMILAR.eSIMILAR.ImageListPlugins[viewMode].GetImageList().ImageSize = new Size(sz, sz);
             }
         }
     }
@@ -1042,11 +1042,11 @@ public sealed class ResultsForm : BaseForm
     {
         if (itemList.SelectedItems.Count == 1)
         {
-            eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode = null;
-            eSIMILAR.eSIMILAR.FolderTree.cyb = StringTable.aij(272683966) + ((ListEntry)itemList.SelectedItems[0].Tag).
-                               dvd.FullPath;
+            eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode = null;
+            eSIMILAR.eSIMILAR.FolderTree.PendingPath = StringTable.aij(272683966) + ((ListEntry)itemList.SelectedItems[0].Tag).
+                               Source.FullPath;
 
-            eSIMILAR.eSIMILAR.FolderTree.cyd.SelectedNode = ((ListEntry)itemList.SelectedItems[0].Tag).dvd.Details.doz;
+            eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode = ((ListEntry)itemList.SelectedItems[0].Tag).Source.Details.Node;
         }
     }
 
@@ -1081,15 +1081,15 @@ public sealed class ResultsForm : BaseForm
 
     private void OnPrimaryActionClick(object sender, System.EventArgs e)
     {
-        eSIMILAR.eSIMILAR.FolderTree.cxe |= eSIMILAR.eSIMILAR.Instance.SetItemFlagForSelection(4, 0, 0, 15, false, false);
-        eSIMILAR.eSIMILAR.FolderTree.cym(string.Empty);
+        eSIMILAR.eSIMILAR.FolderTree.Modified |= eSIMILAR.eSIMILAR.Instance.SetItemFlagForSelection(4, 0, 0, 15, false, false);
+        eSIMILAR.eSIMILAR.FolderTree.UpdateResults(string.Empty);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
     private void OnSecondaryActionClick(object sender, System.EventArgs e)
     {
-        eSIMILAR.eSIMILAR.FolderTree.cxe |= eSIMILAR.eSIMILAR.Instance.SetItemFlagForSelection(8, 0, 0, 15, false, false);
-        eSIMILAR.eSIMILAR.FolderTree.cym(string.Empty);
+        eSIMILAR.eSIMILAR.FolderTree.Modified |= eSIMILAR.eSIMILAR.Instance.SetItemFlagForSelection(8, 0, 0, 15, false, false);
+        eSIMILAR.eSIMILAR.FolderTree.UpdateResults(string.Empty);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 

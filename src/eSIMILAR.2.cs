@@ -1968,17 +1968,17 @@ namespace eSIMILAR
             ConfigStore.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
                         | AnchorStyles.Left)
                         | AnchorStyles.Right)));
-            ConfigStore.xh(DockStyle.None);
+            ConfigStore.SetDocking(DockStyle.None);
             ConfigStore.BackColor = System.Drawing.Color.Transparent;
-            ConfigStore.xc(20);
-            ConfigStore.xh((ViewMode)1);
+            ConfigStore.SetCaptionHeight(20);
+            ConfigStore.SetMode(global::ViewMode.Solid);
             ConfigStore.ApplyAutoLayout(true);
             ConfigStore.Location = new System.Drawing.Point(0, 49);
             ConfigStore.Name = StringTable.aij(272661042);
             ConfigStore.Padding = new Padding(2, 23, 2, 2);
-            ConfigStore.xc(true);
+            ConfigStore.SetShowCaption(true);
             ConfigStore.Size = new System.Drawing.Size(784, 335);
-            ConfigStore.xb(4);
+            ConfigStore.SetSplitterWidth(4);
             ConfigStore.TabIndex = 12;
             // 
             // eSIMILAR

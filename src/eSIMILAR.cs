@@ -86,7 +86,6 @@ namespace eSIMILAR
             Counter38 = 122;
             Counter39 = 124;
             Counter40 = 126;
-            FolderTree = new ScanSession(StringTable.aij(272667837));
             FileList = new FileListForm(StringTable.aij(272667857));
             FileList2 = new FileListForm2(StringTable.aij(272667846));
             ClassBrowser = new NavigationPanel(StringTable.aij(272667893));
@@ -213,6 +212,7 @@ namespace eSIMILAR
                 new ClassControl.ClassNode(4, StringTable.aij(272664002), true, 0ul, 3000000ul, false, string.Empty),
                 new ClassControl.ClassNode(0, string.Empty, false, 0ul, 0ul, false, string.Empty)
             };
+            FolderTree = new ScanSession(StringTable.aij(272667837));
             ExcludedPaths = new List<string>
             {
                 StringTable.aij(272663332),
@@ -297,7 +297,7 @@ namespace eSIMILAR
             StatusLabel.Text = StringTable.aij(272664197);
             ShowButton.Enabled = MenuItem11.Visible = true;
             FolderTree.UpdateActive(true);
-            FolderTree.treeView.Scrollable = ClassBrowser.itemTree.Scrollable = true;
+            FolderTree.FolderTreeView.Scrollable = ClassBrowser.itemTree.Scrollable = true;
             string[] cmdline;
             cmdline = Environment.GetCommandLineArgs();
             if (cmdline.Length > 1)
@@ -309,33 +309,33 @@ namespace eSIMILAR
                     {
                         LabelText04 = Path.GetFileName(cmdline[z]);
                         LabelText07 = Path.GetDirectoryName(cmdline[z]);
-                        Options.Load(LabelText07);
+                        Options.SetOutputPath(LabelText07);
                     }
                     else if (Path.GetExtension(cmdline[z]) == StringTable.aij(272668056)) { HelpFilePath = cmdline[z]; }
                     else if (cmdline[z] == StringTable.aij(272664234)) { IsScanning = true; }
                 }
             }
-            if (!Options.Load())
+            if (!Options.LoadConfiguration())
             {
                 Environment.Exit(0);
             }
-            HintTooltip.Active = MainToolStrip.ShowItemToolTips = Options.ShowToolTips;
-            SeekToSlot(Options.StartSlot);
-            if (Options.ClearOnStart)
+            HintTooltip.Active = MainToolStrip.ShowItemToolTips = Options.AutoSave2;
+            SeekToSlot(Options.ColumnIndex);
+            if (Options.SaveRegistry)
             {
-                FormatHelper.WriteFile(Options.WorkFolder + StringTable.aij(272664275), string.Empty, false);
-                FormatHelper.WriteFile(Options.WorkFolder + StringTable.aij(272664262), string.Empty, false);
+                FormatHelper.WriteFile(Options.FilterPattern + StringTable.aij(272664275), string.Empty, false);
+                FormatHelper.WriteFile(Options.FilterPattern + StringTable.aij(272664262), string.Empty, false);
             }
-            SetViewMode(ViewMode = Options.ViewMode);
-            MenuItem114.Checked = Options.ShowToolTips;
-            MenuItem115.Checked = Options.SecondaryOption;
-            if (Options.RestoreLocation)
+            SetViewMode(ViewMode = Options.StartupPage);
+            MenuItem114.Checked = Options.AutoSave2;
+            MenuItem115.Checked = Options.ShowTrayIcon;
+            if (Options.CreateBackups)
             {
                 Rectangle r = new Rectangle(
-                    Options.LocationX,
-                    Options.LocationY,
-                    Options.WindowWidth,
-                    Options.WindowHeight
+                    Options.SecondaryFontSize,
+                    Options.DefaultFontSize,
+                    Options.ThumbnailSize,
+                    Options.ThumbnailSpacing
                 );
                 Screen[] scs = Screen.AllScreens;
                 for (int i = 0; i < scs.Length; i++)
@@ -347,14 +347,14 @@ namespace eSIMILAR
                     }
                 }
             }
-            this.SetBusy(Options.WindowFlagA, Options.WindowFlagB);
-            this.Width = Options.WindowWidth;
-            this.Height = Options.WindowHeight;
-            DockHost.isDragging = Options.DockDragging;
-            DockHost.isLoadingLayout = Options.DockLoadingLayout;
-            if (Options.DockLayout != string.Empty)
+            this.SetSortMode(Options.SaveInterval, Options.ConfirmOnExit);
+            this.Width = Options.ThumbnailSize;
+            this.Height = Options.ThumbnailSpacing;
+            DockHost.isDragging = Options.IncludeFolders;
+            DockHost.isLoadingLayout = Options.RememberLayout;
+            if (Options.BackupPath2 != string.Empty)
             {
-                if (Options.DockLayout == StringTable.aij(272664311))
+                if (Options.BackupPath2 == StringTable.aij(272664311))
                 {
                     MessageDialog dialog = new MessageDialog(
                         StringTable.aij(272664319), string.Empty,
@@ -365,145 +365,145 @@ namespace eSIMILAR
                     };
                     dialog.ShowDialog();
                     dialog.Dispose();
-                    Options.DockLayout = string.Empty;
+                    Options.BackupPath2 = string.Empty;
                 }
                 else
                 {
-                    MemoryStream layoutStream = new MemoryStream(Encoding.Unicode.GetBytes(Options.DockLayout));
+                    MemoryStream layoutStream = new MemoryStream(Encoding.Unicode.GetBytes(Options.BackupPath2));
                     ConfigStore.LoadFromStream(layoutStream);
                 }
             }
-            if (Options.DockLayout == string.Empty)
+            if (Options.BackupPath2 == string.Empty)
             {
                 this.Width = 1280; this.Height = 748;
                 ConfigStore.LoadFromFile(ImageResources.LocalizedText());
             }
-            FileList.NameColumn.Width = Options.List1NameVisible ? Options.List1NameWidth : 0;
-            if (FileList.NameColumn.Width == 0 && !Options.List1NameVisible)
+            FileList.NameColumn.Width = Options.ShowLineNumbers ? Options.ColumnWidth : 0;
+            if (FileList.NameColumn.Width == 0 && !Options.ShowLineNumbers)
             {
                 FileList.NameColumn.DisplayIndex = 6;
             }
-            FileList.PathColumn.Width = Options.List1PathVisible ? Options.List1PathWidth : 0;
-            if (FileList.PathColumn.Width == 0 && !Options.List1PathVisible)
+            FileList.PathColumn.Width = Options.ShowTabs ? Options.RowHeight : 0;
+            if (FileList.PathColumn.Width == 0 && !Options.ShowTabs)
             {
                 FileList.PathColumn.DisplayIndex = 6;
             }
-            FileList.HiddenColumn.Width = Options.List1HiddenVisible ? Options.List1HiddenWidth : 0;
-            if (FileList.HiddenColumn.Width == 0 && !Options.List1HiddenVisible)
+            FileList.HiddenColumn.Width = Options.EnableLogging2 ? Options.FontSizeStep : 0;
+            if (FileList.HiddenColumn.Width == 0 && !Options.EnableLogging2)
             {
                 FileList.HiddenColumn.DisplayIndex = 6;
             }
-            FileList.SizeColumn.Width = Options.List1SizeVisible ? Options.List1SizeWidth : 0;
-            if (FileList.SizeColumn.Width == 0 && !Options.List1SizeVisible)
+            FileList.SizeColumn.Width = Options.PlayCompletionSound ? Options.GridSpacing : 0;
+            if (FileList.SizeColumn.Width == 0 && !Options.PlayCompletionSound)
             {
                 FileList.SizeColumn.DisplayIndex = 6;
             }
-            FileList.CreatedColumn.Width = Options.List1CreatedVisible ? Options.List1CreatedWidth : 0;
-            if (FileList.CreatedColumn.Width == 0 && !Options.List1CreatedVisible)
+            FileList.CreatedColumn.Width = Options.ShowBalloonTips ? Options.MarginLeft : 0;
+            if (FileList.CreatedColumn.Width == 0 && !Options.ShowBalloonTips)
             {
                 FileList.CreatedColumn.DisplayIndex = 6;
             }
-            FileList.AttributesColumn.Width = Options.List1AttributesVisible ? Options.List1AttributesWidth : 0;
-            if (FileList.AttributesColumn.Width == 0 && !Options.List1AttributesVisible)
+            FileList.AttributesColumn.Width = Options.StartWithWindows ? Options.MarginTop : 0;
+            if (FileList.AttributesColumn.Width == 0 && !Options.StartWithWindows)
             {
                 FileList.AttributesColumn.DisplayIndex = 6;
             }
-            FileList.CheckColumn.Width = Options.List1CheckVisible ? Options.List1CheckWidth : 0;
-            if (FileList.CheckColumn.Width == 0 && !Options.List1CheckVisible)
+            FileList.CheckColumn.Width = Options.AutoExpand ? Options.GridSpacing2 : 0;
+            if (FileList.CheckColumn.Width == 0 && !Options.AutoExpand)
             {
                 FileList.CheckColumn.DisplayIndex = 6;
             }
-            FileList2.NameColumn.Width = Options.List2NameVisible
-                ? ( (ViewMode != 2) ? Options.List2NameWidth : Options.List2NameWidthAlt )
+            FileList2.NameColumn.Width = Options.AllowResize
+                ? ( (ViewMode != 2) ? Options.SortColumn : Options.SortOrder )
                 : 0;
-            if (FileList2.NameColumn.Width == 0 && !Options.List2NameVisible)
+            if (FileList2.NameColumn.Width == 0 && !Options.AllowResize)
             {
                 FileList2.NameColumn.DisplayIndex = 8;
             }
-            FileList2.TypeColumn.Width = Options.List2TypeVisible ? Options.List2TypeWidth : 0;
-            if (FileList2.TypeColumn.Width == 0 && !Options.List2TypeVisible)
+            FileList2.TypeColumn.Width = Options.AllowReorder ? Options.PageOffset : 0;
+            if (FileList2.TypeColumn.Width == 0 && !Options.AllowReorder)
             {
                 FileList2.TypeColumn.DisplayIndex = 8;
             }
-            FileList2.FolderColumn.Width = Options.List2FolderVisible ? Options.List2FolderWidth : 0;
-            if (FileList2.FolderColumn.Width == 0 && !Options.List2FolderVisible)
+            FileList2.FolderColumn.Width = Options.AllowDrag ? Options.HistoryLimit : 0;
+            if (FileList2.FolderColumn.Width == 0 && !Options.AllowDrag)
             {
                 FileList2.FolderColumn.DisplayIndex = 8;
             }
-            FileList2.SizeColumn.Width = Options.List2SizeVisible ? Options.List2SizeWidth : 0;
-            if (FileList2.SizeColumn.Width == 0 && !Options.List2SizeVisible)
+            FileList2.SizeColumn.Width = Options.AllowDrop ? Options.WindowLeft : 0;
+            if (FileList2.SizeColumn.Width == 0 && !Options.AllowDrop)
             {
                 FileList2.SizeColumn.DisplayIndex = 8;
             }
-            FileList2.DateColumn.Width = Options.List2DateVisible ? Options.List2DateWidth : 0;
-            if (FileList2.DateColumn.Width == 0 && !Options.List2DateVisible)
+            FileList2.DateColumn.Width = Options.AllowSelect ? Options.WindowTop : 0;
+            if (FileList2.DateColumn.Width == 0 && !Options.AllowSelect)
             {
                 FileList2.DateColumn.DisplayIndex = 8;
             }
-            FileList2.AttributesColumn.Width = Options.List2AttributesVisible ? Options.List2AttributesWidth : 0;
-            if (FileList2.AttributesColumn.Width == 0 && !Options.List2AttributesVisible)
+            FileList2.AttributesColumn.Width = Options.AllowMultiSelect ? Options.WindowWidth : 0;
+            if (FileList2.AttributesColumn.Width == 0 && !Options.AllowMultiSelect)
             {
                 FileList2.AttributesColumn.DisplayIndex = 8;
             }
-            FileList2.VersionColumn.Width = Options.List2VersionVisible ? Options.List2VersionWidth : 0;
-            if (FileList2.VersionColumn.Width == 0 && !Options.List2VersionVisible)
+            FileList2.VersionColumn.Width = Options.AllowSort ? Options.WindowHeight : 0;
+            if (FileList2.VersionColumn.Width == 0 && !Options.AllowSort)
             {
                 FileList2.VersionColumn.DisplayIndex = 8;
             }
-            FileList2.StatusColumn.Width = Options.List2StatusVisible ? Options.List2StatusWidth : 0;
-            if (FileList2.StatusColumn.Width == 0 && !Options.List2StatusVisible)
+            FileList2.StatusColumn.Width = Options.AllowFilter ? Options.SplitterPosition : 0;
+            if (FileList2.StatusColumn.Width == 0 && !Options.AllowFilter)
             {
                 FileList2.StatusColumn.DisplayIndex = 8;
             }
-            FileList2.PathColumn.Width = Options.List2PathVisible ? Options.List2PathWidth : 0;
-            if (FileList2.PathColumn.Width == 0 && !Options.List2PathVisible)
+            FileList2.PathColumn.Width = Options.AllowGroup ? Options.ZoomPercent : 0;
+            if (FileList2.PathColumn.Width == 0 && !Options.AllowGroup)
             {
                 FileList2.PathColumn.DisplayIndex = 8;
             }
             for (int i = 0; i < 3; i++)
             {
-                GroupPanels[i].NameHeader.Width = Options.GroupNameVisible[i] ? ((ViewMode != 2) ? Options.GroupNameWidths[i] : Options.GroupNameWidthsAlt[i]) : 0;
-                if (GroupPanels[i].NameHeader.Width == 0 && !Options.GroupNameVisible[i])
+                GroupPanels[i].NameHeader.Width = Options.EnabledLayers[i] ? ((ViewMode != 2) ? Options.MarginsX[i] : Options.MarginsY[i]) : 0;
+                if (GroupPanels[i].NameHeader.Width == 0 && !Options.EnabledLayers[i])
                 {
                     GroupPanels[i].NameHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].TypeHeader.Width = Options.GroupTypeVisible[i] ? Options.GroupTypeWidths[i] : 0;
-                if (GroupPanels[i].TypeHeader.Width == 0 && !Options.GroupTypeVisible[i])
+                GroupPanels[i].TypeHeader.Width = Options.SlotVisible[i] ? Options.IconSizes[i] : 0;
+                if (GroupPanels[i].TypeHeader.Width == 0 && !Options.SlotVisible[i])
                 {
                     GroupPanels[i].TypeHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].HiddenHeader.Width = Options.GroupHiddenVisible[i] ? Options.GroupHiddenWidths[i] : 0;
-                if (GroupPanels[i].HiddenHeader.Width == 0 && !Options.GroupHiddenVisible[i])
+                GroupPanels[i].HiddenHeader.Width = Options.LockedLayers[i] ? Options.DefaultValues[i] : 0;
+                if (GroupPanels[i].HiddenHeader.Width == 0 && !Options.LockedLayers[i])
                 {
                     GroupPanels[i].HiddenHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].SizeHeader.Width = Options.GroupSizeVisible[i] ? Options.GroupSizeWidths[i] : 0;
-                if (GroupPanels[i].SizeHeader.Width == 0 && !Options.GroupSizeVisible[i])
+                GroupPanels[i].SizeHeader.Width = Options.ExpandedLayers[i] ? Options.PaddingY[i] : 0;
+                if (GroupPanels[i].SizeHeader.Width == 0 && !Options.ExpandedLayers[i])
                 {
                     GroupPanels[i].SizeHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].DateHeader.Width = Options.GroupDateVisible[i] ? Options.GroupDateWidths[i] : 0;
-                if (GroupPanels[i].DateHeader.Width == 0 && !Options.GroupDateVisible[i])
+                GroupPanels[i].DateHeader.Width = Options.PinnedLayers[i] ? Options.BorderWidths[i] : 0;
+                if (GroupPanels[i].DateHeader.Width == 0 && !Options.PinnedLayers[i])
                 {
                     GroupPanels[i].DateHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].AttributesHeader.Width = Options.GroupAttributesVisible[i] ? Options.GroupAttributesWidths[i] : 0;
-                if (GroupPanels[i].AttributesHeader.Width == 0 && !Options.GroupAttributesVisible[i])
+                GroupPanels[i].AttributesHeader.Width = Options.HiddenLayers[i] ? Options.BorderHeights[i] : 0;
+                if (GroupPanels[i].AttributesHeader.Width == 0 && !Options.HiddenLayers[i])
                 {
                     GroupPanels[i].AttributesHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].StatusHeader.Width = Options.GroupStatusVisible[i] ? Options.GroupStatusWidths[i] : 0;
-                if (GroupPanels[i].StatusHeader.Width == 0 && !Options.GroupStatusVisible[i])
+                GroupPanels[i].StatusHeader.Width = Options.ReversedLayers[i] ? Options.LowerBounds[i] : 0;
+                if (GroupPanels[i].StatusHeader.Width == 0 && !Options.ReversedLayers[i])
                 {
                     GroupPanels[i].StatusHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].PathHeader.Width = Options.GroupPathVisible[i] ? Options.GroupPathWidths[i] : 0;
-                if (GroupPanels[i].PathHeader.Width == 0 && !Options.GroupPathVisible[i])
+                GroupPanels[i].PathHeader.Width = Options.MirroredLayers[i] ? Options.OffsetsY[i] : 0;
+                if (GroupPanels[i].PathHeader.Width == 0 && !Options.MirroredLayers[i])
                 {
                     GroupPanels[i].PathHeader.DisplayIndex = 8;
                 }
-                GroupPanels[i].CountHeader.Width = Options.GroupCountVisible[i] ? Options.GroupCountWidths[i] : 0;
-                if (GroupPanels[i].CountHeader.Width == 0 && !Options.GroupCountVisible[i])
+                GroupPanels[i].CountHeader.Width = Options.SlotHidden[i] ? Options.IconSpacings[i] : 0;
+                if (GroupPanels[i].CountHeader.Width == 0 && !Options.SlotHidden[i])
                 {
                     GroupPanels[i].CountHeader.DisplayIndex = 8;
                 }
@@ -518,18 +518,18 @@ namespace eSIMILAR
             LeftPreview.RefreshView();
             RightPreview.RefreshView();
             ApplyColors();
-            LeftPreview.SetZoomIndex(0, Options.LeftZoomIndex);
-            LeftPreview.SetFitMode(Options.LeftFitMode);
-            LeftPreview.SetImageRotation(Options.LeftRotation, null);
-            RightPreview.SetZoomIndex(0, Options.RightZoomIndex);
-            RightPreview.SetFitMode(Options.RightFitMode);
-            RightPreview.SetImageRotation(Options.RightRotation, null);
-            if (Options.RestoreButtonTags)
+            LeftPreview.SetZoomIndex(0, Options.DateFilterKind);
+            LeftPreview.SetFitMode(Options.UseDateFilter);
+            LeftPreview.SetImageRotation(Options.MaxRetries, null);
+            RightPreview.SetZoomIndex(0, Options.LineHeight);
+            RightPreview.SetFitMode(Options.ShowPreviewPane);
+            RightPreview.SetImageRotation(Options.ColumnCount, null);
+            if (File.Exists(Options.ConfigPath))
             {
-                FileList2.FolderButton.Tag = Options.FolderButtonTag;
-                FileList2.FileButton.Tag = Options.FileButtonTag;
-                FileList2.PictureButton.Tag = Options.PictureButtonTag;
-                FileList2.MusicButton.Tag = Options.MusicButtonTag;
+                FileList2.FolderButton.Tag = Options.ListLimit;
+                FileList2.FileButton.Tag = Options.FlagsMask;
+                FileList2.PictureButton.Tag = Options.IndentSize;
+                FileList2.MusicButton.Tag = Options.ColorDepth;
             }
             RebuildRecentMenu();
 

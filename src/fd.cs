@@ -1108,6 +1108,7 @@ public sealed partial class OptionsForm2 : Form
         sourceListView.UseCompatibleStateImageBehavior = false;
         sourceListView.View = System.Windows.Forms.View.Details;
         sourceListView.SelectedIndexChanged += new System.EventHandler(UpdateSecondListButtons);
+        sourceListView.ContextMenuStrip = TreeContextMenu;
         // 
         // sourceNameColumn
         // 
@@ -1143,6 +1144,7 @@ public sealed partial class OptionsForm2 : Form
         pluginListView.UseCompatibleStateImageBehavior = false;
         pluginListView.View = System.Windows.Forms.View.Details;
         pluginListView.SelectedIndexChanged += new System.EventHandler(UpdateListButtons);
+        pluginListView.ContextMenuStrip = ListContextMenu;
         // 
         // pluginNameColumn
         // 
@@ -2286,12 +2288,14 @@ public sealed partial class OptionsForm2 : Form
         openMenuItem.Name = StringTable.aij(272733417);
         openMenuItem.Size = new System.Drawing.Size(174, 22);
         openMenuItem.Text = StringTable.aij(272733193);
+        openMenuItem.Click += new System.EventHandler(MoveItemUp);
         // 
         // renameMenuItem
         // 
         renameMenuItem.Name = StringTable.aij(272733222);
         renameMenuItem.Size = new System.Drawing.Size(174, 22);
         renameMenuItem.Text = StringTable.aij(272733252);
+        renameMenuItem.Click += new System.EventHandler(MoveItemDown);
         // 
         // listSeparator
         // 
@@ -2303,6 +2307,7 @@ public sealed partial class OptionsForm2 : Form
         deleteMenuItem.Name = StringTable.aij(272733309);
         deleteMenuItem.Size = new System.Drawing.Size(174, 22);
         deleteMenuItem.Text = StringTable.aij(272683085);
+        deleteMenuItem.Click += new System.EventHandler(ToggleSelectedItemCheck);
         // 
         // tabContextMenu
         // 
@@ -2350,12 +2355,14 @@ public sealed partial class OptionsForm2 : Form
         treeExpandItem.Name = StringTable.aij(272733509);
         treeExpandItem.Size = new System.Drawing.Size(174, 22);
         treeExpandItem.Text = StringTable.aij(272733193);
+        treeExpandItem.Click += new System.EventHandler(MoveSecondItemUp);
         // 
         // treeCollapseItem
         // 
         treeCollapseItem.Name = StringTable.aij(272733540);
         treeCollapseItem.Size = new System.Drawing.Size(174, 22);
         treeCollapseItem.Text = StringTable.aij(272733252);
+        treeCollapseItem.Click += new System.EventHandler(MoveSecondItemDown);
         // 
         // treeSeparator
         // 
@@ -2367,6 +2374,7 @@ public sealed partial class OptionsForm2 : Form
         treeRefreshItem.Name = StringTable.aij(272733829);
         treeRefreshItem.Size = new System.Drawing.Size(174, 22);
         treeRefreshItem.Text = StringTable.aij(272683085);
+        treeRefreshItem.Click += new System.EventHandler(ToggleSecondListItemCheck);
         // 
         // OptionsForm2
         // 

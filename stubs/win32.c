@@ -29,6 +29,9 @@ int AnimateWindow(void *hwnd, int time, unsigned flags) { return 0; }
 
 void *FindWindowEx(void *parent, void *after, const char *className, const char *windowName) { return NULL; }
 
+/* No key state reaches a program under X through this call: every key reads as "not down". */
+short GetAsyncKeyState(int key) { return 0; }
+
 /* shell32 */
 
 void *SHGetFileInfo(const void *path, unsigned attributes, void *info, unsigned size, unsigned flags) { return NULL; }

@@ -182,11 +182,11 @@ namespace eSIMILAR
 
                                     try
                                     {
-                                        if (!((ContentSource)entry.Handle).IsDirectory())
+                                        if (!((Ionic.Zip.ZipEntry)entry.Handle).IsDirectory)
                                         {
                                             try
                                             {
-                                                ((ContentSource)entry.Handle).ExtractTo(stream);
+                                                ((Ionic.Zip.ZipEntry)entry.Handle).Extract(stream);
                                                 stream.Position = 0;
                                                 if ((entry.Category & 2) != 0) // Image
                                                 {
@@ -215,7 +215,7 @@ namespace eSIMILAR
                         else
                         {
                             this.pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
-                            this.pictureBox.Image = eSIMILAR.LargeIcons.ImageAt(eSIMILAR.LargeIcons.IndexOfKey(entry.FullPath));
+                            this.pictureBox.Image = eSIMILAR.LargeIcons.ImageAt(eSIMILAR.LargeIcons.GetImageIndex(entry.FullPath));
                             OnResizeRequested(this.pictureBox.Image.Width, this.pictureBox.Image.Height);
                         }
                     }

@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using CLASS_CONTROL;
-using COMMON_LIB.Win32;
+using static COMMON_LIB.Win32;
 
 using SUSIE_CONTOL;
 
@@ -16,6 +16,7 @@ namespace eSIMILAR
     {
         public static int CurrentVersion = 20210922;
         public static int BuildCode = 0;
+        public static string PathSeparator = "\\";
 
         public static int PrimaryPort = 20230619;
         public static int SecondaryPort = 162005;
@@ -433,12 +434,15 @@ namespace eSIMILAR
         private ToolStripMenuItem MenuItem71;
         private ToolStripMenuItem CheckMenu;
         private ContextMenuStrip ContextMenu05;
+        // The drop-down of a menu item that has none: Mono's ToolStripDropDownItem.DropDown cannot be set to null.
+        private ToolStripDropDownMenu NoDropDown = new ToolStripDropDownMenu();
         private ToolStripMenuItem MarkCheckedMenu;
         private ToolStripMenuItem MenuItem74;
         public ImageList ThumbnailImages;
         private ToolStripSeparator Separator10;
         private ToolStripMenuItem MarkAllMenu;
         private ToolStripMenuItem ExcludeAllMenu;
+        private ToolStripMenuItem MoveItemsMenu;
         public ContextMenuStrip ContextMenu06;
         public ToolStripMenuItem MenuItem77;
         public ToolStripMenuItem MenuItem78;
@@ -561,29 +565,29 @@ namespace eSIMILAR
             FileList2.FileList.Tag = -1;
 
             string title = StringTable.Get(272666998);
-            GroupPanels[0].SetCaption(title);
+            GroupPanels[0].SetTabText(title);
             GroupPanels[0].Text = title;
             GroupPanels[0].Icon = ImageResources.Icon21();
             GroupPanels[0].itemList.Tag = 0;
 
             title = StringTable.Get(272666983);
-            GroupPanels[1].SetCaption(title);
+            GroupPanels[1].SetTabText(title);
             GroupPanels[1].Text = title;
             GroupPanels[1].Icon = ImageResources.Icon27();
             GroupPanels[1].itemList.Tag = 1;
 
             title = StringTable.Get(272667290);
-            GroupPanels[2].SetCaption(title);
+            GroupPanels[2].SetTabText(title);
             GroupPanels[2].Text = title;
             GroupPanels[2].Icon = ImageResources.Icon23();
             GroupPanels[2].itemList.Tag = 2;
 
             title = StringTable.Get(272667277);
-            LeftPreview.SetCaption(title);
+            LeftPreview.SetTabText(title);
             LeftPreview.Text = title;
 
             title = StringTable.Get(272667300);
-            RightPreview.SetCaption(title);
+            RightPreview.SetTabText(title);
             RightPreview.Text = title;
 
             SmallIcons.AddImage(LabelText09 = StringTable.Get(272667359), ImageListMain.Images[0], Color.Transparent, 0);
@@ -614,16 +618,18 @@ namespace eSIMILAR
             LargeIcons.AddImage(StringTable.Get(272667603), ThumbnailImages.Images[21], Color.Transparent, 0);
             LargeIcons.AddImage(StringTable.Get(272667633), ThumbnailImages.Images[23], Color.Transparent, 0);
             LargeIcons.AddImage(StringTable.Get(272667409), ThumbnailImages.Images[4], Color.Transparent, 0);
+            LargeIcons.AddImage(StringTable.Get(272667402), ThumbnailImages.Images[3], Color.Transparent, 0);
             LargeIcons.AddImage(StringTable.Get(272667445), ThumbnailImages.Images[2], Color.Transparent, 0);
             LargeIcons.AddImage(StringTable.Get(272667435), ThumbnailImages.Images[1], Color.Transparent, 0);
 
             Overlay = new CallbackWorker(new BoolCallback(SetPinned));
+            Microsoft.Win32.SystemEvents.SessionEnding += new Microsoft.Win32.SessionEndingEventHandler(HandleSessionEnding);
             ExtractDialog = new MainForm();
 
             Options = new OptionsForm2
             {
                 ThumbnailSize = 1280,
-                FormHeight = 748,
+                ThumbnailSpacing = 748,
                 ColumnWidth = FileList.NameColumn.Width,
                 RowHeight = FileList.PathColumn.Width,
                 FontSizeStep = FileList.HiddenColumn.Width,

@@ -32,9 +32,9 @@ public sealed class AboutForm : System.Windows.Forms.Form
 
     private void AboutForm_Load(object sender, System.EventArgs e)
     {
-        if (eSIMILAR.eSIMILAR.Options.LicenseCode != eSIMILAR.eSIMILAR.CurrentFolder)
+        if (eSIMILAR.eSIMILAR.Options.ArchivePath != eSIMILAR.eSIMILAR.CurrentFolder)
         {
-            System.TimeSpan elapsed = DateTime.Today - DateTime.Parse(eSIMILAR.eSIMILAR.Options.InstallDate);
+            System.TimeSpan elapsed = DateTime.Today - DateTime.Parse(eSIMILAR.eSIMILAR.Options.ReportDate);
             if (elapsed.Days > 30 || !eSIMILAR.eSIMILAR.IsRunning)
             {
                 this.trialStatusLabel.Text = StringTable.GetString(272661031);

@@ -75,7 +75,7 @@ public sealed class ClassSelectionForm : Form
 		base.AcceptButton = okButton;
 		base.CancelButton = cancelButton;
 		base.ActiveControl = okButton;
-		classControl.NewNodeCounter = eSIMILAR.eSIMILAR.Options.NewNodeCounter;
+		classControl.NewNodeCounter = eSIMILAR.eSIMILAR.Options.ClassFilter;
 	}
 
 	private void OkButton_Click(object sender, EventArgs e)
@@ -101,7 +101,7 @@ public sealed class ClassSelectionForm : Form
 			classControl.CollectTreeNodes(eSIMILAR.eSIMILAR.FolderTree, ((eSIMILAR.eSIMILAR.FolderTree.Flags & eSIMILAR.eSIMILAR.ClassMask) != 0) ? 2 : 1, 0, PrimaryNodes, SelectedIds);
 			classControl.CollectTreeNodes(eSIMILAR.eSIMILAR.FolderTree, 3, 0, SecondaryNodes, SelectedIds);
 			classControl.CollectTreeNodes(eSIMILAR.eSIMILAR.FolderTree, 4, 0, TertiaryNodes, SelectedIds);
-			eSIMILAR.eSIMILAR.Options.NewNodeCounter = classControl.NewNodeCounter;
+			eSIMILAR.eSIMILAR.Options.ClassFilter = classControl.NewNodeCounter;
 			DialogResult = DialogResult.OK;
 		}
 		else

@@ -53,9 +53,9 @@ public sealed class CacheBuildForm : Form
             Text = StringTable.aij(272661998);
             messageLabel.Text = 
                 StringTable.aij(272661761) + 
-                eSIMILAR.eSIMILAR.Options.cia.Text + 
+                eSIMILAR.eSIMILAR.Options.PriorityComboBox.Text + 
                 StringTable.aij(272661832) + 
-                eSIMILAR.eSIMILAR.Options.chz.Value + 
+                eSIMILAR.eSIMILAR.Options.OpacityBox.Value + 
                 StringTable.aij(272661871);
         }
         progressBar.Minimum = progressBar.Value = 0;
@@ -108,14 +108,14 @@ public sealed class CacheBuildForm : Form
         }
         if ((entry.Category & (0x2)) != 0)
         {
-            if ((EntryPayload)entry.Cookie != null && ((EntryPayload)entry.Cookie).dwc * ((EntryPayload)entry.Cookie).dwd <= ScanSession.cwm[eSIMILAR.eSIMILAR.Options.cea])
+            if ((EntryPayload)entry.Cookie != null && ((EntryPayload)entry.Cookie).Width * ((EntryPayload)entry.Cookie).Height <= ScanSession.cwm[eSIMILAR.eSIMILAR.Options.PriorityIndex])
             {
                 return false;
             }
         }
         else if ((entry.Category & (0x4)) != 0)
         {
-            if ((decimal)((SearchHit)entry.Cookie).dvr <= eSIMILAR.eSIMILAR.Options.cfa)
+            if ((decimal)((SearchHit)entry.Cookie).Mode <= eSIMILAR.eSIMILAR.Options.OpacityValue)
             {
                 return false;
             }

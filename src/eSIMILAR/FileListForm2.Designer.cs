@@ -458,7 +458,7 @@ public sealed class FileListForm2 : BaseForm
         this.PerformLayout();
         this.PanelKey = caption;
         ColumnSorter sorter = new ColumnSorter(true, 0, SortOrder.Ascending, ColumnSorter.ColumnKind.Text);
-        sorter.dvn(new ColumnSorter.ColumnKind[] {
+        sorter.SetColumnKinds(new ColumnSorter.ColumnKind[] {
                         ColumnSorter.ColumnKind.Text,
                         ColumnSorter.ColumnKind.Similarity,
                         ColumnSorter.ColumnKind.Text,
@@ -482,7 +482,7 @@ public sealed class FileListForm2 : BaseForm
     {
         this.ApplyFonts();
         this.FileList.ContextMenuStrip = eSIMILAR.eSIMILAR.Instance.ContextMenu02;
-        this.FileList.SmallImageList = eSIMILAR.eSIMILAR.Instance.IconViewButton.Checked ? eSIMILAR.eSIMILAR.LargeIcons.pa() : eSIMILAR.eSIMILAR.SmallIcons.pa();
+        this.FileList.SmallImageList = eSIMILAR.eSIMILAR.Instance.IconViewButton.Checked ? eSIMILAR.eSIMILAR.LargeIcons.GetImageList() : eSIMILAR.eSIMILAR.SmallIcons.GetImageList();
         this.ModeFlag2Item.Tag = 2;
         this.ModeFlag1Item.Tag = 1;
         this.ModeFlag4Item.Tag = 4;
@@ -517,7 +517,7 @@ public sealed class FileListForm2 : BaseForm
         this.PathColumn.Tag = 8;
         this.FileButton.Tag = 3;
         this.FolderButton.Tag = this.PictureButton.Tag = this.MusicButton.Tag = 33554432;
-        this.UseTreeViewItem.Checked = eSIMILAR.eSIMILAR.Options.cfh;
+        this.UseTreeViewItem.Checked = eSIMILAR.eSIMILAR.Options.CacheEnabled;
     }
 
     public void ApplyFonts()
@@ -714,19 +714,19 @@ public sealed class FileListForm2 : BaseForm
         if (this.FileList.SelectedItems.Count == 1)
         {
             ListEntry entry = (ListEntry)this.FileList.SelectedItems[0].Tag;
-            key = (entry.dvd == entry.dvc ? StringTable.aij(272683966) : StringTable.aij(272684098)) + entry.dvd.FullPath;
+            key = (entry.Source == entry.Target ? StringTable.aij(272683966) : StringTable.aij(272684098)) + entry.Source.FullPath;
         }
-        this.PopulateFolder(eSIMILAR.eSIMILAR.ApplyViewLayout() | force, false, eSIMILAR.eSIMILAR.FolderTree.cxu, true, key);
+        this.PopulateFolder(eSIMILAR.eSIMILAR.ApplyViewLayout() | force, false, eSIMILAR.eSIMILAR.FolderTree.LastNode, true, key);
     }
 
     public bool ConfirmPromptOne()
     {
         bool confirmed = true;
-        if (eSIMILAR.eSIMILAR.Options.bys)
+        if (eSIMILAR.eSIMILAR.Options.EnableThumbs)
         {
             string title;
             string message;
-            if (eSIMILAR.eSIMILAR.Options.bzh == false)
+            if (eSIMILAR.eSIMILAR.Options.PreferMemory == false)
             {
                 title = StringTable.aij(272743431);
                 message = StringTable.aij(272673608);
@@ -736,11 +736,11 @@ public sealed class FileListForm2 : BaseForm
                 title = StringTable.aij(272743593);
                 message = StringTable.aij(272743656);
             }
-            MessageDialog dialog = new MessageDialog(StringTable.aij(272731700) + title, message, StringTable.aij(272731689), this.Font, SystemIcons.Question, 1, DialogResult.None, DialogResult.Yes, DialogResult.No, string.Empty, string.Empty, false, StringTable.aij(272728251) + (eSIMILAR.eSIMILAR.Options.bzh ? StringTable.aij(272678842) : StringTable.aij(272728276)) + StringTable.aij(272678854), StringTable.aij(272658387), false);
+            MessageDialog dialog = new MessageDialog(StringTable.aij(272731700) + title, message, StringTable.aij(272731689), this.Font, SystemIcons.Question, 1, DialogResult.None, DialogResult.Yes, DialogResult.No, string.Empty, string.Empty, false, StringTable.aij(272728251) + (eSIMILAR.eSIMILAR.Options.PreferMemory ? StringTable.aij(272678842) : StringTable.aij(272728276)) + StringTable.aij(272678854), StringTable.aij(272658387), false);
             dialog.ShowInTaskbar = false;
             if (dialog.ShowDialog() == DialogResult.Yes)
             {
-                eSIMILAR.eSIMILAR.Options.bys = !dialog.ThirdCheckBoxChecked;
+                eSIMILAR.eSIMILAR.Options.EnableThumbs = !dialog.ThirdCheckBoxChecked;
             }
             else
             {
@@ -754,13 +754,13 @@ public sealed class FileListForm2 : BaseForm
     public bool ConfirmPromptTwo()
     {
         bool confirmed = true;
-        if (eSIMILAR.eSIMILAR.Options.byw)
+        if (eSIMILAR.eSIMILAR.Options.ConfirmExit)
         {
             MessageDialog dialog = new MessageDialog(StringTable.aij(272728462), StringTable.aij(272728429), StringTable.aij(272728760), this.Font, SystemIcons.Question, 2, DialogResult.None, DialogResult.Yes, DialogResult.No, string.Empty, string.Empty, false, StringTable.aij(272728789), StringTable.aij(272658387), false);
             dialog.ShowInTaskbar = false;
             if (dialog.ShowDialog() == DialogResult.Yes)
             {
-                eSIMILAR.eSIMILAR.Options.byw = !dialog.ThirdCheckBoxChecked;
+                eSIMILAR.eSIMILAR.Options.ConfirmExit = !dialog.ThirdCheckBoxChecked;
             }
             else
             {
@@ -774,13 +774,13 @@ public sealed class FileListForm2 : BaseForm
     public bool ConfirmPromptThree()
     {
         bool confirmed = true;
-        if (eSIMILAR.eSIMILAR.Options.byx)
+        if (eSIMILAR.eSIMILAR.Options.EnableSuggestions)
         {
             MessageDialog dialog = new MessageDialog(StringTable.aij(272743516), StringTable.aij(272729025), StringTable.aij(272729086), this.Font, SystemIcons.Question, 3, DialogResult.None, DialogResult.Yes, DialogResult.Cancel, string.Empty, string.Empty, false, StringTable.aij(272728833), StringTable.aij(272658387), false);
             dialog.ShowInTaskbar = false;
             if (dialog.ShowDialog() == DialogResult.Yes)
             {
-                eSIMILAR.eSIMILAR.Options.byx = !dialog.ThirdCheckBoxChecked;
+                eSIMILAR.eSIMILAR.Options.EnableSuggestions = !dialog.ThirdCheckBoxChecked;
             }
             else
             {
@@ -856,27 +856,27 @@ public sealed class FileListForm2 : BaseForm
         item.SubItems.Add(similarity);
         if (this.PictureButton.BackgroundImage != null && (entry.Category & 2) != 0)
         {
-            item.SubItems.Add(((EntryPayload)entry.Cookie).dwc.ToString() + StringTable.aij(272670314) + ((EntryPayload)entry.Cookie).dwd.ToString() + StringTable.aij(272689259) + eSIMILAR.eSIMILAR.Instance.FlagsToLongText((ushort)matchFlags));
+            item.SubItems.Add(((EntryPayload)entry.Cookie).Width.ToString() + StringTable.aij(272670314) + ((EntryPayload)entry.Cookie).Height.ToString() + StringTable.aij(272689259) + eSIMILAR.eSIMILAR.Instance.FlagsToLongText((ushort)matchFlags));
         }
         else if (this.MusicButton.BackgroundImage != null && (entry.Category & 4) != 0)
         {
             string tags = string.Empty;
-            if (((SearchHit)entry.Cookie).dvq == 1)
+            if (((SearchHit)entry.Cookie).Score == 1)
             {
-                if (((SearchHit)entry.Cookie).dvx != string.Empty)
+                if (((SearchHit)entry.Cookie).Title != string.Empty)
                 {
-                    tags = tags + StringTable.aij(272744078) + ((SearchHit)entry.Cookie).dvx;
+                    tags = tags + StringTable.aij(272744078) + ((SearchHit)entry.Cookie).Title;
                 }
-                if (((SearchHit)entry.Cookie).dvy != string.Empty)
+                if (((SearchHit)entry.Cookie).Info != string.Empty)
                 {
-                    tags = tags + StringTable.aij(272744097) + ((SearchHit)entry.Cookie).dvy;
+                    tags = tags + StringTable.aij(272744097) + ((SearchHit)entry.Cookie).Info;
                 }
-                if (((SearchHit)entry.Cookie).dvz != string.Empty)
+                if (((SearchHit)entry.Cookie).Extra != string.Empty)
                 {
-                    tags = tags + StringTable.aij(272744158) + ((SearchHit)entry.Cookie).dvz;
+                    tags = tags + StringTable.aij(272744158) + ((SearchHit)entry.Cookie).Extra;
                 }
             }
-            item.SubItems.Add(((SearchHit)entry.Cookie).dvt.ToString().PadLeft(5, '0') + StringTable.aij(272684012) + (((SearchHit)entry.Cookie).dvs / 1000).ToString().PadLeft(3, '0') + StringTable.aij(272689259) + new TimeSpan(0, 0, ((SearchHit)entry.Cookie).dvr / 1000).ToString() + tags + StringTable.aij(272689259) + eSIMILAR.eSIMILAR.Instance.FlagsToLongText((ushort)matchFlags));
+            item.SubItems.Add(((SearchHit)entry.Cookie).Height.ToString().PadLeft(5, '0') + StringTable.aij(272684012) + (((SearchHit)entry.Cookie).Width / 1000).ToString().PadLeft(3, '0') + StringTable.aij(272689259) + new TimeSpan(0, 0, ((SearchHit)entry.Cookie).Mode / 1000).ToString() + tags + StringTable.aij(272689259) + eSIMILAR.eSIMILAR.Instance.FlagsToLongText((ushort)matchFlags));
         }
         else if (scoreKind != 0 || entry.Category == 256)
         {
@@ -895,32 +895,32 @@ public sealed class FileListForm2 : BaseForm
         else
         {
             item.SubItems.Add(entry.Size.ToString(StringTable.aij(272691902)));
-            item.SubItems.Add(FormatHelper.op(System.IO.Path.GetExtension(entry.FullPath)));
+            item.SubItems.Add(FormatHelper.FormatExtension(System.IO.Path.GetExtension(entry.FullPath)));
             item.ImageIndex = 3;
         }
         item.SubItems.Add(entry.Created.ToShortDateString() + StringTable.aij(272689259) + entry.Created.ToLongTimeString());
         item.SubItems.Add(entry.Depth != 1 ? entry.Modified.ToShortDateString() + StringTable.aij(272689259) + entry.Modified.ToLongTimeString() : StringTable.aij(272672829));
-        item.SubItems.Add(FormatHelper.oo(entry.Attributes));
+        item.SubItems.Add(FormatHelper.FormatAttributes(entry.Attributes));
         item.SubItems.Add(entry.FullPath);
         item.Tag = new ListEntry(entry, group, (entry == group) ? item : groupItem, index);
         item.Checked = (entry.Flags & 51) == 0 ? entry.IsEncrypted : false;
         if ((flags & 51) != 0)
         {
-            item.ForeColor = eSIMILAR.eSIMILAR.Options.cah;
+            item.ForeColor = eSIMILAR.eSIMILAR.Options.MutedTextColor;
         }
         else if ((entry.Flags & 8) != 0)
         {
-            item.ForeColor = eSIMILAR.eSIMILAR.Options.caf;
+            item.ForeColor = eSIMILAR.eSIMILAR.Options.SuccessTextColor;
         }
         else if ((flags & 4) != 0)
         {
-            item.ForeColor = eSIMILAR.eSIMILAR.Options.cag;
+            item.ForeColor = eSIMILAR.eSIMILAR.Options.OkTextColor;
         }
         else
         {
-            item.ForeColor = (entry == group) ? eSIMILAR.eSIMILAR.Options.cac : eSIMILAR.eSIMILAR.Options.cae;
+            item.ForeColor = (entry == group) ? eSIMILAR.eSIMILAR.Options.CaptionTextColor : eSIMILAR.eSIMILAR.Options.LinkTextColor;
         }
-        item.BackColor = ((entry == group) ? eSIMILAR.eSIMILAR.Options.bzv : eSIMILAR.eSIMILAR.Options.bzx);
+        item.BackColor = ((entry == group) ? eSIMILAR.eSIMILAR.Options.AlternateBackColor : eSIMILAR.eSIMILAR.Options.FooterBackColor);
         return item;
     }
 
@@ -931,7 +931,7 @@ public sealed class FileListForm2 : BaseForm
         string tag5 = null;
         string tag6 = null;
         string tag7 = null;
-        if (((SearchHit)entry.Cookie).dvq == 1)
+        if (((SearchHit)entry.Cookie).Score == 1)
         {
             try
             {
@@ -940,7 +940,7 @@ public sealed class FileListForm2 : BaseForm
                     case 0:
                         using (FileStream stream = new FileStream(entry.FullPath, FileMode.Open, FileAccess.Read))
                         {
-                            reader.ReadTags(stream, ref ((SearchHit)entry.Cookie).dvx, ref ((SearchHit)entry.Cookie).dvy, ref ((SearchHit)entry.Cookie).dvz, ref tag4, ref tag5, ref tag6, ref tag7);
+                            reader.ReadTags(stream, ref ((SearchHit)entry.Cookie).Title, ref ((SearchHit)entry.Cookie).Info, ref ((SearchHit)entry.Cookie).Extra, ref tag4, ref tag5, ref tag6, ref tag7);
                             return true;
                         }
                     case 1:
@@ -948,13 +948,13 @@ public sealed class FileListForm2 : BaseForm
                         {
                             using (MemoryStream buffer = new MemoryStream())
                             {
-                                if (!((ContentSource)entry.Handle).ayh())
+                                if (!((Ionic.Zip.ZipEntry)entry.Handle).IsDirectory)
                                 {
                                     try
                                     {
-                                        ((ContentSource)entry.Handle).ayd(buffer);
+                                        ((Ionic.Zip.ZipEntry)entry.Handle).Extract(buffer);
                                         buffer.Position = 0L;
-                                        reader.ReadTags(buffer, ref ((SearchHit)entry.Cookie).dvx, ref ((SearchHit)entry.Cookie).dvy, ref ((SearchHit)entry.Cookie).dvz, ref tag4, ref tag5, ref tag6, ref tag7);
+                                        reader.ReadTags(buffer, ref ((SearchHit)entry.Cookie).Title, ref ((SearchHit)entry.Cookie).Info, ref ((SearchHit)entry.Cookie).Extra, ref tag4, ref tag5, ref tag6, ref tag7);
                                         return true;
                                     }
                                     catch
@@ -995,7 +995,7 @@ public sealed class FileListForm2 : BaseForm
     {
         foreach (object item in this.FileList.Items)
         {
-            ((ListEntry)((ListViewItem)item).Tag).dvd.IsEncrypted = false;
+            ((ListEntry)((ListViewItem)item).Tag).Source.IsEncrypted = false;
         }
     }
 
@@ -1005,7 +1005,7 @@ public sealed class FileListForm2 : BaseForm
         this.FileList.BeginUpdate();
         foreach (ListViewItem item in this.FileList.Items)
         {
-            item.Selected = ((ListEntry)item.Tag).dvd.IsEncrypted;
+            item.Selected = ((ListEntry)item.Tag).Source.IsEncrypted;
         }
         this.FileList.EndUpdate();
         this.IgnoreSelectionChange = false;
@@ -1103,12 +1103,12 @@ public sealed class FileListForm2 : BaseForm
         {
             if ((child.Flags & skipMask) == 0
                 && (!recursive || string.Compare(System.IO.Path.GetDirectoryName(parent.FullPath), System.IO.Path.GetDirectoryName(child.FullPath), true) != 0)
-                && ((parent.Index.dpn[child].eed ^ filterFlags) & filterFlags) == 0
-                && ((parent.Index.dpn[child].eee & skipMask2) == 0) == expected
+                && ((parent.Index.Entries[child].StateBits ^ filterFlags) & filterFlags) == 0
+                && ((parent.Index.Entries[child].Flags & skipMask2) == 0) == expected
                 && ((child.Flags & skipMask2) == 0) == expected)
             {
                 score = 10000;
-                return this.CreateListRow(child, true, eSIMILAR.eSIMILAR.ViewMode, parent.Index.dpn[child].eeb, false, 0, parent.Index.dpn[child].eed, 0, child.Flags, ref score, parent, parentItem, index);
+                return this.CreateListRow(child, true, eSIMILAR.eSIMILAR.ViewMode, parent.Index.Entries[child].IsSet, false, 0, parent.Index.Entries[child].StateBits, 0, child.Flags, ref score, parent, parentItem, index);
             }
         }
         else
@@ -1119,14 +1119,14 @@ public sealed class FileListForm2 : BaseForm
             }
             if ((child.Flags & skipMask) == 0
                 && (!recursive || string.Compare(System.IO.Path.GetDirectoryName(parent.FullPath), System.IO.Path.GetDirectoryName(child.FullPath), true) != 0)
-                && parent.Index.dpn[child].eec >= scoreFloor && parent.Index.dpn[child].eec <= baseScore
-                && (parent.Index.dpn[child].eec != 10000 || (parent.Index.dpn[child].eed & 3776) != 0)
-                && ((parent.Index.dpn[child].eed ^ filterFlags) & filterFlags) == 0
-                && ((parent.Index.dpn[child].eee & skipMask2) == 0) == expected
+                && parent.Index.Entries[child].Level >= scoreFloor && parent.Index.Entries[child].Level <= baseScore
+                && (parent.Index.Entries[child].Level != 10000 || (parent.Index.Entries[child].StateBits & 3776) != 0)
+                && ((parent.Index.Entries[child].StateBits ^ filterFlags) & filterFlags) == 0
+                && ((parent.Index.Entries[child].Flags & skipMask2) == 0) == expected
                 && ((child.Flags & skipMask2) == 0) == expected)
             {
-                score = parent.Index.dpn[child].eec;
-                return this.CreateListRow(child, true, eSIMILAR.eSIMILAR.ViewMode, parent.Index.dpn[child].eeb, false, 2, parent.Index.dpn[child].eed, parent.Index.dpn[child].eec, child.Flags, ref score, parent, parentItem, index);
+                score = parent.Index.Entries[child].Level;
+                return this.CreateListRow(child, true, eSIMILAR.eSIMILAR.ViewMode, parent.Index.Entries[child].IsSet, false, 2, parent.Index.Entries[child].StateBits, parent.Index.Entries[child].Level, child.Flags, ref score, parent, parentItem, index);
             }
         }
         score = 0;
@@ -1201,7 +1201,7 @@ public sealed class FileListForm2 : BaseForm
         this.FileList.BeginUpdate();
         foreach (ListViewItem item in this.FileList.Items)
         {
-            item.Checked = ((ListEntry)item.Tag).dvd.IsEncrypted;
+            item.Checked = ((ListEntry)item.Tag).Source.IsEncrypted;
         }
         this.FileList.EndUpdate();
         this.SuppressEvents = false;
@@ -1210,9 +1210,9 @@ public sealed class FileListForm2 : BaseForm
     public bool CacheItem(ListEntry entry)
     {
         this.ItemCache.Add(entry);
-        if (this.ItemCache.Count > eSIMILAR.eSIMILAR.Options.ccu[eSIMILAR.eSIMILAR.Options.cct])
+        if (this.ItemCache.Count > eSIMILAR.eSIMILAR.Options.CacheSizeSteps[eSIMILAR.eSIMILAR.Options.DefaultSortIndex])
         {
-            this.ItemCache[0].dvf = (this.ItemCache[0].dvg = null);
+            this.ItemCache[0].Image = (this.ItemCache[0].Thumbnail = null);
             this.ItemCache.RemoveAt(0);
             return true;
         }
@@ -1221,8 +1221,8 @@ public sealed class FileListForm2 : BaseForm
 
     public void DrawItemPanel(object sender, DrawListViewItemEventArgs e, List<ListViewItem> selection, ListViewItem pressedItem)
     {
-        FileEntry3 entry = ((ListEntry)e.Item.Tag).dvd;
-        FileEntry3 group = ((ListEntry)e.Item.Tag).dvc;
+        FileEntry3 entry = ((ListEntry)e.Item.Tag).Source;
+        FileEntry3 group = ((ListEntry)e.Item.Tag).Target;
         ListView list = (ListView)sender;
         this.GetToggleFlags();
         this.GetBackgroundFlag();
@@ -1276,39 +1276,39 @@ public sealed class FileListForm2 : BaseForm
                     {
                         if ((entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.atb)
                         {
-                            if (((ListEntry)e.Item.Tag).dvf != null && ((ListEntry)e.Item.Tag).dvf.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
+                            if (((ListEntry)e.Item.Tag).Image != null && ((ListEntry)e.Item.Tag).Image.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
                             {
-                                ((ListEntry)e.Item.Tag).dvf = null;
+                                ((ListEntry)e.Item.Tag).Image = null;
                             }
                             int thumbWidth = list.SmallImageList.ImageSize.Width;
-                            if ((image = ((ListEntry)e.Item.Tag).dvf) == null)
+                            if ((image = ((ListEntry)e.Item.Tag).Image) == null)
                             {
                                 string message = string.Empty;
                                 FormatHelper.CacheEntry cacheEntry;
-                                if ((cacheEntry = eSIMILAR.eSIMILAR.Options.gbg(System.IO.Path.GetExtension(entry.FullPath).ToLower())) != null)
+                                if ((cacheEntry = eSIMILAR.eSIMILAR.Options.FindEntryByName(System.IO.Path.GetExtension(entry.FullPath).ToLower())) != null)
                                 {
                                     try
                                     {
                                         Image source;
-                                        if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (ContentSource)entry.Handle, ref message)) != null)
+                                        if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message)) != null)
                                         {
-                                            image = FormatHelper.oo(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.cal);
-                                            if (eSIMILAR.eSIMILAR.Options.cct != 0)
+                                            image = FormatHelper.oo(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.BorderColor);
+                                            if (eSIMILAR.eSIMILAR.Options.DefaultSortIndex != 0)
                                             {
-                                                ((ListEntry)e.Item.Tag).dvf = image;
+                                                ((ListEntry)e.Item.Tag).Image = image;
                                                 this.CacheItem((ListEntry)e.Item.Tag);
                                             }
                                             source.Dispose();
                                         }
                                         else
                                         {
-                                            ((ListEntry)e.Item.Tag).dvf = null;
+                                            ((ListEntry)e.Item.Tag).Image = null;
                                             image = null;
                                         }
                                     }
                                     catch
                                     {
-                                        ((ListEntry)e.Item.Tag).dvf = null;
+                                        ((ListEntry)e.Item.Tag).Image = null;
                                         image = null;
                                     }
                                 }
@@ -1316,12 +1316,12 @@ public sealed class FileListForm2 : BaseForm
                         }
                         if (image == null)
                         {
-                            image = icons.pa(icons.pb(entry.FullPath));
+                            image = icons.ImageAt(icons.GetImageIndex(entry.FullPath));
                         }
                     }
                     else
                     {
-                        image = icons.fpw(eSIMILAR.eSIMILAR.LabelText13);
+                        image = icons.ImageForKey(eSIMILAR.eSIMILAR.LabelText13);
                     }
                     if (entry != group)
                     {
@@ -1338,38 +1338,38 @@ public sealed class FileListForm2 : BaseForm
                         {
                             if ((group.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.atb)
                             {
-                                if (((ListEntry)e.Item.Tag).dvg != null && ((ListEntry)e.Item.Tag).dvg.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
+                                if (((ListEntry)e.Item.Tag).Thumbnail != null && ((ListEntry)e.Item.Tag).Thumbnail.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
                                 {
-                                    ((ListEntry)e.Item.Tag).dvg = null;
+                                    ((ListEntry)e.Item.Tag).Thumbnail = null;
                                 }
                                 int thumbWidth = list.SmallImageList.ImageSize.Width;
-                                if ((groupImage = ((ListEntry)e.Item.Tag).dvg) == null)
+                                if ((groupImage = ((ListEntry)e.Item.Tag).Thumbnail) == null)
                                 {
                                     string message = string.Empty;
                                     FormatHelper.CacheEntry cacheEntry;
-                                    if ((cacheEntry = eSIMILAR.eSIMILAR.Options.gbg(System.IO.Path.GetExtension(group.FullPath).ToLower())) != null)
+                                    if ((cacheEntry = eSIMILAR.eSIMILAR.Options.FindEntryByName(System.IO.Path.GetExtension(group.FullPath).ToLower())) != null)
                                     {
                                         try
                                         {
                                             Image source;
-                                            if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, group.FullPath, (ContentSource)group.Handle, ref message)) != null)
+                                            if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, group.FullPath, (Ionic.Zip.ZipEntry)group.Handle, ref message)) != null)
                                             {
-                                                groupImage = FormatHelper.oo(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.cal);
-                                                if (eSIMILAR.eSIMILAR.Options.cct != 0)
+                                                groupImage = FormatHelper.oo(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.BorderColor);
+                                                if (eSIMILAR.eSIMILAR.Options.DefaultSortIndex != 0)
                                                 {
-                                                    ((ListEntry)e.Item.Tag).dvg = groupImage;
+                                                    ((ListEntry)e.Item.Tag).Thumbnail = groupImage;
                                                 }
                                                 source.Dispose();
                                             }
                                             else
                                             {
-                                                ((ListEntry)e.Item.Tag).dvg = null;
+                                                ((ListEntry)e.Item.Tag).Thumbnail = null;
                                                 groupImage = null;
                                             }
                                         }
                                         catch
                                         {
-                                            ((ListEntry)e.Item.Tag).dvg = null;
+                                            ((ListEntry)e.Item.Tag).Thumbnail = null;
                                             groupImage = null;
                                         }
                                     }
@@ -1377,31 +1377,31 @@ public sealed class FileListForm2 : BaseForm
                             }
                             if (groupImage == null)
                             {
-                                groupImage = icons.pa(icons.pb(group.FullPath));
+                                groupImage = icons.ImageAt(icons.GetImageIndex(group.FullPath));
                             }
                         }
                         else
                         {
-                            groupImage = icons.fpw(eSIMILAR.eSIMILAR.LabelText13);
+                            groupImage = icons.ImageForKey(eSIMILAR.eSIMILAR.LabelText13);
                         }
                     }
                 }
                 else if ((entry.Category & 256) != 0)
                 {
                     string label = eSIMILAR.eSIMILAR.GetTypeLabel(entry.Depth, entry.Category, true, true);
-                    image = eSIMILAR.eSIMILAR.DrawCornerMarks(icons.fpw(label), entry.Flags);
+                    image = eSIMILAR.eSIMILAR.DrawCornerMarks(icons.ImageForKey(label), entry.Flags);
                     if (entry != group)
                     {
                         label = eSIMILAR.eSIMILAR.GetTypeLabel(group.Depth, group.Category, true, true);
-                        groupImage = eSIMILAR.eSIMILAR.DrawCornerMarks(icons.fpw(label), group.Flags);
+                        groupImage = eSIMILAR.eSIMILAR.DrawCornerMarks(icons.ImageForKey(label), group.Flags);
                     }
                 }
                 else
                 {
-                    image = icons.fpw(entry.FullPath);
+                    image = icons.ImageForKey(entry.FullPath);
                     if (entry != group)
                     {
-                        groupImage = icons.fpw(group.FullPath);
+                        groupImage = icons.ImageForKey(group.FullPath);
                     }
                 }
                 int secondOffset = 0;
@@ -1451,10 +1451,10 @@ public sealed class FileListForm2 : BaseForm
                     if (groupImage != null)
                     {
                         int groupSize = groupImage.Width;
-                        if ((entry.Flags & 2) == 0 && (group.Flags & 2) == 0 && kind == 2 && eSIMILAR.eSIMILAR.Options.cfh)
+                        if ((entry.Flags & 2) == 0 && (group.Flags & 2) == 0 && kind == 2 && eSIMILAR.eSIMILAR.Options.CacheEnabled)
                         {
-                            int width = ((EntryPayload)entry.Cookie).dwc;
-                            int groupWidth = ((EntryPayload)group.Cookie).dwc;
+                            int width = ((EntryPayload)entry.Cookie).Width;
+                            int groupWidth = ((EntryPayload)group.Cookie).Width;
                             if (width < groupWidth)
                             {
                                 size = (int)(image.Width * ((float)width / (float)groupWidth));
@@ -1490,7 +1490,7 @@ public sealed class FileListForm2 : BaseForm
                     }
                 }
                 Image checkImage;
-                if ((entry.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.cfp | 51)) != 0)
+                if ((entry.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.FlagsMask | 51)) != 0)
                 {
                     checkImage = ImageResources.Picture11();
                 }
@@ -1576,7 +1576,7 @@ public sealed class FileListForm2 : BaseForm
                 back = Color.FromArgb(back.ToArgb() ^ 16777215);
                 using (Pen pen = new Pen(back))
                 {
-                    pen.DashStyle = (((ListEntry)e.Item.Tag).dvd == ((ListEntry)e.Item.Tag).dvc) ? DashStyle.Solid : DashStyle.Dot;
+                    pen.DashStyle = (((ListEntry)e.Item.Tag).Source == ((ListEntry)e.Item.Tag).Target) ? DashStyle.Solid : DashStyle.Dot;
                     e.Graphics.DrawLine(pen, e.Bounds.X, e.Bounds.Y, e.Bounds.X + e.Bounds.Width, e.Bounds.Y);
                 }
             }
@@ -1589,7 +1589,7 @@ public sealed class FileListForm2 : BaseForm
     public void DrawSubItemCell(object sender, DrawListViewSubItemEventArgs e, List<ListViewItem> selection, ListViewItem pressedItem)
     {
         ListView list = (ListView)sender;
-        FileEntry3 entry = ((ListEntry)e.Item.Tag).dvd;
+        FileEntry3 entry = ((ListEntry)e.Item.Tag).Source;
         this.GetToggleFlags();
         Image image = null;
         bool large = eSIMILAR.eSIMILAR.ViewMode == 1;
@@ -1652,33 +1652,33 @@ public sealed class FileListForm2 : BaseForm
                         {
                             if (large && (entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.atb)
                             {
-                                if (((ListEntry)e.Item.Tag).dvf != null && ((ListEntry)e.Item.Tag).dvf.Width != 32)
+                                if (((ListEntry)e.Item.Tag).Image != null && ((ListEntry)e.Item.Tag).Image.Width != 32)
                                 {
-                                    ((ListEntry)e.Item.Tag).dvf = (((ListEntry)e.Item.Tag).dvg = null);
+                                    ((ListEntry)e.Item.Tag).Image = (((ListEntry)e.Item.Tag).Thumbnail = null);
                                 }
-                                if ((image = ((ListEntry)e.Item.Tag).dvf) == null)
+                                if ((image = ((ListEntry)e.Item.Tag).Image) == null)
                                 {
                                     string message = string.Empty;
                                     FormatHelper.CacheEntry cacheEntry;
-                                    if ((cacheEntry = eSIMILAR.eSIMILAR.Options.gbg(System.IO.Path.GetExtension(entry.FullPath).ToLower())) != null)
+                                    if ((cacheEntry = eSIMILAR.eSIMILAR.Options.FindEntryByName(System.IO.Path.GetExtension(entry.FullPath).ToLower())) != null)
                                     {
                                         try
                                         {
                                             Image source;
-                                            if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (ContentSource)entry.Handle, ref message)) != null)
+                                            if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message)) != null)
                                             {
-                                                image = (((ListEntry)e.Item.Tag).dvf = FormatHelper.oo(source, 32, 32, Color.FromArgb(0, 0, 0, 0)));
+                                                image = (((ListEntry)e.Item.Tag).Image = FormatHelper.oo(source, 32, 32, Color.FromArgb(0, 0, 0, 0)));
                                                 source.Dispose();
                                             }
                                             else
                                             {
-                                                ((ListEntry)e.Item.Tag).dvf = null;
+                                                ((ListEntry)e.Item.Tag).Image = null;
                                                 image = null;
                                             }
                                         }
                                         catch
                                         {
-                                            ((ListEntry)e.Item.Tag).dvf = null;
+                                            ((ListEntry)e.Item.Tag).Image = null;
                                             image = null;
                                         }
                                     }
@@ -1686,22 +1686,22 @@ public sealed class FileListForm2 : BaseForm
                             }
                             if (image == null)
                             {
-                                image = icons.pa(icons.pb(entry.FullPath));
+                                image = icons.ImageAt(icons.GetImageIndex(entry.FullPath));
                             }
                         }
                         else
                         {
-                            image = icons.fpw(eSIMILAR.eSIMILAR.LabelText13);
+                            image = icons.ImageForKey(eSIMILAR.eSIMILAR.LabelText13);
                         }
                     }
                     else if ((entry.Category & 256) != 0)
                     {
                         string label = eSIMILAR.eSIMILAR.GetTypeLabel(entry.Depth, entry.Category, true, true);
-                        image = eSIMILAR.eSIMILAR.DrawOverlays(icons.fpw(label), false, false, large, entry.Flags);
+                        image = eSIMILAR.eSIMILAR.DrawOverlays(icons.ImageForKey(label), false, false, large, entry.Flags);
                     }
                     else
                     {
-                        image = icons.pa(icons.pb(entry.FullPath));
+                        image = icons.ImageAt(icons.GetImageIndex(entry.FullPath));
                     }
                     float red = -0.2f;
                     float green = -0.2f;
@@ -1753,10 +1753,10 @@ public sealed class FileListForm2 : BaseForm
                     }
                     else
                     {
-                        e.Graphics.DrawImage(icons.pa(icons.pb(entry.FullPath)), e.Bounds.X + 20, e.Bounds.Y + 1);
+                        e.Graphics.DrawImage(icons.ImageAt(icons.GetImageIndex(entry.FullPath)), e.Bounds.X + 20, e.Bounds.Y + 1);
                     }
                     Image checkImage;
-                    if ((entry.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.cfp | 51)) != 0)
+                    if ((entry.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.FlagsMask | 51)) != 0)
                     {
                         checkImage = ImageResources.Picture11();
                     }
@@ -1769,7 +1769,7 @@ public sealed class FileListForm2 : BaseForm
                 }
                 StringFormat stringFormat = new StringFormat();
                 TextFormatFlags textFormatFlags = TextFormatFlags.VerticalCenter;
-                switch (this.SortComparer.dvm[e.ColumnIndex])
+                switch (this.SortComparer.ColumnKinds[e.ColumnIndex])
                 {
                     case ColumnSorter.ColumnKind.Number:
                         stringFormat.Alignment = StringAlignment.Far;
@@ -1800,7 +1800,7 @@ public sealed class FileListForm2 : BaseForm
                 back = Color.FromArgb(back.ToArgb() ^ 16777215);
                 using (Pen pen = new Pen(back))
                 {
-                    pen.DashStyle = (((ListEntry)e.Item.Tag).dvd == ((ListEntry)e.Item.Tag).dvc) ? DashStyle.Solid : DashStyle.Dot;
+                    pen.DashStyle = (((ListEntry)e.Item.Tag).Source == ((ListEntry)e.Item.Tag).Target) ? DashStyle.Solid : DashStyle.Dot;
                     e.Graphics.DrawLine(pen, e.Bounds.X, e.Bounds.Y, e.Bounds.X + e.Bounds.Width, e.Bounds.Y);
                 }
             }
@@ -1814,13 +1814,13 @@ public sealed class FileListForm2 : BaseForm
     {
         bool cancelled = false;
         this.CheckClickCount = 0;
-        this.FileList.MultiSelect = eSIMILAR.eSIMILAR.Options.cgs.Checked | eSIMILAR.eSIMILAR.FolderTree.cwu;
+        this.FileList.MultiSelect = eSIMILAR.eSIMILAR.Options.AutoStartCheck.Checked | eSIMILAR.eSIMILAR.FolderTree.cwu;
         this.SuppressEvents = true;
-        eSIMILAR.eSIMILAR.GroupPanels[0].dlx = null;
+        eSIMILAR.eSIMILAR.GroupPanels[0].currentNode = null;
         if (reload)
         {
-            eSIMILAR.eSIMILAR.FolderTree.cym(100, 12, eSIMILAR.eSIMILAR.FolderTree.cww, (FileEntry3)null, (FileEntry3)null);
-            eSIMILAR.eSIMILAR.FolderTree.cyn(101, eSIMILAR.eSIMILAR.FolderTree.cwx);
+            eSIMILAR.eSIMILAR.FolderTree.cym(100, 12, eSIMILAR.eSIMILAR.FolderTree.ActiveSection, (FileEntry3)null, (FileEntry3)null);
+            eSIMILAR.eSIMILAR.FolderTree.cyn(101, eSIMILAR.eSIMILAR.FolderTree.FolderSection);
         }
         if (folder == null)
         {
@@ -1862,7 +1862,7 @@ public sealed class FileListForm2 : BaseForm
                 TreeNode next;
                 do
                 {
-                    foreach (FileEntry3 entry in ((FolderNode)folder.Tag).dpf)
+                    foreach (FileEntry3 entry in ((FolderNode)folder.Tag).Entries)
                     {
                         ListViewItem item;
                         List<FileEntry3> matches = new List<FileEntry3>();
@@ -1871,7 +1871,7 @@ public sealed class FileListForm2 : BaseForm
                             eSIMILAR.eSIMILAR.Instance.StepProgress();
                             if ((item = this.CreateMatchingItem(entry, toggles, 12, true, this.ShowAllButton.Checked, ref counter, index, matches)) != null)
                             {
-                                if (flat == 0 && shown.Contains(((ListEntry)item.Tag).dvd))
+                                if (flat == 0 && shown.Contains(((ListEntry)item.Tag).Source))
                                 {
                                     continue;
                                 }
@@ -1890,8 +1890,8 @@ public sealed class FileListForm2 : BaseForm
                                     groups++;
                                     foreach (ListViewItem child in children)
                                     {
-                                        shown.Add(((ListEntry)child.Tag).dvd);
-                                        if (StringTable.aij(272684098) + ((ListEntry)child.Tag).dvd.FullPath == selectKey)
+                                        shown.Add(((ListEntry)child.Tag).Source);
+                                        if (StringTable.aij(272684098) + ((ListEntry)child.Tag).Source.FullPath == selectKey)
                                         {
                                             selected = child;
                                         }
@@ -1910,7 +1910,7 @@ public sealed class FileListForm2 : BaseForm
                         {
                             break;
                         }
-                        if (eSIMILAR.eSIMILAR.FolderTree.cxu != this.SelectedFolder || (cancellable && (cancelled = eSIMILAR.eSIMILAR.IsBusyFlag)))
+                        if (eSIMILAR.eSIMILAR.FolderTree.LastNode != this.SelectedFolder || (cancellable && (cancelled = eSIMILAR.eSIMILAR.IsBusyFlag)))
                         {
                             this.ClearListing();
                             eSIMILAR.eSIMILAR.FolderTree.cyo();
@@ -1995,9 +1995,9 @@ public sealed class FileListForm2 : BaseForm
         if (entry.Index != null)
         {
             EntryIndex entryIndex = entry.Index;
-            if (entryIndex.dpn.Count > 0)
+            if (entryIndex.Entries.Count > 0)
             {
-                foreach (FileEntry3 child in entryIndex.dpn.Keys)
+                foreach (FileEntry3 child in entryIndex.Entries.Keys)
                 {
                     try
                     {
@@ -2220,9 +2220,9 @@ public sealed class FileListForm2 : BaseForm
             {
                 button = this.GetDefaultButton();
             }
-            if (eSIMILAR.eSIMILAR.Options.bzn)
+            if (eSIMILAR.eSIMILAR.Options.KeepBackups)
             {
-                eSIMILAR.eSIMILAR.FolderTree.cym(eSIMILAR.eSIMILAR.FolderTree.cww.ats, false, false);
+                eSIMILAR.eSIMILAR.FolderTree.cym(eSIMILAR.eSIMILAR.FolderTree.ActiveSection.Entries, false, false);
             }
             Image image = ((ToolStripSplitButton)button == this.FolderButton) ? ImageResources.Picture96() : null;
             this.FolderButton.BackgroundImage = image;
@@ -2310,11 +2310,11 @@ public sealed class FileListForm2 : BaseForm
         list.ListViewItemSorter = this.SortComparer;
         if (toggle)
         {
-            this.SortComparer.dvn(column);
+            this.SortComparer.ToggleColumn(column);
         }
         else
         {
-            this.SortComparer.dvo(column);
+            this.SortComparer.SetColumn(column);
         }
         list.Sort();
         this.ApplyColumnTitles(list);
@@ -2331,7 +2331,7 @@ public sealed class FileListForm2 : BaseForm
         list.Columns[6].Text = StringTable.aij(272639293);
         list.Columns[7].Text = StringTable.aij(272639276);
         list.Columns[8].Text = StringTable.aij(272682344);
-        list.Columns[this.SortComparer.dvj].Text = ((this.SortComparer.dvk == SortOrder.Descending) ? StringTable.aij(272633318) : StringTable.aij(272633339)) + list.Columns[this.SortComparer.dvj].Text;
+        list.Columns[this.SortComparer.SortColumn].Text = ((this.SortComparer.Order == SortOrder.Descending) ? StringTable.aij(272633318) : StringTable.aij(272633339)) + list.Columns[this.SortComparer.SortColumn].Text;
     }
 
     private bool PlayAudioFile(string path, AudioPlayerForm player)
@@ -2355,10 +2355,10 @@ public sealed class FileListForm2 : BaseForm
     {
         if (parent != null)
         {
-            parent.Index.dpo(entry);
+            parent.Index.Attach(entry);
         }
-        entry.Details.dpj(entry);
-        eSIMILAR.eSIMILAR.FolderTree.cwx.ats.duc(entry);
+        entry.Details.RemoveEntry(entry);
+        eSIMILAR.eSIMILAR.FolderTree.FolderSection.Entries.Track(entry);
         return true;
     }
 
@@ -2400,7 +2400,7 @@ public sealed class FileListForm2 : BaseForm
         foreach (ListViewItem item in list.Items)
         {
             eSIMILAR.eSIMILAR.Instance.StepProgress();
-            FileEntry3 entry = ((ListEntry)item.Tag).dvd;
+            FileEntry3 entry = ((ListEntry)item.Tag).Source;
             if ((entry.Category & 15) != 0)
             {
                 bool done = false;
@@ -2440,8 +2440,8 @@ public sealed class FileListForm2 : BaseForm
                 {
                     entry.Flags |= 16;
                     entry.IsEncrypted = false;
-                    item.ForeColor = eSIMILAR.eSIMILAR.Options.cah;
-                    eSIMILAR.eSIMILAR.FolderTree.cxe = true;
+                    item.ForeColor = eSIMILAR.eSIMILAR.Options.MutedTextColor;
+                    eSIMILAR.eSIMILAR.FolderTree.Modified = true;
                 }
             }
         }
@@ -2460,10 +2460,10 @@ public sealed class FileListForm2 : BaseForm
         this.IgnoreSelectionChange = true;
         foreach (ListViewItem item in this.FileList.Items)
         {
-            if (((ListEntry)item.Tag).dvd == ((ListEntry)item.Tag).dvc)
+            if (((ListEntry)item.Tag).Source == ((ListEntry)item.Tag).Target)
             {
                 groupItem = item;
-                group = ((ListEntry)item.Tag).dvd;
+                group = ((ListEntry)item.Tag).Source;
             }
             else
             {
@@ -2471,14 +2471,14 @@ public sealed class FileListForm2 : BaseForm
                 {
                     return;
                 }
-                if (matched = this.MatchesFilter(group, ((ListEntry)item.Tag).dvd, filter, toggles))
+                if (matched = this.MatchesFilter(group, ((ListEntry)item.Tag).Source, filter, toggles))
                 {
-                    if ((((ListEntry)item.Tag).dvd.CombineFlags(16384) & 51) == 0)
+                    if ((((ListEntry)item.Tag).Source.CombineFlags(16384) & 51) == 0)
                     {
                         if (useChecks)
                         {
                             group.IsEncrypted = (invert ? matched : !matched);
-                            ((ListEntry)item.Tag).dvd.IsEncrypted = (invert ? !matched : matched);
+                            ((ListEntry)item.Tag).Source.IsEncrypted = (invert ? !matched : matched);
                         }
                         else
                         {
@@ -2491,13 +2491,13 @@ public sealed class FileListForm2 : BaseForm
                     if (useChecks)
                     {
                         group.IsEncrypted = (invert ? matched : !matched);
-                        ((ListEntry)item.Tag).dvd.IsEncrypted = (invert ? !matched : matched);
+                        ((ListEntry)item.Tag).Source.IsEncrypted = (invert ? !matched : matched);
                     }
                     else
                     {
                         groupItem.Selected = (invert ? matched : !matched);
                     }
-                    group = ((ListEntry)item.Tag).dvd;
+                    group = ((ListEntry)item.Tag).Source;
                 }
             }
         }
@@ -2689,16 +2689,16 @@ public sealed class FileListForm2 : BaseForm
                 switch (filter.PictureSizeMode)
                 {
                     case 0:
-                        hit = (orEqual ? (((EntryPayload)group.Cookie).dwc <= ((EntryPayload)entry.Cookie).dwc) : (((EntryPayload)group.Cookie).dwc < ((EntryPayload)entry.Cookie).dwc));
+                        hit = (orEqual ? (((EntryPayload)group.Cookie).Width <= ((EntryPayload)entry.Cookie).Width) : (((EntryPayload)group.Cookie).Width < ((EntryPayload)entry.Cookie).Width));
                         break;
                     case 1:
-                        hit = (orEqual ? (((EntryPayload)group.Cookie).dwc >= ((EntryPayload)entry.Cookie).dwc) : (((EntryPayload)group.Cookie).dwc > ((EntryPayload)entry.Cookie).dwc));
+                        hit = (orEqual ? (((EntryPayload)group.Cookie).Width >= ((EntryPayload)entry.Cookie).Width) : (((EntryPayload)group.Cookie).Width > ((EntryPayload)entry.Cookie).Width));
                         break;
                     case 2:
-                        hit = (((EntryPayload)group.Cookie).dwc == ((EntryPayload)entry.Cookie).dwc && ((EntryPayload)group.Cookie).dwd == ((EntryPayload)entry.Cookie).dwd);
+                        hit = (((EntryPayload)group.Cookie).Width == ((EntryPayload)entry.Cookie).Width && ((EntryPayload)group.Cookie).Height == ((EntryPayload)entry.Cookie).Height);
                         break;
                     case 3:
-                        hit = (((EntryPayload)group.Cookie).dwc != ((EntryPayload)entry.Cookie).dwc || ((EntryPayload)group.Cookie).dwd != ((EntryPayload)entry.Cookie).dwd);
+                        hit = (((EntryPayload)group.Cookie).Width != ((EntryPayload)entry.Cookie).Width || ((EntryPayload)group.Cookie).Height != ((EntryPayload)entry.Cookie).Height);
                         break;
                 }
                 if (hit)
@@ -2716,10 +2716,10 @@ public sealed class FileListForm2 : BaseForm
                 switch (filter.PictureAspectMode)
                 {
                     case 2:
-                        hit = (Math.Round((double)((EntryPayload)group.Cookie).dwc / (double)((EntryPayload)group.Cookie).dwd, 3, MidpointRounding.ToEven) == Math.Round((double)((EntryPayload)entry.Cookie).dwc / (double)((EntryPayload)entry.Cookie).dwd, 3, MidpointRounding.ToEven));
+                        hit = (Math.Round((double)((EntryPayload)group.Cookie).Width / (double)((EntryPayload)group.Cookie).Height, 3, MidpointRounding.ToEven) == Math.Round((double)((EntryPayload)entry.Cookie).Width / (double)((EntryPayload)entry.Cookie).Height, 3, MidpointRounding.ToEven));
                         break;
                     case 3:
-                        hit = (Math.Round((double)((EntryPayload)group.Cookie).dwc / (double)((EntryPayload)group.Cookie).dwd, 3, MidpointRounding.ToEven) != Math.Round((double)((EntryPayload)entry.Cookie).dwc / (double)((EntryPayload)entry.Cookie).dwd, 3, MidpointRounding.ToEven));
+                        hit = (Math.Round((double)((EntryPayload)group.Cookie).Width / (double)((EntryPayload)group.Cookie).Height, 3, MidpointRounding.ToEven) != Math.Round((double)((EntryPayload)entry.Cookie).Width / (double)((EntryPayload)entry.Cookie).Height, 3, MidpointRounding.ToEven));
                         break;
                 }
                 if (hit)
@@ -2761,16 +2761,16 @@ public sealed class FileListForm2 : BaseForm
                 switch (filter.MusicRateMode)
                 {
                     case 0:
-                        hit = (orEqual ? (group.Size <= entry.Size) : (group.Size < entry.Size));
+                        hit = (orEqual ? (((SearchHit)group.Cookie).Width <= ((SearchHit)entry.Cookie).Width) : (((SearchHit)group.Cookie).Width < ((SearchHit)entry.Cookie).Width));
                         break;
                     case 1:
-                        hit = (orEqual ? (group.Size >= entry.Size) : (group.Size > entry.Size));
+                        hit = (orEqual ? (((SearchHit)group.Cookie).Width >= ((SearchHit)entry.Cookie).Width) : (((SearchHit)group.Cookie).Width > ((SearchHit)entry.Cookie).Width));
                         break;
                     case 2:
-                        hit = (group.Size == entry.Size);
+                        hit = (((SearchHit)group.Cookie).Width == ((SearchHit)entry.Cookie).Width);
                         break;
                     case 3:
-                        hit = (group.Size != entry.Size);
+                        hit = (((SearchHit)group.Cookie).Width != ((SearchHit)entry.Cookie).Width);
                         break;
                 }
                 if (hit)
@@ -2788,16 +2788,16 @@ public sealed class FileListForm2 : BaseForm
                 switch (filter.MusicSampleMode)
                 {
                     case 0:
-                        hit = (orEqual ? (group.Size <= entry.Size) : (group.Size < entry.Size));
+                        hit = (orEqual ? (((SearchHit)group.Cookie).Height <= ((SearchHit)entry.Cookie).Height) : (((SearchHit)group.Cookie).Height < ((SearchHit)entry.Cookie).Height));
                         break;
                     case 1:
-                        hit = (orEqual ? (group.Size >= entry.Size) : (group.Size > entry.Size));
+                        hit = (orEqual ? (((SearchHit)group.Cookie).Height >= ((SearchHit)entry.Cookie).Height) : (((SearchHit)group.Cookie).Height > ((SearchHit)entry.Cookie).Height));
                         break;
                     case 2:
-                        hit = (group.Size == entry.Size);
+                        hit = (((SearchHit)group.Cookie).Height == ((SearchHit)entry.Cookie).Height);
                         break;
                     case 3:
-                        hit = (group.Size != entry.Size);
+                        hit = (((SearchHit)group.Cookie).Height != ((SearchHit)entry.Cookie).Height);
                         break;
                 }
                 if (hit)
@@ -2899,14 +2899,14 @@ public sealed class FileListForm2 : BaseForm
     {
         ListView list = (ListView)sender;
         ListViewItem item = list.GetItemAt(1, e.Y);
-        if (item != null && (((ListEntry)item.Tag).dvd.Flags & 51) == 0 && eSIMILAR.eSIMILAR.Instance.GetViewMode() != 2)
+        if (item != null && (((ListEntry)item.Tag).Source.Flags & 51) == 0 && eSIMILAR.eSIMILAR.Instance.GetViewMode() != 2)
         {
             if (item != eSIMILAR.eSIMILAR.Instance.SelectedListItem)
             {
                 eSIMILAR.eSIMILAR.Instance.SelectedListItem = item;
                 ListViewHitTestInfo hit = list.HitTest(e.X, e.Y);
                 this.HintToolTip.Hide(list);
-                eSIMILAR.eSIMILAR.ToolPanel.bvm();
+                eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
                 if (hit.Item != null && hit.SubItem != null)
                 {
                     string status = string.Empty;
@@ -2919,19 +2919,19 @@ public sealed class FileListForm2 : BaseForm
                     {
                         if (item.SubItems[column] == hit.SubItem)
                         {
-                            if (column == 0 && eSIMILAR.eSIMILAR.Instance.ActiveIndex != 0 && (eSIMILAR.eSIMILAR.Instance.ActiveFlag || (((ListEntry)item.Tag).dvd.Category & 2) != 0))
+                            if (column == 0 && eSIMILAR.eSIMILAR.Instance.ActiveIndex != 0 && (eSIMILAR.eSIMILAR.Instance.ActiveFlag || (((ListEntry)item.Tag).Source.Category & 2) != 0))
                             {
-                                string caption = StringTable.aij(272744288) + ((((ListEntry)item.Tag).dvd == ((ListEntry)item.Tag).dvc) ? StringTable.aij(272740482) : StringTable.aij(272744301)) + StringTable.aij(272740531);
-                                eSIMILAR.eSIMILAR.ToolPanel.bve = 5000;
-                                if (!eSIMILAR.eSIMILAR.ToolPanel.bvl(((ListEntry)item.Tag).dvd, caption, this.BuildRowText(item, string.Empty)))
+                                string caption = StringTable.aij(272744288) + ((((ListEntry)item.Tag).Source == ((ListEntry)item.Tag).Target) ? StringTable.aij(272740482) : StringTable.aij(272744301)) + StringTable.aij(272740531);
+                                eSIMILAR.eSIMILAR.ToolPanel.displayMilliseconds = 5000;
+                                if (!eSIMILAR.eSIMILAR.ToolPanel.ShowFor(((ListEntry)item.Tag).Source, caption, this.BuildRowText(item, string.Empty)))
                                 {
-                                    eSIMILAR.eSIMILAR.ToolPanel.bvm();
+                                    eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
                                 }
-                                eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((ListEntry)item.Tag).dvd.FullPath.Replace(StringTable.aij(272678535), StringTable.aij(272675508));
+                                eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((ListEntry)item.Tag).Source.FullPath.Replace(StringTable.aij(272678535), StringTable.aij(272675508));
                                 break;
                             }
                             status = StringTable.aij(272684506) + list.Columns[column].Text + StringTable.aij(272684454) + hit.SubItem.Text;
-                            if (!eSIMILAR.eSIMILAR.Options.byn)
+                            if (!eSIMILAR.eSIMILAR.Options.AutoLoad)
                             {
                                 break;
                             }
@@ -2949,7 +2949,7 @@ public sealed class FileListForm2 : BaseForm
                             }
                             else if (left + offset + 2 < scroll.Position)
                             {
-                                if (this.SortComparer.dvm[column] == ColumnSorter.ColumnKind.Number)
+                                if (this.SortComparer.ColumnKinds[column] == ColumnSorter.ColumnKind.Number)
                                 {
                                     offset += scroll.Position - left;
                                 }
@@ -2979,7 +2979,7 @@ public sealed class FileListForm2 : BaseForm
         {
             this.HintToolTip.Hide(list);
             eSIMILAR.eSIMILAR.Instance.SelectedListItem = null;
-            eSIMILAR.eSIMILAR.ToolPanel.bvm();
+            eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
             eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = StringTable.aij(272638538);
             if (list.SelectedIndices.Count != 0)
             {
@@ -3000,7 +3000,7 @@ public sealed class FileListForm2 : BaseForm
             {
                 Rectangle bounds = this.PressedItem.Bounds;
                 bool onCheckBox;
-                if (eSIMILAR.eSIMILAR.ViewMode != 2 || ((ListEntry)this.PressedItem.Tag).dvd == ((ListEntry)this.PressedItem.Tag).dvc)
+                if (eSIMILAR.eSIMILAR.ViewMode != 2 || ((ListEntry)this.PressedItem.Tag).Source == ((ListEntry)this.PressedItem.Tag).Target)
                 {
                     onCheckBox = bounds.X <= e.X && bounds.Y <= e.Y && bounds.X + 20 >= e.X && bounds.Y + bounds.Height >= e.Y;
                 }
@@ -3012,17 +3012,17 @@ public sealed class FileListForm2 : BaseForm
                 {
                     this.SuppressEvents = true;
                     this.IsDragging = true;
-                    bool check = !((ListEntry)this.PressedItem.Tag).dvd.IsEncrypted;
-                    if ((((ListEntry)this.PressedItem.Tag).dvd.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.cfp | 51)) == 0)
+                    bool check = !((ListEntry)this.PressedItem.Tag).Source.IsEncrypted;
+                    if ((((ListEntry)this.PressedItem.Tag).Source.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.FlagsMask | 51)) == 0)
                     {
                         if (this.WasSelectedOnDown = this.PressedItem.Selected)
                         {
                             foreach (ListViewItem selected in list.SelectedItems)
                             {
                                 this.DragSelection.Add(selected);
-                                if ((((ListEntry)selected.Tag).dvd.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.cfp | 51)) == 0)
+                                if ((((ListEntry)selected.Tag).Source.CombineFlags(16384) & (eSIMILAR.eSIMILAR.Options.FlagsMask | 51)) == 0)
                                 {
-                                    ((ListEntry)selected.Tag).dvd.IsEncrypted = check;
+                                    ((ListEntry)selected.Tag).Source.IsEncrypted = check;
                                 }
                             }
                         }
@@ -3032,7 +3032,7 @@ public sealed class FileListForm2 : BaseForm
                             {
                                 this.DragSelection.Add(selected);
                             }
-                            ((ListEntry)this.PressedItem.Tag).dvd.IsEncrypted = check;
+                            ((ListEntry)this.PressedItem.Tag).Source.IsEncrypted = check;
                         }
                     }
                 }
@@ -3053,20 +3053,20 @@ public sealed class FileListForm2 : BaseForm
                 item.Selected = true;
             }
             this.IgnoreSelectionChange = false;
-            if (eSIMILAR.eSIMILAR.Options.bzm == true && eSIMILAR.eSIMILAR.FolderTree.cxe == false)
+            if (eSIMILAR.eSIMILAR.Options.CompactOnSave == true && eSIMILAR.eSIMILAR.FolderTree.Modified == false)
             {
-                eSIMILAR.eSIMILAR.FolderTree.cxe = true;
+                eSIMILAR.eSIMILAR.FolderTree.Modified = true;
                 eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
             }
         }
         this.PressedItem = null;
-        eSIMILAR.eSIMILAR.FolderTree.gcp();
+        eSIMILAR.eSIMILAR.FolderTree.RefreshLists();
         this.MouseHeld = false;
     }
 
     private void FileList_MouseLeave(object sender, EventArgs e)
     {
-        eSIMILAR.eSIMILAR.ToolPanel.bvm();
+        eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
     }
 
     private void FileList_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -3082,17 +3082,17 @@ public sealed class FileListForm2 : BaseForm
                 return;
             }
             Cursor.Current = Cursors.WaitCursor;
-            if ((((ListEntry)e.Item.Tag).dvd.Flags & 51) != 0)
+            if ((((ListEntry)e.Item.Tag).Source.Flags & 51) != 0)
             {
-                ((ListEntry)e.Item.Tag).dvd.IsEncrypted = (e.Item.Checked = false);
+                ((ListEntry)e.Item.Tag).Source.IsEncrypted = (e.Item.Checked = false);
             }
             else
             {
-                if (((ListEntry)e.Item.Tag).dvd.IsEncrypted != e.Item.Checked)
+                if (((ListEntry)e.Item.Tag).Source.IsEncrypted != e.Item.Checked)
                 {
-                    eSIMILAR.eSIMILAR.FolderTree.cxe = true;
+                    eSIMILAR.eSIMILAR.FolderTree.Modified = true;
                 }
-                ((ListEntry)e.Item.Tag).dvd.IsEncrypted = e.Item.Checked;
+                ((ListEntry)e.Item.Tag).Source.IsEncrypted = e.Item.Checked;
                 bool allHandled = true;
                 if (e.Item.Selected)
                 {
@@ -3102,7 +3102,7 @@ public sealed class FileListForm2 : BaseForm
                 }
                 if (allHandled)
                 {
-                    eSIMILAR.eSIMILAR.FolderTree.gcp();
+                    eSIMILAR.eSIMILAR.FolderTree.RefreshLists();
                     this.CheckClickCount = 0;
                 }
             }
@@ -3136,7 +3136,7 @@ public sealed class FileListForm2 : BaseForm
         if (this.FileList.Focused && !this.SelectionLocked)
         {
             this.IgnoreSelectionChange = true;
-            if (eSIMILAR.eSIMILAR.Options.cfb == true && (((ListEntry)e.Item.Tag).dvd.Flags & 51) != 0)
+            if (eSIMILAR.eSIMILAR.Options.ConfirmDelete2 == true && (((ListEntry)e.Item.Tag).Source.Flags & 51) != 0)
             {
                 e.Item.Selected = false;
             }
@@ -3148,25 +3148,25 @@ public sealed class FileListForm2 : BaseForm
                 {
                     this.SuppressEvents = true;
                     FileEntry3 group;
-                    if ((group = ((ListEntry)e.Item.Tag).dvc) != null)
+                    if ((group = ((ListEntry)e.Item.Tag).Target) != null)
                     {
                         eSIMILAR.eSIMILAR.LoadPreview(group, eSIMILAR.eSIMILAR.LeftPreview, 0.0);
                     }
-                    bool shown = eSIMILAR.eSIMILAR.LeftPreview.gce();
-                    if (((ListEntry)e.Item.Tag).dvd != ((ListEntry)e.Item.Tag).dvc)
+                    bool shown = eSIMILAR.eSIMILAR.LeftPreview.HasLoadedImage();
+                    if (((ListEntry)e.Item.Tag).Source != ((ListEntry)e.Item.Tag).Target)
                     {
-                        eSIMILAR.eSIMILAR.LeftPreview.cvy(0.0);
-                        eSIMILAR.eSIMILAR.SyncPairSelection(shown, ((ListEntry)e.Item.Tag).dvc, ((ListEntry)e.Item.Tag).dvd);
-                        eSIMILAR.eSIMILAR.GroupPanels[0].dnm(true, false, ((ListEntry)e.Item.Tag).dvc, ((ListEntry)e.Item.Tag).dvd, (TreeNode)null);
+                        eSIMILAR.eSIMILAR.LeftPreview.ApplyFitScale(0.0);
+                        eSIMILAR.eSIMILAR.SyncPairSelection(shown, ((ListEntry)e.Item.Tag).Target, ((ListEntry)e.Item.Tag).Source);
+                        eSIMILAR.eSIMILAR.GroupPanels[0].ShowNode(true, false, ((ListEntry)e.Item.Tag).Target, ((ListEntry)e.Item.Tag).Source, (TreeNode)null);
                     }
                     else
                     {
                         if (shown)
                         {
-                            eSIMILAR.eSIMILAR.LeftPreview.cvy(0.0);
+                            eSIMILAR.eSIMILAR.LeftPreview.ApplyFitScale(0.0);
                         }
-                        eSIMILAR.eSIMILAR.GroupPanels[0].dnm(this.LastSelectedItem != e.Item, false, ((ListEntry)e.Item.Tag).dvd, (FileEntry3)null, (TreeNode)null);
-                        eSIMILAR.eSIMILAR.RightPreview.cwa();
+                        eSIMILAR.eSIMILAR.GroupPanels[0].ShowNode(this.LastSelectedItem != e.Item, false, ((ListEntry)e.Item.Tag).Source, (FileEntry3)null, (TreeNode)null);
+                        eSIMILAR.eSIMILAR.RightPreview.ResetImage();
                     }
                     this.LastSelectedItem = e.Item;
                     this.SuppressEvents = false;
@@ -3176,14 +3176,14 @@ public sealed class FileListForm2 : BaseForm
                 {
                     if (((ListView)sender).SelectedItems.Count == 0)
                     {
-                        eSIMILAR.eSIMILAR.ClassBrowser.but.SelectedNode = null;
+                        eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = null;
                     }
                     if (this.LastSelectedItem != null)
                     {
                         this.LastSelectedItem = null;
-                        eSIMILAR.eSIMILAR.LeftPreview.cwa();
-                        eSIMILAR.eSIMILAR.RightPreview.cwa();
-                        eSIMILAR.eSIMILAR.GroupPanels[0].dnm(true, false, (FileEntry3)null, (FileEntry3)null, (TreeNode)null);
+                        eSIMILAR.eSIMILAR.LeftPreview.ResetImage();
+                        eSIMILAR.eSIMILAR.RightPreview.ResetImage();
+                        eSIMILAR.eSIMILAR.GroupPanels[0].ShowNode(true, false, (FileEntry3)null, (FileEntry3)null, (TreeNode)null);
                     }
                 }
                 Cursor.Current = Cursors.Default;
@@ -3211,105 +3211,105 @@ public sealed class FileListForm2 : BaseForm
 
     private void ColumnsButton_DropDownOpening(object sender, EventArgs e)
     {
-        this.NameColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbo;
-        this.TypeColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbp;
-        this.FolderColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbq;
-        this.SizeColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbr;
-        this.DateColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbs;
-        this.AttributesColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbt;
-        this.VersionColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbu;
-        this.StatusColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbv;
-        this.PathColumnItem.Checked = eSIMILAR.eSIMILAR.Options.cbw;
+        this.NameColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowResize;
+        this.TypeColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowReorder;
+        this.FolderColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowDrag;
+        this.SizeColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowDrop;
+        this.DateColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowSelect;
+        this.AttributesColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowMultiSelect;
+        this.VersionColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowSort;
+        this.StatusColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowFilter;
+        this.PathColumnItem.Checked = eSIMILAR.eSIMILAR.Options.AllowGroup;
     }
 
     private void ColumnMenuItem_Click(object sender, EventArgs e)
     {
         if ((ToolStripMenuItem)sender == this.FolderColumnItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cbq = !eSIMILAR.eSIMILAR.Options.cbq)
+            if (eSIMILAR.eSIMILAR.Options.AllowDrag = !eSIMILAR.eSIMILAR.Options.AllowDrag)
             {
                 this.FolderColumn.DisplayIndex = (int)this.FolderColumn.Tag;
-                this.FolderColumn.Width = eSIMILAR.eSIMILAR.Options.cbh;
+                this.FolderColumn.Width = eSIMILAR.eSIMILAR.Options.HistoryLimit;
             }
             else
             {
                 this.FolderColumn.DisplayIndex = this.PathColumn.DisplayIndex;
-                eSIMILAR.eSIMILAR.Options.cbh = this.FolderColumn.Width;
+                eSIMILAR.eSIMILAR.Options.HistoryLimit = this.FolderColumn.Width;
                 this.FolderColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(this.FileList, 8);
         }
         else if ((ToolStripMenuItem)sender == this.SizeColumnItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cbr = !eSIMILAR.eSIMILAR.Options.cbr)
+            if (eSIMILAR.eSIMILAR.Options.AllowDrop = !eSIMILAR.eSIMILAR.Options.AllowDrop)
             {
                 this.SizeColumn.DisplayIndex = (int)this.SizeColumn.Tag + 8 - this.SizeColumn.DisplayIndex - ((int)this.StatusColumn.Tag - this.PathColumn.DisplayIndex);
-                this.SizeColumn.Width = eSIMILAR.eSIMILAR.Options.cbi;
+                this.SizeColumn.Width = eSIMILAR.eSIMILAR.Options.WindowLeft;
             }
             else
             {
                 this.SizeColumn.DisplayIndex = this.PathColumn.DisplayIndex;
-                eSIMILAR.eSIMILAR.Options.cbi = this.SizeColumn.Width;
+                eSIMILAR.eSIMILAR.Options.WindowLeft = this.SizeColumn.Width;
                 this.SizeColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(this.FileList, 8);
         }
         else if ((ToolStripMenuItem)sender == this.DateColumnItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cbs = !eSIMILAR.eSIMILAR.Options.cbs)
+            if (eSIMILAR.eSIMILAR.Options.AllowSelect = !eSIMILAR.eSIMILAR.Options.AllowSelect)
             {
                 this.DateColumn.DisplayIndex = (int)this.DateColumn.Tag + 8 - this.DateColumn.DisplayIndex - ((int)this.StatusColumn.Tag - this.PathColumn.DisplayIndex);
-                this.DateColumn.Width = eSIMILAR.eSIMILAR.Options.cbj;
+                this.DateColumn.Width = eSIMILAR.eSIMILAR.Options.WindowTop;
             }
             else
             {
                 this.DateColumn.DisplayIndex = this.PathColumn.DisplayIndex + ((int)this.DateColumn.Tag - this.DateColumn.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.cbj = this.DateColumn.Width;
+                eSIMILAR.eSIMILAR.Options.WindowTop = this.DateColumn.Width;
                 this.DateColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(this.FileList, 8);
         }
         else if ((ToolStripMenuItem)sender == this.AttributesColumnItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cbt = !eSIMILAR.eSIMILAR.Options.cbt)
+            if (eSIMILAR.eSIMILAR.Options.AllowMultiSelect = !eSIMILAR.eSIMILAR.Options.AllowMultiSelect)
             {
                 this.AttributesColumn.DisplayIndex = (int)this.AttributesColumn.Tag + 8 - this.AttributesColumn.DisplayIndex - ((int)this.StatusColumn.Tag - this.PathColumn.DisplayIndex);
-                this.AttributesColumn.Width = eSIMILAR.eSIMILAR.Options.cbk;
+                this.AttributesColumn.Width = eSIMILAR.eSIMILAR.Options.WindowWidth;
             }
             else
             {
                 this.AttributesColumn.DisplayIndex = this.PathColumn.DisplayIndex + ((int)this.AttributesColumn.Tag - this.AttributesColumn.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.cbk = this.AttributesColumn.Width;
+                eSIMILAR.eSIMILAR.Options.WindowWidth = this.AttributesColumn.Width;
                 this.AttributesColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(this.FileList, 8);
         }
         else if ((ToolStripMenuItem)sender == this.VersionColumnItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cbu = !eSIMILAR.eSIMILAR.Options.cbu)
+            if (eSIMILAR.eSIMILAR.Options.AllowSort = !eSIMILAR.eSIMILAR.Options.AllowSort)
             {
                 this.VersionColumn.DisplayIndex = (int)this.VersionColumn.Tag + 8 - this.VersionColumn.DisplayIndex - ((int)this.StatusColumn.Tag - this.PathColumn.DisplayIndex);
-                this.VersionColumn.Width = eSIMILAR.eSIMILAR.Options.cbl;
+                this.VersionColumn.Width = eSIMILAR.eSIMILAR.Options.WindowHeight;
             }
             else
             {
                 this.VersionColumn.DisplayIndex = this.PathColumn.DisplayIndex + ((int)this.VersionColumn.Tag - this.VersionColumn.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.cbl = this.VersionColumn.Width;
+                eSIMILAR.eSIMILAR.Options.WindowHeight = this.VersionColumn.Width;
                 this.VersionColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(this.FileList, 8);
         }
         else if ((ToolStripMenuItem)sender == this.StatusColumnItem)
         {
-            if (eSIMILAR.eSIMILAR.Options.cbv = !eSIMILAR.eSIMILAR.Options.cbv)
+            if (eSIMILAR.eSIMILAR.Options.AllowFilter = !eSIMILAR.eSIMILAR.Options.AllowFilter)
             {
                 this.StatusColumn.DisplayIndex = (int)this.StatusColumn.Tag + 8 - this.StatusColumn.DisplayIndex - ((int)this.StatusColumn.Tag - this.PathColumn.DisplayIndex);
-                this.StatusColumn.Width = eSIMILAR.eSIMILAR.Options.cbm;
+                this.StatusColumn.Width = eSIMILAR.eSIMILAR.Options.SplitterPosition;
             }
             else
             {
                 this.StatusColumn.DisplayIndex = this.PathColumn.DisplayIndex + ((int)this.StatusColumn.Tag - this.StatusColumn.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.cbm = this.StatusColumn.Width;
+                eSIMILAR.eSIMILAR.Options.SplitterPosition = this.StatusColumn.Width;
                 this.StatusColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(this.FileList, 8);
@@ -3332,7 +3332,7 @@ public sealed class FileListForm2 : BaseForm
                 if (eSIMILAR.eSIMILAR.Instance != null && eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
                 {
                     int size = eSIMILAR.eSIMILAR.ClampThumbnailSize(e.NewWidth, this.FileList.ClientSize.Height);
-                    eSIMILAR.eSIMILAR.LargeIcons2.pa().ImageSize = new Size(size, size);
+                    eSIMILAR.eSIMILAR.LargeIcons2.GetImageList().ImageSize = new Size(size, size);
                 }
             }
             eSIMILAR.eSIMILAR.FitColumn(this.FileList, e.ColumnIndex, e.NewWidth, 8);
@@ -3347,7 +3347,7 @@ public sealed class FileListForm2 : BaseForm
             if (e.ColumnIndex == 0 && eSIMILAR.eSIMILAR.Instance != null && eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
             {
                 int size = eSIMILAR.eSIMILAR.ClampThumbnailSize(this.FileList.Columns[e.ColumnIndex].Width, this.FileList.ClientSize.Height);
-                eSIMILAR.eSIMILAR.LargeIcons2.pa().ImageSize = new Size(size, size);
+                eSIMILAR.eSIMILAR.LargeIcons2.GetImageList().ImageSize = new Size(size, size);
             }
         }
         this.ColumnResizing = false;
@@ -3361,7 +3361,7 @@ public sealed class FileListForm2 : BaseForm
             if (eSIMILAR.eSIMILAR.Instance != null && eSIMILAR.eSIMILAR.Instance.GetViewMode() == 2)
             {
                 int size = eSIMILAR.eSIMILAR.ClampThumbnailSize(this.FileList.Columns[0].Width, this.FileList.ClientSize.Height);
-                eSIMILAR.eSIMILAR.LargeIcons2.pa().ImageSize = new Size(size, size);
+                eSIMILAR.eSIMILAR.LargeIcons2.GetImageList().ImageSize = new Size(size, size);
             }
         }
     }
@@ -3383,11 +3383,11 @@ public sealed class FileListForm2 : BaseForm
         this.IgnoreSelectionChange = true;
         foreach (ListViewItem item in this.FileList.Items)
         {
-            if (((ListEntry)item.Tag).dvd == ((ListEntry)item.Tag).dvc)
+            if (((ListEntry)item.Tag).Source == ((ListEntry)item.Tag).Target)
             {
                 if (this.CheckModeItem.Checked == true)
                 {
-                    ((ListEntry)item.Tag).dvd.IsEncrypted = first;
+                    ((ListEntry)item.Tag).Source.IsEncrypted = first;
                 }
                 else
                 {
@@ -3396,7 +3396,7 @@ public sealed class FileListForm2 : BaseForm
             }
             else if (this.CheckModeItem.Checked == true)
             {
-                ((ListEntry)item.Tag).dvd.IsEncrypted = !first;
+                ((ListEntry)item.Tag).Source.IsEncrypted = !first;
             }
             else
             {
@@ -3522,6 +3522,16 @@ public sealed class FileListForm2 : BaseForm
             filter.PictureSize = true;
             filter.PictureSizeMode = 3;
         }
+        else if ((ToolStripMenuItem)sender == this.PictureOtherItem1)
+        {
+            filter.PictureAspect = true;
+            filter.PictureAspectMode = 2;
+        }
+        else if ((ToolStripMenuItem)sender == this.PictureOtherItem2)
+        {
+            filter.PictureAspect = true;
+            filter.PictureAspectMode = 3;
+        }
         if ((ToolStripMenuItem)sender == this.MusicRateLowerItem)
         {
             filter.MusicRate = true;
@@ -3562,12 +3572,22 @@ public sealed class FileListForm2 : BaseForm
             filter.MusicSample = true;
             filter.MusicSampleMode = 3;
         }
+        else if ((ToolStripMenuItem)sender == this.MusicOtherItem1)
+        {
+            filter.MusicType = true;
+            filter.MusicTypeMode = 2;
+        }
+        else if ((ToolStripMenuItem)sender == this.MusicOtherItem2)
+        {
+            filter.MusicType = true;
+            filter.MusicTypeMode = 3;
+        }
         if (this.CheckModeItem.Checked == true)
         {
             this.ClearAllChecks();
-            if (eSIMILAR.eSIMILAR.Options.bzm == true)
+            if (eSIMILAR.eSIMILAR.Options.CompactOnSave == true)
             {
-                eSIMILAR.eSIMILAR.FolderTree.cxe = true;
+                eSIMILAR.eSIMILAR.FolderTree.Modified = true;
             }
         }
         else
@@ -3762,18 +3782,18 @@ public sealed class FileListForm2 : BaseForm
 
     private void CustomFilterItem_Click(object sender, EventArgs e)
     {
-        FilterDialog dialog = new FilterDialog(eSIMILAR.eSIMILAR.Options.cfc, (this.GetToggleFlags() & 1) != 0, this.GetBackgroundFlag() == 2, this.GetBackgroundFlag() == 4, eSIMILAR.eSIMILAR.Options.ccz);
+        FilterDialog dialog = new FilterDialog(eSIMILAR.eSIMILAR.Options.Filter, (this.GetToggleFlags() & 1) != 0, this.GetBackgroundFlag() == 2, this.GetBackgroundFlag() == 4, eSIMILAR.eSIMILAR.Options.OutputTemplate);
         dialog.Font = eSIMILAR.eSIMILAR.Instance.Font;
         if (dialog.ShowDialog() == DialogResult.OK)
         {
-            eSIMILAR.eSIMILAR.Options.ccz = dialog.FilePath;
+            eSIMILAR.eSIMILAR.Options.OutputTemplate = dialog.FilePath;
             if (this.CheckModeItem.Checked == true)
             {
                 eSIMILAR.eSIMILAR.FolderTree.cyq();
             }
-            this.ApplyFilter(eSIMILAR.eSIMILAR.Options.cfc, this.InvertModeItem.Checked, this.CheckModeItem.Checked, false);
+            this.ApplyFilter(eSIMILAR.eSIMILAR.Options.Filter, this.InvertModeItem.Checked, this.CheckModeItem.Checked, false);
             this.SyncChecksToList();
-            this.BuildFilterSummary(eSIMILAR.eSIMILAR.Options.cfc);
+            this.BuildFilterSummary(eSIMILAR.eSIMILAR.Options.Filter);
         }
     }
 
@@ -3806,8 +3826,8 @@ public sealed class FileListForm2 : BaseForm
 
     private void UseTreeViewItem_Click(object sender, EventArgs e)
     {
-        this.UseTreeViewItem.Checked = (eSIMILAR.eSIMILAR.Options.cfh = !eSIMILAR.eSIMILAR.Options.cfh);
-        eSIMILAR.eSIMILAR.FolderTree.cym(string.Empty);
+        this.UseTreeViewItem.Checked = (eSIMILAR.eSIMILAR.Options.CacheEnabled = !eSIMILAR.eSIMILAR.Options.CacheEnabled);
+        eSIMILAR.eSIMILAR.FolderTree.UpdateResults(string.Empty);
     }
 
     private void HelpToolButton_Click(object sender, EventArgs e)

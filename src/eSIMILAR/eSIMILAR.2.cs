@@ -12,13 +12,13 @@ namespace eSIMILAR
 	{
 		public void UpdateCommandState(bool refresh)
 		{
-			bool modified = FolderTree.cxe;
+			bool modified = FolderTree.Modified;
 			Text = StringTable.aij(272670938) + Path.GetFileNameWithoutExtension(FolderTree.cxg) + (modified ? StringTable.aij(272670920) : string.Empty);
 			MenuItem06.Enabled = (RefreshButton.Enabled = true);
 			MenuItem04.Enabled = (MenuItem07.Enabled = (FolderTree.cxf | modified));
 			ChooseMenu.Text = ((!FolderTree.cwt) ? StringTable.aij(272670975) : StringTable.aij(272670736));
 			MenuItem32.Text = (RenameButton.Text = ((!FolderTree.cwt) ? StringTable.aij(272670731) : StringTable.aij(272670782)));
-			MenuItem32.Enabled = (RenameButton.Enabled = (FolderTree.cww.att.dph.Count != 0));
+			MenuItem32.Enabled = (RenameButton.Enabled = (FolderTree.ActiveSection.Root.dph.Count != 0));
 			CopyDuplicatesMenu.Enabled = (CheckMenu.Enabled = FolderTree.cxf);
 			FileList2.FileList.Enabled = (FileList2.MainToolStrip.Enabled = FolderTree.cwt);
 			FileList2.FolderButton.Enabled = FolderTree.cwv.asr;
@@ -88,40 +88,40 @@ namespace eSIMILAR
 			CheckFolderMenu.Visible = (CheckNodesMenu.Visible = (MenuItem71.Visible = checkMenusVisible));
 			Separator08.Visible = checkMenusVisible;
 			AddMenu.Visible = (ExpandParentMenu.Visible = checkMenusVisible);
-			MarkSelectedMenu.DropDown = null;
-			DetailsMenu.DropDown = null;
-			CheckNodesMenu.DropDown = null;
-			CheckFolderMenu.DropDown = null;
-			MenuItem71.DropDown = null;
-			ArchiveMenu.DropDown = null;
-			MapMenu.DropDown = null;
+			MarkSelectedMenu.DropDown = NoDropDown;
+			DetailsMenu.DropDown = NoDropDown;
+			CheckNodesMenu.DropDown = NoDropDown;
+			CheckFolderMenu.DropDown = NoDropDown;
+			MenuItem71.DropDown = NoDropDown;
+			ArchiveMenu.DropDown = NoDropDown;
+			MapMenu.DropDown = NoDropDown;
 			if (!IsBusy2)
 			{
-				node = FolderTree.cyd.SelectedNode;
-				if (FolderTree.cyd.Focused || ClassBrowser.itemTree.Focused || FileList.FileList.Focused)
+				node = FolderTree.FolderTreeView.SelectedNode;
+				if (FolderTree.FolderTreeView.Focused || ClassBrowser.itemTree.Focused || FileList.FileList.Focused)
 				{
-					if (FolderTree.cyd.Focused)
+					if (FolderTree.FolderTreeView.Focused)
 					{
-						if ((node = FolderTree.cyd.SelectedNode) != null)
+						if ((node = FolderTree.FolderTreeView.SelectedNode) != null)
 						{
 							FolderNode folder = (FolderNode)node.Tag;
-							bool isRoot = folder.doo == StringTable.aij(272675740);
-							bool isSpecial = (folder.dol & 0x33) != 0;
-							bool isExcluded = folder.dou == 1;
+							bool isRoot = folder.FullPath == StringTable.aij(272675740);
+							bool isSpecial = (folder.Flags & 0x33) != 0;
+							bool isExcluded = folder.TypeCode == 1;
 							canReview = !isExcluded && !isSpecial && (isRoot ? CanPasteIntoFolder(node) : (FilterItemsOutsideFolder(node, FilteredListItems, false, true).Count != 0));
-							parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).doo == StringTable.aij(272675740);
+							parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).FullPath == StringTable.aij(272675740);
 							if (parentIsRoot)
 							{
 								nodesCheckEnabled = (checkEnabled = (folderCheckEnabled = true));
 							}
 							notRoot = !isRoot;
-							checkChecked = (folder.dol & 1) == 0;
-							folderChecked = (folder.dol & 0x1000) != 0;
-							nodesChecked = (folder.dol & 0x2000) != 0;
-							canAdd = FolderTree.cyd.Focused && isRoot && (folder.doq == StringTable.aij(272670765) || folder.doq == StringTable.aij(272670814) || folder.doq == StringTable.aij(272670789));
-							DeleteMenu.Enabled = !isRoot && folder.doy.dul == 0;
-							canChoose = (canInclude = (!isExcluded && !isRoot && (folder.dol & 2) == 0));
-							included = (folder.dol & 0x4000) != 0;
+							checkChecked = (folder.Flags & 1) == 0;
+							folderChecked = (folder.Flags & 0x1000) != 0;
+							nodesChecked = (folder.Flags & 0x2000) != 0;
+							canAdd = FolderTree.FolderTreeView.Focused && isRoot && (folder.doq == StringTable.aij(272670765) || folder.doq == StringTable.aij(272670814) || folder.doq == StringTable.aij(272670789));
+							DeleteMenu.Enabled = !isRoot && folder.doy.Depth == 0;
+							canChoose = (canInclude = (!isExcluded && !isRoot && (folder.Flags & 2) == 0));
+							included = (folder.Flags & 0x4000) != 0;
 							hasChildNodes = node.Nodes.Count != 0;
 							countVisible = true;
 							canFilterSelection = !isExcluded && !isSpecial && !isRoot && FilterItemsOutsideFolder(node, FilteredListItems, false, true).Count != 0;
@@ -133,19 +133,19 @@ namespace eSIMILAR
 					{
 						if ((node = ClassBrowser.itemTree.SelectedNode) != null)
 						{
-							if (!ReferenceEquals(FolderTree.cww, FolderTree.cwx))
+							if (!ReferenceEquals(FolderTree.ActiveSection, FolderTree.FolderSection))
 							{
 								FolderNode folder = (FolderNode)node.Tag;
-								bool isRoot = folder.doo == StringTable.aij(272675740);
+								bool isRoot = folder.FullPath == StringTable.aij(272675740);
 								canReview = isRoot ? CanPasteIntoFolder(node) : (FilterItemsOutsideFolder(node, FilteredListItems, false, true).Count != 0);
-								parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).doo == StringTable.aij(272675740);
+								parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).FullPath == StringTable.aij(272675740);
 								canAdd = isRoot && (folder.doq == StringTable.aij(272670765) || folder.doq == StringTable.aij(272670814) || folder.doq == StringTable.aij(272670789));
-								DeleteMenu.Enabled = !isRoot && folder.doy.dul == 0;
+								DeleteMenu.Enabled = !isRoot && folder.doy.Depth == 0;
 							}
 							navigable = false;
 							hasChildNodes = node.Nodes.Count != 0;
 							countVisible = true;
-							canChoose = node.Parent != null && ((FolderNode)node.Parent.Tag).doo == StringTable.aij(272675740);
+							canChoose = node.Parent != null && ((FolderNode)node.Parent.Tag).FullPath == StringTable.aij(272675740);
 						}
 					}
 					else if (FileList.FileList.Focused)
@@ -154,16 +154,16 @@ namespace eSIMILAR
 						if (FileList.FileList.SelectedItems.Count == 1)
 						{
 							node = (TreeNode)FileList.FileList.SelectedItems[0].Tag;
-							parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).doo == StringTable.aij(272675740);
+							parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).FullPath == StringTable.aij(272675740);
 							if (parentIsRoot)
 							{
 								FolderNode folder = (FolderNode)node.Tag;
 								canChoose = (nodesCheckEnabled = (checkEnabled = (folderCheckEnabled = true)));
-								checkChecked = (folder.dol & 1) == 0;
-								folderChecked = (folder.dol & 0x1000) != 0;
-								nodesChecked = (folder.dol & 0x2000) != 0;
-								canInclude = (folder.dol & 2) == 0;
-								included = (folder.dol & 0x4000) != 0;
+								checkChecked = (folder.Flags & 1) == 0;
+								folderChecked = (folder.Flags & 0x1000) != 0;
+								nodesChecked = (folder.Flags & 0x2000) != 0;
+								canInclude = (folder.Flags & 2) == 0;
+								included = (folder.Flags & 0x4000) != 0;
 							}
 						}
 						else if (FileList.FileList.SelectedItems.Count >= 1)
@@ -184,7 +184,7 @@ namespace eSIMILAR
 					{
 						if (FileList2.SelectedFolder != null)
 						{
-							canExcludeAll = (((FolderNode)FileList2.SelectedFolder.Tag).dou & 1) == 0 && FilterItemsOutsideFolder(FileList2.SelectedFolder, FilteredListItems, false, true).Count != 0;
+							canExcludeAll = (((FolderNode)FileList2.SelectedFolder.Tag).TypeCode & 1) == 0 && FilterItemsOutsideFolder(FileList2.SelectedFolder, FilteredListItems, false, true).Count != 0;
 						}
 						itemCount = FileList2.FileList.Items.Count;
 						selectedCount = CountSelected(FileList2.FileList);
@@ -193,22 +193,22 @@ namespace eSIMILAR
 							if (selectedCount == 1)
 							{
 								ListEntry entry = (ListEntry)FileList2.FileList.SelectedItems[0].Tag;
-								if ((entry.dvd.dud & 0x33) == 0)
+								if ((entry.Source.Flags & 0x33) == 0)
 								{
-									if (!(allFolders = entry.dvd.duk == 256))
+									if (!(allFolders = entry.Source.Category == 256))
 									{
-										extension = Path.GetExtension(entry.dvd.dug).ToLower();
+										extension = Path.GetExtension(entry.Source.FullPath).ToLower();
 									}
 									singleFile = true;
 								}
-								canChange = !ReferenceEquals(entry.dvd, entry.dvc);
-								allSpecial = (entry.dvd.dud & 0x33) != 0;
-								allLinked = entry.dvd.dul != 0;
-								detailsChecked = entry.dvd.due;
-								allArchived = (entry.dvd.dva() & 0x4000) != 0;
-								lockable = (entry.dvd.dud & 4) != 0;
-								allFlagged = (entry.dvd.dud & 8) != 0;
-								allHidden = (entry.dvd.dud & 0x4000) != 0;
+								canChange = !ReferenceEquals(entry.Source, entry.Target);
+								allSpecial = (entry.Source.Flags & 0x33) != 0;
+								allLinked = entry.Source.Depth != 0;
+								detailsChecked = entry.Source.IsEncrypted;
+								allArchived = (entry.Source.CombineFlags(16384) & 0x4000) != 0;
+								lockable = (entry.Source.Flags & 4) != 0;
+								allFlagged = (entry.Source.Flags & 8) != 0;
+								allHidden = (entry.Source.Flags & 0x4000) != 0;
 								archived = allArchived | allHidden;
 								if (!allFolders && !allSpecial)
 								{
@@ -224,12 +224,12 @@ namespace eSIMILAR
 								foreach (ListViewItem item in FileList2.FileList.SelectedItems)
 								{
 									ListEntry entry = (ListEntry)item.Tag;
-									bool isSpecial = (entry.dvd.dud & 0x33) != 0;
-									bool isFolder = entry.dvd.duk == 256;
-									bool isLinked = entry.dvd.dul != 0;
-									bool isFlagged = (entry.dvd.dud & 8) != 0;
-									bool isArchived = (entry.dvd.dva() & 0x4000) != 0;
-									bool isHidden = (entry.dvd.dud & 0x4000) != 0;
+									bool isSpecial = (entry.Source.Flags & 0x33) != 0;
+									bool isFolder = entry.Source.Category == 256;
+									bool isLinked = entry.Source.Depth != 0;
+									bool isFlagged = (entry.Source.Flags & 8) != 0;
+									bool isArchived = (entry.Source.CombineFlags(16384) & 0x4000) != 0;
+									bool isHidden = (entry.Source.Flags & 0x4000) != 0;
 									if (!isSpecial)
 									{
 										allSpecial = false;
@@ -280,21 +280,21 @@ namespace eSIMILAR
 								if (selectedCount == 1)
 								{
 									ListEntry entry = (ListEntry)panel.itemList.SelectedItems[0].Tag;
-									if ((entry.dvd.dud & 0x33) == 0)
+									if ((entry.Source.Flags & 0x33) == 0)
 									{
-										if (!(allFolders = entry.dvd.duk == 256))
+										if (!(allFolders = entry.Source.Category == 256))
 										{
-											extension = Path.GetExtension(entry.dvd.dug).ToLower();
+											extension = Path.GetExtension(entry.Source.FullPath).ToLower();
 										}
 										singleFile = true;
 									}
 									canChange = true;
-									allSpecial = (entry.dvd.dud & 0x33) != 0;
-									allLinked = entry.dvd.dul != 0;
-									allArchived = (entry.dvd.dva() & 0x4000) != 0;
-									lockable = (entry.dvd.dud & 4) != 0;
-									allFlagged = (entry.dvd.dud & 8) != 0;
-									allHidden = (entry.dvd.dud & 0x4000) != 0;
+									allSpecial = (entry.Source.Flags & 0x33) != 0;
+									allLinked = entry.Source.Depth != 0;
+									allArchived = (entry.Source.CombineFlags(16384) & 0x4000) != 0;
+									lockable = (entry.Source.Flags & 4) != 0;
+									allFlagged = (entry.Source.Flags & 8) != 0;
+									allHidden = (entry.Source.Flags & 0x4000) != 0;
 									archived = allArchived | allHidden;
 									if (!allFolders && !allSpecial)
 									{
@@ -310,12 +310,12 @@ namespace eSIMILAR
 									foreach (ListViewItem item in panel.itemList.SelectedItems)
 									{
 										ListEntry entry = (ListEntry)item.Tag;
-										bool isSpecial = (entry.dvd.dud & 0x33) != 0;
-										bool isFolder = entry.dvd.duk == 256;
-										bool isLinked = entry.dvd.dul != 0;
-										bool isFlagged = (entry.dvd.dud & 8) != 0;
-										bool isArchived = (entry.dvd.dva(16384) & 0x4000) != 0;
-										bool isHidden = (entry.dvd.dud & 0x4000) != 0;
+										bool isSpecial = (entry.Source.Flags & 0x33) != 0;
+										bool isFolder = entry.Source.Category == 256;
+										bool isLinked = entry.Source.Depth != 0;
+										bool isFlagged = (entry.Source.Flags & 8) != 0;
+										bool isArchived = (entry.Source.CombineFlags(16384) & 0x4000) != 0;
+										bool isHidden = (entry.Source.Flags & 0x4000) != 0;
 										if (!isSpecial)
 										{
 											allSpecial = false;
@@ -424,7 +424,7 @@ namespace eSIMILAR
 			CutSelectionMenu.Enabled = (CutButton.Enabled = canCut);
 			MarkAllMenu.Enabled = (DeleteButton.Enabled = canMarkAll);
 			ExcludeAllMenu.Enabled = canExcludeAll;
-			exp.Enabled = canMove;
+			MoveItemsMenu.Enabled = canMove;
 			MenuItem30.Enabled = canFilterSelection;
 			ChangeMenu.Enabled = canChange;
 			ArchiveMenu.Enabled = canArchive;
@@ -490,18 +490,18 @@ namespace eSIMILAR
 				foreach (ListViewItem item in listView.Items)
 				{
 					ListEntry entry = (ListEntry)item.Tag;
-					if (entry.dvd.due)
+					if (entry.Source.IsEncrypted)
 					{
 						anyChecked = true;
-						if ((entry.dvd.dva(16384) & 0x4000) != 0)
+						if ((entry.Source.CombineFlags(16384) & 0x4000) != 0)
 						{
 							archivedCount++;
 						}
-						if ((entry.dvd.dud & 4) != 0)
+						if ((entry.Source.Flags & 4) != 0)
 						{
 							markedCount++;
 						}
-						if (entry.dvd.duk == 256)
+						if (entry.Source.Category == 256)
 						{
 							anyFolder = true;
 						}

@@ -10,47 +10,6 @@ using Microsoft.VisualBasic;
 
 namespace eSIMILAR{
 	public partial class eSIMILAR : Form{
-		public static int CurrentVersion;
-		public static int PrimaryPort;
-		public string ClassLabelText;
-		public string NameLabelText;
-		public string ContactEndpoint;
-		public string ExtLabelText;
-		public static ScanSession FolderTree;
-		public static FileListForm FileList;
-		public static FileListForm2 FileList2;
-		public static NavigationPanel ClassBrowser;
-		public static ClassSelectionForm SelectionForm;
-		public static eSIMILAR Instance;
-		public static OptionsForm2 Options;
-		public static string FileSignature;
-		public bool IsBusy;
-		public static bool IsBusy2;
-		public string DocumentsFolder;
-		public bool ExitConfirmed;
-		public static List<ListViewItem> FilteredListItems;
-		public static bool ClearPendingAfterPaste;
-		private FolderBrowserDialog FolderBrowser;
-		private OpenFileDialog OpenDialog;
-		private SaveFileDialog SaveDialog;
-		private ToolStripMenuItem MenuItem16;
-		private ToolStripMenuItem MenuItem17;
-		private ToolStripMenuItem MenuItem18;
-		private ToolStripMenuItem MenuItem19;
-		private ToolStripMenuItem MenuItem20;
-		private ToolStripMenuItem MenuItem21;
-		private ToolStripMenuItem MenuItem22;
-		private ToolStripMenuItem MenuItem23;
-		private ToolStripMenuItem MenuItem24;
-		private ToolStripMenuItem MenuItem25;
-		public ToolStripProgressBar ProgressBar;
-		private ToolStripMenuItem MenuItem42;
-		private ToolStripMenuItem MenuItem43;
-		private ToolStripMenuItem MenuItem44;
-		private ToolStripMenuItem MenuItem45;
-		private ToolStripMenuItem MenuItem46;
-		private ToolStripMenuItem MenuItem47;
-		private ToolStripMenuItem ClassMenuItem;
 		public bool ReadOptions(BinaryReader reader, ClassOptions options, string folder, Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>> nodeIndex, int version){
 			bool success = true;
 			this.SetStatusText(folder + StringTable.aij(272675437));
@@ -145,14 +104,14 @@ namespace eSIMILAR{
 			List<CLASS_CONTROL.ClassControl.ClassNode> thirdNodes = new List<CLASS_CONTROL.ClassControl.ClassNode>();
 			Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>> nodeIndex = new Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>>();
 			bool success = false;
-			FolderTree.cww = new ExtractStats();
-			FolderTree.cwx = new ExtractStats();
-			FolderTree.cwy = new ExtractStats();
+			FolderTree.ActiveSection = new ExtractStats();
+			FolderTree.FolderSection = new ExtractStats();
+			FolderTree.ResultSet = new ExtractStats();
 			try{
 				if(reader.ReadString() == FileSignature){
 					int version = 0;
 					if((version = System.Convert.ToInt32(reader.ReadString())) > CurrentVersion){
-						MessageDialog dialog = new MessageDialog(path + StringTable.aij(272675678) + this.FormatDate(CurrentVersion) + StringTable.aij(272675707) + this.FormatDate(version) + StringTable.aij(272675980), StringTable.aij(272676063), StringTable.aij(272676088), this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
+						MessageDialog dialog = new MessageDialog(path + StringTable.aij(272675678) + FormatDate(CurrentVersion) + StringTable.aij(272675707) + FormatDate(version) + StringTable.aij(272675980), StringTable.aij(272676063), StringTable.aij(272676088), this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
 						dialog.ShowInTaskbar = false;
 						dialog.ShowDialog();
 						dialog.Dispose();
@@ -160,7 +119,7 @@ namespace eSIMILAR{
 						this.Enabled = true;
 					}
 					else{
-						int flags = reader.ReadInt32();
+						int flags = FolderTree.Flags = reader.ReadInt32();
 						FolderTree.cwt = reader.ReadBoolean();
 						FolderTree.cwu = reader.ReadBoolean();
 						int kind = 0;
@@ -169,7 +128,7 @@ namespace eSIMILAR{
 							kind = 2;
 						}
 						else{
-							FolderTree.cym(nodeIndex, FolderTree.cxj, false);
+							AddNodesToIndex(nodeIndex, FolderTree.cxj, false);
 						}
 						string nodePath;
 						bool expand;
@@ -228,16 +187,16 @@ namespace eSIMILAR{
 						}
 						while(nodePath != string.Empty);
 						if(success = this.ReadOptions(reader, FolderTree.cwv, StringTable.aij(272676075), nodeIndex, version)){
-							if(success = this.ReadProjectSection(reader, FolderTree.cww, FolderTree.cwv)){
+							if(success = this.ReadProjectSection(reader, FolderTree.ActiveSection, FolderTree.cwv)){
 								if(FolderTree.cwu){
-									success = this.ReadProjectSection(reader, FolderTree.cwx, FolderTree.cwv);
+									success = this.ReadProjectSection(reader, FolderTree.FolderSection, FolderTree.cwv);
 								}
 								else{
-									FolderTree.cwx = FolderTree.cww;
+									FolderTree.FolderSection = FolderTree.ActiveSection;
 								}
 								if(success){
-									if(success = this.ReadProjectSection(reader, FolderTree.cxa, FolderTree.cwv)){
-										success = this.ReadFileLinks(reader, FolderTree.cww.ats, FolderTree.cwx.ats, StringTable.aij(272675894));
+									if(success = this.ReadProjectSection(reader, FolderTree.ResultSet, FolderTree.cwv)){
+										success = this.ReadFileLinks(reader, FolderTree.ActiveSection.Entries, FolderTree.FolderSection.Entries, StringTable.aij(272675894));
 									}
 								}
 							}
@@ -260,7 +219,7 @@ namespace eSIMILAR{
 			bool success = true;
 			writer.Write(StringTable.aij(272667768));
 			writer.Write(PrimaryPort.ToString());
-			writer.Write(FolderTree.cws);
+			writer.Write(FolderTree.Flags);
 			writer.Write(FolderTree.cwt);
 			writer.Write(FolderTree.cwu);
 			foreach(CLASS_CONTROL.ClassControl.ClassNode node in FolderTree.cxj){
@@ -289,13 +248,13 @@ namespace eSIMILAR{
 			}
 			this.StepProgress();
 			if(success = this.WriteOptions(writer, FolderTree.cwv, StringTable.aij(272675929))){
-				if(success = this.WriteProjectSection(writer, FolderTree.cww)){
+				if(success = this.WriteProjectSection(writer, FolderTree.ActiveSection)){
 					if(FolderTree.cwu){
-						success = this.WriteProjectSection(writer, FolderTree.cwx);
+						success = this.WriteProjectSection(writer, FolderTree.FolderSection);
 					}
 					if(success){
-						if(success = this.WriteProjectSection(writer, FolderTree.cxa)){
-							success = this.WriteFileSet(writer, FolderTree.cww.ats, StringTable.aij(272675942));
+						if(success = this.WriteProjectSection(writer, FolderTree.ResultSet)){
+							success = this.WriteFileSet(writer, FolderTree.ActiveSection.Entries, StringTable.aij(272675942));
 						}
 					}
 				}
@@ -362,7 +321,7 @@ namespace eSIMILAR{
 				FolderTree.cxg = this.SaveDialog.FileName;
 				Options.UpdateRecentItem(FolderTree.cxg, true);
 				this.RebuildRecentMenu();
-				FolderTree.cxe = false;
+				FolderTree.Modified = false;
 				return true;
 			}
 			return false;
@@ -379,7 +338,7 @@ namespace eSIMILAR{
 			if(File.Exists(path)){
 				if(true == (result = this.ConfirmDiscard(askToSave))){
 					this.IsBusy = false;
-					FolderTree.cxe = false;
+					FolderTree.Modified = false;
 					if(Options.AutoSave){
 						this.SetControlsEnabled(FolderTree, true, false);
 						this.SetFormEnabled(FolderTree, false);
@@ -420,7 +379,7 @@ namespace eSIMILAR{
 			else if(this.SaveFile(FolderTree.cxg)){
 				Options.UpdateRecentItem(FolderTree.cxg, true);
 				this.RebuildRecentMenu();
-				FolderTree.cxe = false;
+				FolderTree.Modified = false;
 			}
 			else{
 				MessageDialog dialog = new MessageDialog(Path.GetFileName(FolderTree.cxg) + StringTable.aij(272676380), string.Empty, StringTable.aij(272676415), this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
@@ -461,7 +420,7 @@ namespace eSIMILAR{
 		}
 		public bool ConfirmDiscard(bool askToSave){
 			bool proceed = true;
-			if(askToSave & FolderTree.cxe){
+			if(askToSave & FolderTree.Modified){
 				MessageDialog dialog = new MessageDialog(Path.GetFileName(FolderTree.cxg) + StringTable.aij(272676818), StringTable.aij(272676815), StringTable.aij(272676832), this.Font, SystemIcons.Question, 3, DialogResult.Yes, DialogResult.No, DialogResult.Cancel);
 				dialog.ShowInTaskbar = false;
 				DialogResult answer = dialog.ShowDialog();
@@ -484,12 +443,12 @@ namespace eSIMILAR{
 			Cursor previousCursor = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 			eSIMILAR.IsBusy2 = true;
-			FolderTree.cyb = StringTable.aij(272683966);
+			FolderTree.PendingPath = StringTable.aij(272683966);
 			FolderTree.cxn = true;
 			FolderTree.cyr();
 			FileList.ShowRootFolder();
 			FileList2.SetActiveButton((object)(FolderTree.cwt ? null : FileList2.FileButton));
-			FolderTree.cxu = FolderTree.cyd.SelectedNode = FolderTree.cyd.Nodes[0];
+			FolderTree.LastNode = FolderTree.FolderTreeView.SelectedNode = FolderTree.FolderTreeView.Nodes[0];
 			FolderTree.cyp();
 			this.Text = FileList2.GetTitleText();
 			eSIMILAR.IsBusy2 = false;
@@ -618,7 +577,7 @@ namespace eSIMILAR{
 			List<ulong> secondCodes = new List<ulong>();
 			SelectionForm.LoadClassSelection(StringTable.aij(272672902) + System.IO.Path.GetFileName(FolderTree.cxg) + StringTable.aij(272672951), true, false, true, FolderTree.cxj, FolderTree.cxl, FolderTree.cxm, secondCodes, firstCodes);
 			if(System.Windows.Forms.DialogResult.OK == SelectionForm.ShowDialog()){
-				FolderTree.cxe = true;
+				FolderTree.Modified = true;
 			}
 			this.UpdateCommandState(true);
 		}
@@ -642,9 +601,9 @@ namespace eSIMILAR{
 		}
 		private void OnClassMenuClick(object sender, EventArgs e){
 			TreeNode node;
-			if(null != (node = this.GetSelectedTreeNodes()[0])){
+			if(null != (node = GetSelectedTreeNodes()[0])){
 				FolderTree.gck(node, sender == this.ClassMenuItem);
-				FolderTree.cxe = true;
+				FolderTree.Modified = true;
 			}
 		}
 		private void OnShowInfoClick(object sender, EventArgs e){
@@ -655,9 +614,9 @@ namespace eSIMILAR{
 			if(FolderTree.cxf){
 				format = StringTable.aij(272672811) + (FolderTree.cwt ? StringTable.aij(272672843) : StringTable.aij(272672860));
 				fileName = Path.GetFileName(FolderTree.cxg);
-				filesA = ((FolderTree.cww == FolderTree.cwx) ? StringTable.aij(272672865) : StringTable.aij(272672886)) + StringTable.aij(272673178) + FolderTree.cww.atu.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.cww.atv.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.cww.atw.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.cww.atx.ToString(StringTable.aij(272691902)).PadRight(7);
-				if(FolderTree.cww != FolderTree.cwx){
-					filesB = StringTable.aij(272673278) + FolderTree.cwx.atu.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.cwx.atv.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.cwx.atw.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.cwx.atx.ToString(StringTable.aij(272691902)).PadRight(7);
+				filesA = ((FolderTree.ActiveSection == FolderTree.FolderSection) ? StringTable.aij(272672865) : StringTable.aij(272672886)) + StringTable.aij(272673178) + FolderTree.ActiveSection.atu.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.ActiveSection.atv.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.ActiveSection.atw.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.ActiveSection.atx.ToString(StringTable.aij(272691902)).PadRight(7);
+				if(FolderTree.ActiveSection != FolderTree.FolderSection){
+					filesB = StringTable.aij(272673278) + FolderTree.FolderSection.atu.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.FolderSection.atv.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.FolderSection.atw.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.FolderSection.atx.ToString(StringTable.aij(272691902)).PadRight(7);
 				}
 				else{
 					filesB = string.Empty;
@@ -690,7 +649,7 @@ namespace eSIMILAR{
 				this.RebuildRecentMenu();
 				this.ValidateFolders();
 				if(Options.IsLoading){
-					FolderTree.cym(string.Empty);
+					FolderTree.UpdateResults(string.Empty);
 				}
 			}
 			this.UpdateCommandState(true);
@@ -726,18 +685,18 @@ namespace eSIMILAR{
 			this.UpdateCommandState(true);
 		}
 		private void OnAddFolderClick(object sender, EventArgs e){
-			TreeNode root = eSIMILAR.FolderTree.cyd.Nodes[0];
+			TreeNode root = eSIMILAR.FolderTree.FolderTreeView.Nodes[0];
 			if(root != null){
 				this.FolderBrowser.Description = root.Text + StringTable.aij(272673726);
 				this.FolderBrowser.SelectedPath = this.DocumentsFolder;
 				this.FolderBrowser.ShowNewFolderButton = true;
 				if(System.Windows.Forms.DialogResult.OK == this.FolderBrowser.ShowDialog() && eSIMILAR.CanAddFolder(eSIMILAR.Options.ExcludeText, this.FolderBrowser.SelectedPath, true)){
-					eSIMILAR.FolderTree.cym(((FolderNode)root.Tag).dou, this.FolderBrowser.SelectedPath);
-					eSIMILAR.FolderTree.cym(100, eSIMILAR.FolderTree.cyd, eSIMILAR.FolderTree.cww, (FileEntry3)null);
-					if(eSIMILAR.FolderTree.cwx == eSIMILAR.FolderTree.cww){
-						eSIMILAR.FolderTree.cym(101, eSIMILAR.ClassBrowser.itemTree, eSIMILAR.FolderTree.cwx, (FileEntry3)null);
+					eSIMILAR.FolderTree.AddIncludeFileOrDir(((FolderNode)root.Tag).TypeCode, this.FolderBrowser.SelectedPath);
+					eSIMILAR.FolderTree.RebuildTree(100, eSIMILAR.FolderTree.FolderTreeView, eSIMILAR.FolderTree.ActiveSection, (FileEntry3)null);
+					if(eSIMILAR.FolderTree.FolderSection == eSIMILAR.FolderTree.ActiveSection){
+						eSIMILAR.FolderTree.RebuildTree(101, eSIMILAR.ClassBrowser.itemTree, eSIMILAR.FolderTree.FolderSection, (FileEntry3)null);
 					}
-					eSIMILAR.FileList.LoadFolder(eSIMILAR.FolderTree.cww, null);
+					eSIMILAR.FileList.LoadFolder(eSIMILAR.FolderTree.ActiveSection, null);
 				}
 				this.FolderBrowser.Dispose();
 				this.UpdateCommandState(true);
@@ -747,7 +706,7 @@ namespace eSIMILAR{
 			this.UpdateCommandState(true);
 		}
 		private void OnDeleteClick(object sender, EventArgs e){
-			List<TreeNode> nodes = this.GetSelectedTreeNodes();
+			List<TreeNode> nodes = GetSelectedTreeNodes();
 			if(nodes != null){
 				string message = nodes[0].Parent.Text + StringTable.aij(272673543);
 				if(1 == nodes.Count){
@@ -762,15 +721,15 @@ namespace eSIMILAR{
 				dialog.Dispose();
 				if(DialogResult.Yes == answer){
 					foreach(TreeNode node in nodes){
-						if(((FolderNode)node.Parent.Tag).dou == 100 || ((FolderNode)node.Parent.Tag).dou == 101){
+						if(((FolderNode)node.Parent.Tag).TypeCode == 100 || ((FolderNode)node.Parent.Tag).TypeCode == 101){
 							((FolderNode)node.Tag).dpi(true, 16);
 						}
 						((FolderNode)node.Parent.Tag).dpi((FolderNode)node.Tag);
 						node.Remove();
-						FolderTree.cxe = true;
+						FolderTree.Modified = true;
 					}
 				}
-				if(FolderTree.cyd.Nodes[0].Nodes.Count == 0 && FolderTree.cwt){
+				if(FolderTree.FolderTreeView.Nodes[0].Nodes.Count == 0 && FolderTree.cwt){
 					MessageDialog emptyDialog = new MessageDialog(StringTable.aij(272673942), string.Empty, StringTable.aij(272674015), this.Font, SystemIcons.Information, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
 					emptyDialog.ShowInTaskbar = false;
 					emptyDialog.ShowDialog();
@@ -782,9 +741,9 @@ namespace eSIMILAR{
 			}
 		}
 		private void OnPasteClick(object sender, EventArgs e){
-			TreeNode node = this.GetSelectedTreeNodes()[0];
+			TreeNode node = GetSelectedTreeNodes()[0];
 			if(node != null){
-				if(((FolderNode)node.Tag).doo == StringTable.aij(272675740)){
+				if(((FolderNode)node.Tag).FullPath == StringTable.aij(272675740)){
 					IDataObject data = null;
 					try{
 						data = Clipboard.GetDataObject();
@@ -797,59 +756,59 @@ namespace eSIMILAR{
 						paths.AddRange((string[])data.GetData(DataFormats.FileDrop, false));
 						foreach(string path in paths){
 							if(Directory.Exists(path) && eSIMILAR.CanAddFolder(eSIMILAR.Options.ExcludeText, path, true)){
-								eSIMILAR.FolderTree.cym(((FolderNode)node.Tag).dou, path);
-								eSIMILAR.FileList.LoadFolder(eSIMILAR.FolderTree.cww, null);
+								eSIMILAR.FolderTree.AddIncludeFileOrDir(((FolderNode)node.Tag).TypeCode, path);
+								eSIMILAR.FileList.LoadFolder(eSIMILAR.FolderTree.ActiveSection, null);
 							}
 						}
 					}
 				}
 				else
 				{
-					this.StartScan(this.FilterItemsOutsideFolder(node, eSIMILAR.FilteredListItems, false, false), (FolderNode)node.Tag, ((FolderNode)node.Tag).doo, true, ClearPendingAfterPaste, false, false, false, string.Empty, 1, true);
+					this.StartScan(FilterItemsOutsideFolder(node, eSIMILAR.FilteredListItems, false, false), (FolderNode)node.Tag, ((FolderNode)node.Tag).FullPath, true, ClearPendingAfterPaste, false, false, false, string.Empty, 1, true);
 					if(ClearPendingAfterPaste){
 						eSIMILAR.FilteredListItems.Clear();
 					}
-					FolderTree.cym(string.Empty);
+					FolderTree.UpdateResults(string.Empty);
 				}
 			}
 			this.UpdateCommandState(true);
 		}
 		private void OnToggleExpandClick(object sender, EventArgs e){
-			List<TreeNode> nodes = this.GetSelectedTreeNodes();
+			List<TreeNode> nodes = GetSelectedTreeNodes();
 			if(nodes != null){
 				foreach(TreeNode node in nodes){
-					FolderTree.gcl(node, (((FolderNode)node.Tag).dol & 1) == 0);
+					FolderTree.SetFolderMarked(node, (((FolderNode)node.Tag).Flags & 1) == 0);
 				}
 				FileList.ShowRootFolder();
 				FolderTree.cyr();
-				FolderTree.cym(string.Empty);
-				FolderTree.cxe = true;
+				FolderTree.UpdateResults(string.Empty);
+				FolderTree.Modified = true;
 				this.UpdateCommandState(true);
 			}
 		}
 		private void OnCheckClick(object sender, EventArgs e){
-			List<TreeNode> nodes = this.GetSelectedTreeNodes();
+			List<TreeNode> nodes = GetSelectedTreeNodes();
 			if(nodes != null){
 				foreach(TreeNode node in nodes){
-					if(!FolderTree.cyn(node, (((FolderNode)node.Tag).dol & 4096) == 0)){
+					if(!FolderTree.SetFolderChecked(node, (((FolderNode)node.Tag).Flags & 4096) == 0)){
 						return;
 					}
 					FileList.ShowRootFolder();
-					FolderTree.cxe = true;
+					FolderTree.Modified = true;
 					this.UpdateCommandState(true);
 				}
 			}
 		}
 		private void OnUncheckClick(object sender, EventArgs e){
-			List<TreeNode> nodes = this.GetSelectedTreeNodes();
+			List<TreeNode> nodes = GetSelectedTreeNodes();
 			if(nodes != null){
 				foreach(TreeNode node in nodes){
-					if(!FolderTree.cyo(node, (((FolderNode)node.Tag).dol & 8192) == 0)){
+					if(!FolderTree.SetNodesChecked(node, (((FolderNode)node.Tag).Flags & 8192) == 0)){
 						break;
 					}
 				}
 				FileList.ShowRootFolder();
-				FolderTree.cxe = true;
+				FolderTree.Modified = true;
 				this.UpdateCommandState(true);
 			}
 		}

@@ -17,7 +17,7 @@ using System.Net;
 
 public partial class eSIMILAR :Form {
     public void ValidateFolders() {
-        if (Options.CacheConfig.bet) {
+        if (Options.CacheConfig.IsEnabled) {
             if (!Directory.Exists(Options.ExtraPath)) {
                 MessageDialog dialog = new MessageDialog(StringTable.aij( 272664465 ) + Options.ExtraPath + StringTable.aij( 272664456 ), string.Empty, StringTable.aij( 272664335 ), Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
                 dialog.ShowInTaskbar = false;
@@ -63,31 +63,31 @@ public partial class eSIMILAR :Form {
         }
     }
     public static BaseForm FindPane(string filePath, string archivePath) {
-        if (filePath == FolderTree.anh && archivePath == FolderTree.ani) {
+        if (filePath == FolderTree.PanelKey && archivePath == FolderTree.PanelKey2) {
             return FolderTree;
         }
-        if (filePath == FileList.anh && archivePath == FileList.ani) {
+        if (filePath == FileList.PanelKey && archivePath == FileList.PanelKey2) {
             return FileList;
         }
-        if (filePath == FileList2.anh && archivePath == FileList2.ani) {
+        if (filePath == FileList2.PanelKey && archivePath == FileList2.PanelKey2) {
             return FileList2;
         }
-        if (filePath == ClassBrowser.anh && archivePath == ClassBrowser.ani) {
+        if (filePath == ClassBrowser.PanelKey && archivePath == ClassBrowser.PanelKey2) {
             return ClassBrowser;
         }
-        if (filePath == GroupPanels[0].anh && archivePath == GroupPanels[0].ani) {
+        if (filePath == GroupPanels[0].PanelKey && archivePath == GroupPanels[0].PanelKey2) {
             return GroupPanels[0];
         }
-        if (filePath == GroupPanels[1].anh && archivePath == GroupPanels[1].ani) {
+        if (filePath == GroupPanels[1].PanelKey && archivePath == GroupPanels[1].PanelKey2) {
             return GroupPanels[1];
         }
-        if (filePath == GroupPanels[2].anh && archivePath == GroupPanels[2].ani) {
+        if (filePath == GroupPanels[2].PanelKey && archivePath == GroupPanels[2].PanelKey2) {
             return GroupPanels[2];
         }
-        if (filePath == LeftPreview.anh && archivePath == LeftPreview.ani) {
+        if (filePath == LeftPreview.PanelKey && archivePath == LeftPreview.PanelKey2) {
             return LeftPreview;
         }
-        if (filePath == RightPreview.anh && archivePath == RightPreview.ani) {
+        if (filePath == RightPreview.PanelKey && archivePath == RightPreview.PanelKey2) {
             return RightPreview;
         }
         return null;
@@ -107,15 +107,15 @@ public partial class eSIMILAR :Form {
         GroupPanels[0].hoverTip.Hide(GroupPanels[0].itemList);
         GroupPanels[2].hoverTip.Hide(GroupPanels[2].itemList);
         GroupPanels[1].hoverTip.Hide(GroupPanels[1].itemList);
-        FolderTree.cyl.Hide(FolderTree.cyd);
+        FolderTree.cyl.Hide(FolderTree.FolderTreeView);
         ClassBrowser.hoverTip.Hide(ClassBrowser.itemTree);
         Options.StartupPage = ViewMode;
         if (Options.CreateBackups && WindowState == FormWindowState.Normal) {
             Options.DefaultFontSize = Top;
-            Options.can = Left;
+            Options.SecondaryFontSize = Left;
         }
         Options.ThumbnailSize = Width;
-        Options.cap = Height;
+        Options.ThumbnailSpacing = Height;
         if (Options.ShowLineNumbers) {
             Options.ColumnWidth = FileList.NameColumn.Width;
         }
@@ -181,6 +181,9 @@ public partial class eSIMILAR :Form {
             if (Options.ExpandedLayers[i]) {
                 Options.PaddingY[i] = GroupPanels[i].SizeHeader.Width;
             }
+            if (Options.PinnedLayers[i]) {
+                Options.BorderWidths[i] = GroupPanels[i].DateHeader.Width;
+            }
             if (Options.HiddenLayers[i]) {
                 Options.BorderHeights[i] = GroupPanels[i].AttributesHeader.Width;
             }
@@ -217,7 +220,7 @@ public partial class eSIMILAR :Form {
         Options.ConfirmOnExit = ActiveFlag;
         Options.LogLevel = FileList2.GetToggleFlags();
         Options.LoadAndValidate();
-        if (!Options.CacheConfig.bfe(Options.ExtraPath, false, true, false)) {
+        if (!Options.CacheConfig.RunRoundRobin(Options.ExtraPath, false, true, false)) {
             MessageDialog dialog = new MessageDialog(StringTable.aij( 272677548 ), string.Empty, StringTable.aij( 272677431 ), Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
             dialog.ShowInTaskbar = false;
             dialog.ShowDialog();
@@ -251,7 +254,7 @@ public partial class eSIMILAR :Form {
     /// <summary>
     /// 描画の有効・無効を設定し、その設定に従い、マウスカーソル形状を変更する。
     /// </summary>
-    public void SetControlsEnabled(ft scanSession, bool benCancel, bool defaultControl) {
+    public void SetControlsEnabled(ScanSession scanSession, bool benCancel, bool defaultControl) {
         IsEnabledState = benCancel;
         MenuStrip menuStrip = MainMenu;
         StatusStrip statusStrip = StatusBar;
@@ -265,7 +268,7 @@ public partial class eSIMILAR :Form {
             Cursor.Current = Cursors.WaitCursor;
         }
         if (scanSession != null) {
-            scanSession.cyd.Enabled = defaultControl;
+            scanSession.FolderTreeView.Enabled = defaultControl;
         }
         ListView fileListView = FileList.FileList;
         ToolStrip fileListToolStrip = FileList.Toolbar;
@@ -299,10 +302,10 @@ public partial class eSIMILAR :Form {
     /// <summary>
     /// 描画の有効・無効を設定する。
     /// </summary>
-    public void SetFormEnabled(ft scanSession, bool KeepOn) {
+    public void SetFormEnabled(ScanSession scanSession, bool KeepOn) {
         Enabled = KeepOn;
-        if (scanSession.cyd.FindForm() != null) {
-            scanSession.cyd.FindForm().Enabled = KeepOn;
+        if (scanSession.FolderTreeView.FindForm() != null) {
+            scanSession.FolderTreeView.FindForm().Enabled = KeepOn;
         }
         if (FileList.FileList.FindForm() != null) {
             FileList.FileList.FindForm().Enabled = KeepOn;
@@ -431,7 +434,7 @@ public partial class eSIMILAR :Form {
     public bool ConfirmPendingChanges() {
         bool result = true;
         if (Options.EnableGestures) {
-            MessageDialog dialog = new MessageDialog(StringTable.aij( 272678080 ), string.Empty, StringTable.aij( 272677973 ), Font, SystemIcons.Warning, 3, DialogResult.None, DialogResult.None, DialogResult.Yes, string.Empty, string.Empty, false, string.Empty, string.Empty, false);
+            MessageDialog dialog = new MessageDialog(StringTable.aij( 272678080 ), string.Empty, StringTable.aij( 272677973 ), Font, SystemIcons.Warning, 3, DialogResult.None, DialogResult.None, DialogResult.Yes, string.Empty, string.Empty, false, StringTable.aij( 272639679 ), string.Empty, false);
             dialog.ShowInTaskbar = false;
             if (dialog.ShowDialog() == DialogResult.Yes) {
                 Options.EnableGestures = !dialog.ThirdCheckBoxChecked;
@@ -455,8 +458,8 @@ public partial class eSIMILAR :Form {
     public void ApplyColors() {
         FileList.FileList.ForeColor = Options.HoverTextColor;
         FileList.FileList.BackColor = (FileList.EmptyLabel.BackColor = Options.InfoBackColor);
-        FolderTree.cyd.ForeColor = Options.PrimaryTextColor;
-        FolderTree.cyd.BackColor = Options.PrimaryBackColor;
+        FolderTree.FolderTreeView.ForeColor = Options.PrimaryTextColor;
+        FolderTree.FolderTreeView.BackColor = Options.PrimaryBackColor;
         ClassBrowser.itemTree.ForeColor = Options.DisabledTextColor;
         ClassBrowser.itemTree.BackColor = Options.HeaderBackColor;
         FileList2.FileList.ForeColor = Options.CaptionTextColor;
@@ -524,13 +527,13 @@ public partial class eSIMILAR :Form {
             FileList2.FileList.BeginUpdate();
             FileList2.FileList.Columns[0].Width = Options.SortOrder;
             num = ClampThumbnailSize(FileList2.FileList.Columns[0].Width, FileList2.FileList.ClientSize.Height);
-            LargeIcons2.pa().ImageSize = new Size(num, num);
+            LargeIcons2.GetImageList().ImageSize = new Size(num, num);
             FileList2.FileList.EndUpdate();
             for (i = 0; i < 3; i++) {
                 GroupPanels[i].itemList.BeginUpdate();
                 GroupPanels[i].itemList.Columns[0].Width = Options.MarginsY[i];
                 int num2 = ClampThumbnailSize(GroupPanels[i].itemList.Columns[0].Width, GroupPanels[i].itemList.ClientSize.Height);
-                ImageListPlugins[i].pa().ImageSize = new Size(num2, num2);
+                ImageListPlugins[i].GetImageList().ImageSize = new Size(num2, num2);
                 GroupPanels[i].itemList.EndUpdate();
             }
         } else {
@@ -547,10 +550,10 @@ public partial class eSIMILAR :Form {
     }
     public static string BuildAttributeText() {
         string text = "";
-        if ((FolderTree.cws & NameFlagMask) != 0) {
+        if ((FolderTree.Flags & NameFlagMask) != 0) {
             text += StringTable.aij( 272678012 );
         }
-        if ((FolderTree.cws & ClassMask) != 0) {
+        if ((FolderTree.Flags & ClassMask) != 0) {
             if (text != "") {
                 text += StringTable.aij( 272678293 );
             } else {
@@ -695,13 +698,13 @@ public partial class eSIMILAR :Form {
             if ((displayAttributes & 16384) != 0) {
                 extension = StringTable.aij( 272678535 ) + extension;
             }
-            if (!folderImagesA.fpv(extension)) {
+            if (!folderImagesA.ContainsKey(extension)) {
                 System.Drawing.Image image;
-                if ((image = folderImagesA.fpw(text)) != null && (image = DrawOverlays(image, OSFilterMode, OSCatchFilterMode, useResizeThumbnail, displayAttributes)) != null) {
-                    return folderImagesA.pa(extension, image, Color.Transparent, 0);
+                if ((image = folderImagesA.ImageForKey(text)) != null && (image = DrawOverlays(image, OSFilterMode, OSCatchFilterMode, useResizeThumbnail, displayAttributes)) != null) {
+                    return folderImagesA.AddImage(extension, image, Color.Transparent, 0);
                 }
             } else {
-                return folderImagesA.pc(extension);
+                return folderImagesA.GetImageIndex(extension);
             }
         } catch {
         }
@@ -759,14 +762,14 @@ public partial class eSIMILAR :Form {
     }
     public bool IsNodeVisible(FileEntry3 node) {
         if ((node.Category & 15) != 0) {
-            if (node.Details.doz.TreeView == null) {
+            if (node.Details.Node.TreeView == null) {
                 node.Flags |= 1;
                 node.IsEncrypted = false;
             } else {
                 node.Flags &= -2;
             }
         } else if ((node.Category & 256) != 0) {
-            if (node.Details.doz.TreeView == null) {
+            if (node.Details.Node.TreeView == null) {
                 node.Flags |= 1;
                 node.IsEncrypted = false;
             } else {
@@ -777,7 +780,7 @@ public partial class eSIMILAR :Form {
     }
     public FileEntry3 FindNodeByName(FolderNode directoryTreeObj, string path) {
         path = path.ToLower();
-        foreach (FileEntry3 entry in directoryTreeObj.dpf) {
+        foreach (FileEntry3 entry in directoryTreeObj.Entries) {
             if (entry.FullPath.ToLower() == path) {
                 return entry;
             }
@@ -788,7 +791,7 @@ public partial class eSIMILAR :Form {
         FileEntry3 entry;
         if ((entry = FindNodeByName(directoryTreeObj, path)) != null) {
             entry.Flags |= 16;
-            return directoryTreeObj.dpj(entry);
+            return directoryTreeObj.RemoveEntry(entry);
         }
         return false;
     }
@@ -840,8 +843,8 @@ public partial class eSIMILAR :Form {
         }
     }
     public static TreeView GetFocusedTree() {
-        if (FolderTree.cyd.Focused) {
-            return FolderTree.cyd;
+        if (FolderTree.FolderTreeView.Focused) {
+            return FolderTree.FolderTreeView;
         } else if (ClassBrowser.itemTree.Focused) {
             return ClassBrowser.itemTree;
         }

@@ -24,7 +24,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
     public System.Collections.Generic.List<string> ExcludeList;
     public System.Collections.Generic.List<string> IncludeList;
     public int ThumbnailSize;
-    public int ThumbnailSize2;
+    public int ThumbnailSpacing;
     public int ColumnWidth;
     public int RowHeight;
     public int FontSizeStep;
@@ -238,7 +238,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
     public System.Windows.Forms.ToolStripMenuItem ZoomResetItem;
     public System.Windows.Forms.ToolStripMenuItem ShowHiddenItem;
     public System.Windows.Forms.ToolStripMenuItem ShowExtensionsItem;
-    public System.Windows.Forms.ToolStripMenuItem ShowThumbnailsItem;
+    public System.Windows.Forms.ToolStripMenuItem ShowListItem;
     public System.Windows.Forms.ToolStripMenuItem ShowDetailsItem;
     public System.Windows.Forms.ToolStripMenuItem RefreshItem;
     public System.Windows.Forms.ToolStripMenuItem PropertiesItem;
@@ -314,7 +314,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
     public int[] CustomColorSlots = new int[16];
     public System.Drawing.Color BorderColor = System.Drawing.Color.FromArgb(0, 0, 0, 0);
     public int DefaultFontSize = 10;
-    public int DefaultFontSize2 = 10;
+    public int SecondaryFontSize = 10;
     public bool ShowLineNumbers = true;
     public bool ShowTabs = true;
     public bool AutoExpand = true;
@@ -449,7 +449,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
         this.classView.NewNodeCounter = this.ClassFilter;
         this.HasLoaded = false;
         this.IsShown = true;
-        this.SaveButton.Enabled = !this.EnableThumbs | !this.EnableIcons | !this.EnableTooltips | !this.CompactView | !this.ConfirmExit | !this.EnableSuggestions | !this.EnableSpellcheck | !this.CaseSensitiveSort | !this.EnableDragDrop | !this.EnableGestures | this.EnableNotifications;
+        this.SaveButton.Enabled = !this.EnableThumbs | !this.EnableIcons | !this.EnableTooltips | !this.CompactView | !this.ConfirmExit | !this.EnableSuggestions | !this.EnableSpellcheck | !this.CaseSensitiveSort | !this.EnableDragDrop | !this.EnableGestures | !this.EnableNotifications;
         this.AcceptButton = this.confirmButton;
         this.CancelButton = this.dismissButton;
         this.ActiveControl = this.confirmButton;
@@ -475,9 +475,9 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
                 this.ExcludeText += item + StringTable.aij(272691660);
                 this.ExcludeList.Add(item);
             }
-            if (this.LimitUpDown.Value < this.CurrentLimit)
+            if (this.LimitUpDown.Value < this.DefaultLimit)
             {
-                this.CurrentLimit = (System.Int32)this.LimitUpDown.Value;
+                this.DefaultLimit = (System.Int32)this.LimitUpDown.Value;
             }
             this.CreateBackups = this.BackupCheck.Checked;
             this.PreferMemory = this.UseCacheCheck.Checked;
@@ -520,7 +520,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
             for (System.Int32 i = 0; i < this.pluginListView.Items.Count; ++i)
             {
                 this.PluginOrder.Add(this.pluginListView.Items[i].Text);
-                this.pluginEntries[this.pluginListView.Items[i].Text].eix = this.pluginListView.Items[i].Checked;
+                this.pluginEntries[this.pluginListView.Items[i].Text].IsEnabled = this.pluginListView.Items[i].Checked;
             }
             this.ClassNodes.Clear();
             this.ClassNodesByKey.Clear();
@@ -603,8 +603,8 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
             foreach (System.String item in this.PluginOrder)
             {
                 System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem(this.pluginEntries[item].eiy);
-                lvi.Checked = this.pluginEntries[item].eix;
-                lvi.SubItems.Add(this.pluginEntries[item].eiz);
+                lvi.Checked = this.pluginEntries[item].IsEnabled;
+                lvi.SubItems.Add(this.pluginEntries[item].Keys);
                 lvi.SubItems.Add(this.pluginEntries[item].eja);
                 this.pluginListView.Items.Add(lvi);
             }
@@ -797,6 +797,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
         }
         else
         {
+            this.CacheConfig.Threshold = (1 << this.ScaleExponent) * 10000 / 5;
             eSIMILAR.eSIMILAR.Instance.SeekToSlot(4);
         }
         return result;

@@ -58,7 +58,7 @@ public sealed class MainForm : Form {
     #region Events
     
     private void MainForm_Load(object sender, EventArgs e) {
-        nameComboBox.ContextMenuStrip = eSIMILAR.eSIMILAR.Options.NameMenu;
+        nameComboBox.ContextMenuStrip = eSIMILAR.eSIMILAR.Options.ResultContextMenu;
 
         AcceptButton = okButton;
         CancelButton = cancelButton;
@@ -106,10 +106,10 @@ public sealed class MainForm : Form {
         Cursor.Current = Cursors.WaitCursor;
 
         foreach (ListViewItem el in resultsList.Items) {
-            if (!CopyForm.IsMatch(eSIMILAR.eSIMILAR.Options.ExcludedFiles, Path.GetFileName(((ListEntry)((ListViewItem)el.Tag).Tag).Source.FullName) + StringTable.GetString(272691660), RegexOptions.IgnoreCase, false) &&
-                !CopyForm.IsMatch(eSIMILAR.eSIMILAR.Options.ExcludedFolders, Path.GetDirectoryName(((ListEntry)((ListViewItem)el.Tag).Tag).Source.FullName) + StringTable.GetString(272691660), RegexOptions.IgnoreCase, false)) {
+            if (!CopyForm.IsMatch(eSIMILAR.eSIMILAR.Options.IncludeText, Path.GetFileName(((ListEntry)((ListViewItem)el.Tag).Tag).Source.FullPath) + StringTable.GetString(272691660), RegexOptions.IgnoreCase, false) &&
+                !CopyForm.IsMatch(eSIMILAR.eSIMILAR.Options.ExcludeText, Path.GetDirectoryName(((ListEntry)((ListViewItem)el.Tag).Tag).Source.FullPath) + StringTable.GetString(272691660), RegexOptions.IgnoreCase, false)) {
 
-                if (el.Checked = (firstModeRadio.Checked || (((ListEntry)((ListViewItem)el.Tag).Tag).Source.GetFlags(16384) & 16435) == 0)) {
+                if (el.Checked = (firstModeRadio.Checked || (((ListEntry)((ListViewItem)el.Tag).Tag).Source.CombineFlags(16384) & 16435) == 0)) {
                     count++;
 
                     if (firstModeRadio.Checked) el.SubItems[1].Text = StringTable.GetString(272679941);

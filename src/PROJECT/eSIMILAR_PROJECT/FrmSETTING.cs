@@ -730,7 +730,7 @@ public sealed partial class OptionsForm2 : Form
 	/// <param name="by">事件發生時的訊息。</param>
 	private void ResetCacheClick(object @as, EventArgs by)
 	{
-		CacheConfig.Reset();
+		CacheConfig.ConfirmAndLoadAll();
 	}
 	#endregion
 

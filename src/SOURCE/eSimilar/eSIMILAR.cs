@@ -24,7 +24,7 @@ namespace eSIMILAR
         private void CheckAllItems(object obj, System.EventArgs e)
         {
             bool flag = (ToolStripMenuItem)obj == this.MarkAllMenu2;
-            ListView listView = this.GetFocusedListView();
+            ListView listView = GetFocusedListView();
             ListView listView2;
             if (listView != null)
             {
@@ -32,9 +32,9 @@ namespace eSIMILAR
                 listView2.BeginUpdate();
                 foreach (ListViewItem listViewItem in listView2.Items)
                 {
-                    if ((((ListEntry)listViewItem.Tag).Entry.Flags & 51) == 0)
+                    if ((((ListEntry)listViewItem.Tag).Source.Flags & 51) == 0)
                     {
-                        ((ListEntry)listViewItem.Tag).Entry.IsEncrypted = flag;
+                        ((ListEntry)listViewItem.Tag).Source.IsEncrypted = flag;
                     }
                 }
                 listView2.EndUpdate();
@@ -46,7 +46,7 @@ namespace eSIMILAR
         {
             bool flag = (ToolStripMenuItem)obj == this.MarkCheckedMenu;
             bool flag2 = false;
-            ListView listView = this.GetFocusedListView();
+            ListView listView = GetFocusedListView();
             ListView listView2;
             if (listView != null)
             {
@@ -58,16 +58,16 @@ namespace eSIMILAR
                     {
                         if (listViewItem.Selected && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.DetailsMenu)
                         {
-                            this.SetItemChecked(((ListEntry)listViewItem.Tag).Entry, flag);
+                            this.SetItemChecked(((ListEntry)listViewItem.Tag).Source, flag);
                         }
-                        else if ((listViewItem.Selected && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.ArchiveMenu) || (((ListEntry)listViewItem.Tag).Entry.IsEncrypted && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.HideMenu))
+                        else if ((listViewItem.Selected && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.ArchiveMenu) || (((ListEntry)listViewItem.Tag).Source.IsEncrypted && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.HideMenu))
                         {
-                            eSIMILAR.FolderTree.Modified |= this.SetItemMarked(((ListEntry)listViewItem.Tag).Entry, flag);
+                            eSIMILAR.FolderTree.Modified |= this.SetItemMarked(((ListEntry)listViewItem.Tag).Source, flag);
                         }
-                        else if ((listViewItem.Selected && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.MarkSelectedMenu) || (((ListEntry)listViewItem.Tag).Entry.IsEncrypted && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.MenuItem104))
+                        else if ((listViewItem.Selected && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.MarkSelectedMenu) || (((ListEntry)listViewItem.Tag).Source.IsEncrypted && (ToolStripMenuItem)((ToolStripMenuItem)obj).Tag == this.MenuItem104))
                         {
                             flag2 = true;
-                            eSIMILAR.FolderTree.Modified |= SetItemLocked(((ListEntry)listViewItem.Tag).Entry, flag);
+                            eSIMILAR.FolderTree.Modified |= SetItemLocked(((ListEntry)listViewItem.Tag).Source, flag);
                         }
                     }
                     if (flag2)
@@ -83,7 +83,7 @@ namespace eSIMILAR
             }
             else
             {
-                List<System.Windows.Forms.TreeNode> list = this.GetSelectedTreeNodes();
+                List<System.Windows.Forms.TreeNode> list = GetSelectedTreeNodes();
                 List<System.Windows.Forms.TreeNode> list2;
                 if (list != null)
                 {
@@ -129,7 +129,7 @@ namespace eSIMILAR
         private void MoveTreeNode(object obj, System.EventArgs e)
         {
             System.Windows.Forms.TreeNode treeNode;
-            if ((treeNode = this.GetSelectedTreeNodes()[0]) != null)
+            if ((treeNode = GetSelectedTreeNodes()[0]) != null)
             {
                 System.Windows.Forms.TreeNode parent = treeNode.Parent;
                 int index = treeNode.Index;
@@ -165,17 +165,17 @@ namespace eSIMILAR
             if ((ToolStripMenuItem)obj == this.MarkMenu)
             {
                 System.Windows.Forms.TreeNode treeNode;
-                if ((treeNode = this.GetSelectedTreeNodes()[0]) != null)
+                if ((treeNode = GetSelectedTreeNodes()[0]) != null)
                 {
-                    text = ((FolderNode)treeNode.Tag).Path;
+                    text = ((FolderNode)treeNode.Tag).FullPath;
                 }
             }
             else
             {
                 ListViewItem listViewItem;
-                if ((listViewItem = this.GetSingleSelectedItem()) != null)
+                if ((listViewItem = GetSingleSelectedItem()) != null)
                 {
-                    text = ((ListEntry)listViewItem.Tag).Entry.FullPath;
+                    text = ((ListEntry)listViewItem.Tag).Source.FullPath;
                 }
             }
             if (text != string.Empty)
@@ -214,7 +214,7 @@ namespace eSIMILAR
         private void RemoveSelectedFolder(object obj, System.EventArgs e)
         {
             System.Windows.Forms.TreeNode treeNode;
-            if ((treeNode = this.GetSelectedTreeNodes()[0]) != null)
+            if ((treeNode = GetSelectedTreeNodes()[0]) != null)
             {
                 if (eSIMILAR.FolderTree.RemoveFolder((FolderNode)treeNode.Tag))
                 {
@@ -262,7 +262,7 @@ namespace eSIMILAR
         {
             bool flag = obj == this.CopyMenu || obj == this.CutMenu;
             eSIMILAR.ClearPendingAfterPaste = (obj == this.CutSelectionMenu || obj == this.CutButton || obj == this.CutMenu);
-            eSIMILAR.FilteredListItems = GetActionableItems(this.GetFocusedListView(), eSIMILAR.ClearPendingAfterPaste, flag);
+            eSIMILAR.FilteredListItems = GetActionableItems(GetFocusedListView(), eSIMILAR.ClearPendingAfterPaste, flag);
             Clipboard.Clear();
         }
 
@@ -270,7 +270,7 @@ namespace eSIMILAR
         {
             if (eSIMILAR.FileList2.SelectedFolder != null)
             {
-                if (this.StartScan(FilterItemsOutsideFolder(eSIMILAR.FileList2.SelectedFolder, eSIMILAR.FilteredListItems, eSIMILAR.ClearPendingAfterPaste, false), (FolderNode)eSIMILAR.FileList2.SelectedFolder.Tag, ((FolderNode)eSIMILAR.FileList2.SelectedFolder.Tag).Path, true, eSIMILAR.ClearPendingAfterPaste, eSIMILAR.Options.PreferMemory, false, false, string.Empty, 1, true))
+                if (this.StartScan(FilterItemsOutsideFolder(eSIMILAR.FileList2.SelectedFolder, eSIMILAR.FilteredListItems, eSIMILAR.ClearPendingAfterPaste, false), (FolderNode)eSIMILAR.FileList2.SelectedFolder.Tag, ((FolderNode)eSIMILAR.FileList2.SelectedFolder.Tag).FullPath, true, eSIMILAR.ClearPendingAfterPaste, eSIMILAR.Options.PreferMemory, false, false, string.Empty, 1, true))
                 {
                     eSIMILAR.FolderTree.UpdateResults(string.Empty);
                 }
@@ -285,7 +285,7 @@ namespace eSIMILAR
         private void MoveItemsToFolder(object obj, System.EventArgs e)
         {
             bool flag = obj == this.ListDeleteMenu;
-            ListView listView = this.GetFocusedListView();
+            ListView listView = GetFocusedListView();
             ListView listView2;
             if (listView != null && (listView2 = listView).SelectedItems.Count != 0)
             {
@@ -304,7 +304,7 @@ namespace eSIMILAR
         private void RefreshActiveList(object obj, System.EventArgs e)
         {
             ListView listView;
-            if ((listView = this.GetFocusedListView()) != null)
+            if ((listView = GetFocusedListView()) != null)
             {
                 if (listView == eSIMILAR.FileList2.FileList)
                 {
@@ -333,12 +333,12 @@ namespace eSIMILAR
             if (((ToolStripMenuItem)obj).DropDown.Items.Count == 0)
             {
                 ListView listView;
-                if ((listView = this.GetFocusedListView()) != null)
+                if ((listView = GetFocusedListView()) != null)
                 {
                     foreach (object obj2 in listView.Items)
                     {
                         ListViewItem listViewItem = (ListViewItem)obj2;
-                        eSIMILAR.FolderTree.Modified |= this.SetItemChecked(((ListEntry)listViewItem.Tag).Entry, !((ListEntry)listViewItem.Tag).Entry.IsEncrypted);
+                        eSIMILAR.FolderTree.Modified |= this.SetItemChecked(((ListEntry)listViewItem.Tag).Source, !((ListEntry)listViewItem.Tag).Source.IsEncrypted);
                     }
                     eSIMILAR.FolderTree.RefreshLists();
                     this.UpdateCommandState(true);
@@ -350,11 +350,11 @@ namespace eSIMILAR
         {
             if (((ToolStripMenuItem)obj).DropDown.Items.Count == 0)
             {
-                ListView listView = this.GetFocusedListView();
+                ListView listView = GetFocusedListView();
                 ListView listView2;
                 if (listView != null && (listView2 = listView).SelectedItems.Count == 1)
                 {
-                    eSIMILAR.FolderTree.Modified |= this.SetItemChecked(((ListEntry)listView2.SelectedItems[0].Tag).Entry, !((ListEntry)listView2.SelectedItems[0].Tag).Entry.IsEncrypted);
+                    eSIMILAR.FolderTree.Modified |= this.SetItemChecked(((ListEntry)listView2.SelectedItems[0].Tag).Source, !((ListEntry)listView2.SelectedItems[0].Tag).Source.IsEncrypted);
                     eSIMILAR.FolderTree.RefreshLists();
                     this.UpdateCommandState(true);
                 }
@@ -390,7 +390,7 @@ namespace eSIMILAR
 
         private void RemoveUnusedEntries(object obj, System.EventArgs e)
         {
-            if (this.ExtractItems(null, GetActionableItems(this.GetFocusedListView(), false, obj == this.ClearMenu2), false, false))
+            if (this.ExtractItems(null, GetActionableItems(GetFocusedListView(), false, obj == this.ClearMenu2), false, false))
             {
                 eSIMILAR.FolderTree.UpdateResults(string.Empty);
                 this.UpdateCommandState(true);
@@ -400,7 +400,7 @@ namespace eSIMILAR
         private void ProcessFolderSelection(object obj, System.EventArgs e)
         {
             System.Windows.Forms.TreeNode treeNode;
-            if ((treeNode = this.GetSelectedTreeNodes()[0]) != null && this.ExtractItems((FolderNode)treeNode.Tag, eSIMILAR.FilteredListItems, false, eSIMILAR.ClearPendingAfterPaste))
+            if ((treeNode = GetSelectedTreeNodes()[0]) != null && this.ExtractItems((FolderNode)treeNode.Tag, eSIMILAR.FilteredListItems, false, eSIMILAR.ClearPendingAfterPaste))
             {
                 eSIMILAR.FolderTree.UpdateResults(string.Empty);
             }
@@ -409,13 +409,13 @@ namespace eSIMILAR
 
         private void ShowItemInTree(object obj, System.EventArgs e)
         {
-            ListView listView = this.GetFocusedListView();
+            ListView listView = GetFocusedListView();
             ListView listView2;
             if (listView != null && (listView2 = listView).SelectedItems.Count == 1)
             {
-                eSIMILAR.FolderTree.PendingPath = StringTable.Get(272683966) + ((ListEntry)listView2.SelectedItems[0].Tag).Entry.FullPath;
+                eSIMILAR.FolderTree.PendingPath = StringTable.Get(272683966) + ((ListEntry)listView2.SelectedItems[0].Tag).Source.FullPath;
                 eSIMILAR.FolderTree.FolderTreeView.SelectedNode = null;
-                eSIMILAR.FolderTree.FolderTreeView.SelectedNode = ((ListEntry)listView2.SelectedItems[0].Tag).Entry.Details.Node;
+                eSIMILAR.FolderTree.FolderTreeView.SelectedNode = ((ListEntry)listView2.SelectedItems[0].Tag).Source.Details.Node;
             }
         }
 
@@ -423,7 +423,7 @@ namespace eSIMILAR
         {
             if (eSIMILAR.GroupPanels[0].itemList.SelectedItems.Count == 1)
             {
-                FileEntry3 dvd = ((ListEntry)eSIMILAR.GroupPanels[0].itemList.SelectedItems[0].Tag).Entry;
+                FileEntry3 dvd = ((ListEntry)eSIMILAR.GroupPanels[0].itemList.SelectedItems[0].Tag).Source;
                 if (eSIMILAR.FolderTree.ActiveSection == eSIMILAR.FolderTree.FolderSection)
                 {
                     if (eSIMILAR.FileList2.FileList.SelectedItems.Count == 1)
@@ -441,7 +441,7 @@ namespace eSIMILAR
                             eSIMILAR.FolderTree.FolderTreeView.SelectedNode = dvd.Details.Node;
                         }
                         eSIMILAR.FolderTree.FolderTreeView.SelectedNode.EnsureVisible();
-                        eSIMILAR.FileList2.PopulateFolder(this.ApplyViewLayout(), true, eSIMILAR.FolderTree.FolderTreeView.SelectedNode, true, dvd.FullPath);
+                        eSIMILAR.FileList2.PopulateFolder(ApplyViewLayout(), true, eSIMILAR.FolderTree.FolderTreeView.SelectedNode, true, dvd.FullPath);
                     }
                     eSIMILAR.FileList2.FileList.Focus();
                     ListViewItem listViewItem = this.FindItemByPath(eSIMILAR.FileList2.FileList, dvd.FullPath);
@@ -555,7 +555,7 @@ namespace eSIMILAR
 
         private void CreateChildFolder(object obj, System.EventArgs e)
         {
-            this.StartScan(FilterItemsOutsideFolder(eSIMILAR.CurrentNode, eSIMILAR.AllListItems, true, false), (FolderNode)eSIMILAR.CurrentNode.Tag, ((FolderNode)eSIMILAR.CurrentNode.Tag).Path, true, true, false, false, false, string.Empty, 1, true);
+            this.StartScan(FilterItemsOutsideFolder(eSIMILAR.CurrentNode, eSIMILAR.AllListItems, true, false), (FolderNode)eSIMILAR.CurrentNode.Tag, ((FolderNode)eSIMILAR.CurrentNode.Tag).FullPath, true, true, false, false, false, string.Empty, 1, true);
             eSIMILAR.FolderTree.FolderTreeView.SelectedNode = eSIMILAR.FolderTree.LastNode;
             eSIMILAR.FolderTree.UpdateResults(string.Empty);
             this.UpdateCommandState(true);
@@ -563,7 +563,7 @@ namespace eSIMILAR
 
         private void CreateSiblingFolder(object obj, System.EventArgs e)
         {
-            this.StartScan(FilterItemsOutsideFolder(eSIMILAR.CurrentNode, eSIMILAR.AllListItems, false, false), (FolderNode)eSIMILAR.CurrentNode.Tag, ((FolderNode)eSIMILAR.CurrentNode.Tag).Path, true, false, false, false, false, string.Empty, 1, true);
+            this.StartScan(FilterItemsOutsideFolder(eSIMILAR.CurrentNode, eSIMILAR.AllListItems, false, false), (FolderNode)eSIMILAR.CurrentNode.Tag, ((FolderNode)eSIMILAR.CurrentNode.Tag).FullPath, true, false, false, false, false, string.Empty, 1, true);
             eSIMILAR.FolderTree.FolderTreeView.SelectedNode = eSIMILAR.FolderTree.LastNode;
             eSIMILAR.FolderTree.UpdateResults(string.Empty);
             this.UpdateCommandState(true);
@@ -590,7 +590,7 @@ namespace eSIMILAR
         private void ToggleFolderProtection(object obj, System.EventArgs e)
         {
             System.Windows.Forms.TreeNode treeNode;
-            if ((treeNode = this.GetSelectedTreeNodes()[0]) != null)
+            if ((treeNode = GetSelectedTreeNodes()[0]) != null)
             {
                 if ((((FolderNode)treeNode.Tag).Flags & 16435) != 0)
                 {
@@ -641,7 +641,7 @@ namespace eSIMILAR
         private void RunMenuAction(object obj, System.EventArgs e)
         {
             this.HandleViewButtonClick(obj);
-            this.ApplyViewLayout();
+            ApplyViewLayout();
             eSIMILAR.FolderTree.RefreshLists();
             this.UpdateCommandState(true);
         }

@@ -33,7 +33,7 @@ namespace eSIMILAR
         public void RefreshTree()
         {
             ApplyFont();
-            this.itemTree.ImageIndex = itemTree.SelectedImageIndex = eSIMILAR.SmallIcons.IndexOfKey(eSIMILAR.DefaultTypeName);
+            this.itemTree.ImageIndex = itemTree.SelectedImageIndex = eSIMILAR.SmallIcons.GetImageIndex(eSIMILAR.DefaultTypeName);
             this.itemTree.ContextMenuStrip = eSIMILAR.Instance.ContextMenu01;
             FormatHelper.ApplyStyle(this.itemTree);
         }
@@ -97,10 +97,10 @@ namespace eSIMILAR
                 {
                     eSIMILAR.FolderTree.SelectedCode = ((FolderNode)e.Node.Tag).TypeCode;
                 }
-                else if (eSIMILAR.FileList2.FileListView.SelectedItems.Count == 1)
+                else if (eSIMILAR.FileList2.FileList.SelectedItems.Count == 1)
                 {
                     eSIMILAR.FolderTree.SelectedCode = ((FolderNode)e.Node.Tag).TypeCode;
-                    eSIMILAR.GroupPanels[0].ShowEntry(true, true, ((ListEntry)eSIMILAR.FileList2.FileListView.SelectedItems[0].Tag).Entry, null, e.Node);
+                    eSIMILAR.GroupPanels[0].ShowNode(true, true, ((ListEntry)eSIMILAR.FileList2.FileList.SelectedItems[0].Tag).Source, null, e.Node);
                 }
 
                 Cursor.Current = Cursors.Default;
@@ -235,7 +235,7 @@ namespace eSIMILAR
                 format.Alignment = StringAlignment.Near;
 
                 FolderNode folder = ((FolderNode)e.Node.Tag);
-                Image image = eSIMILAR.DrawOverlays(eSIMILAR.SmallIcons.ImageForKey(eSIMILAR.GetTypeLabel(folder.TypeCode, folder.TypeCategory, true, false)), eSIMILAR.FolderTree.IsMarked(e.Node), eSIMILAR.FolderTree.HighlightedNode == e.Node, false, folder.OverlayFlags);
+                Image image = eSIMILAR.DrawOverlays(eSIMILAR.SmallIcons.ImageForKey(eSIMILAR.GetTypeLabel(folder.TypeCode, folder.TypeCategory, true, false)), eSIMILAR.FolderTree.IsMarked(e.Node), eSIMILAR.FolderTree.HighlightedNode == e.Node, false, folder.Flags);
 
                 e.Graphics.DrawImage(image, e.Bounds.X - 18 + x, e.Bounds.Y + 1);
 

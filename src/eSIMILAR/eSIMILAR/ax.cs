@@ -14,6 +14,33 @@ namespace eSIMILAR
             {
                 this.callback = callback;
             }
+
+            // Starts watching the Esc key: while it is down the callback is told to cancel the running job.
+            public void fhi()
+            {
+                this.worker = new Thread(new ThreadStart(this.Watch));
+                this.worker.IsBackground = true;
+                this.worker.Start();
+            }
+
+            // Stops watching.
+            public void fhj()
+            {
+                this.worker = null;
+            }
+
+            private void Watch()
+            {
+                Thread current = Thread.CurrentThread;
+                while (this.worker == current)
+                {
+                    if ((COMMON_LIB.Win32.GetAsyncKeyState(27) & 0x8000) != 0)
+                    {
+                        this.callback(true);
+                    }
+                    Thread.Sleep(50);
+                }
+            }
         }
 
         private delegate void BoolCallback(bool buffer);

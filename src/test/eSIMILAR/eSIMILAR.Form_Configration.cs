@@ -175,7 +175,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 		for(int ff=0; ff<this.PluginOrder.Count; ff++)
 		{
 			this.AddSetting(StringTable.aij(272748248) + ff.ToString().PadLeft(3, '0') , this.pluginEntries[this.PluginOrder[ff]].eiy);
-			this.AddSetting(StringTable.aij(272748233) + ff.ToString().PadLeft(3, '0') , this.pluginEntries[this.PluginOrder[ff]].eix==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
+			this.AddSetting(StringTable.aij(272748233) + ff.ToString().PadLeft(3, '0') , this.pluginEntries[this.PluginOrder[ff]].IsEnabled==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
 		}
 
 		this.AddSetting(StringTable.aij(272748287),   this.SourceOrder.Count.ToString());
@@ -185,23 +185,23 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 			this.AddSetting(StringTable.aij(272748060) + ff.ToString().PadLeft(3, '0') , this.sourceEntries[this.SourceOrder[ff]].ehw==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
 		}
 
-		this.AddSetting(StringTable.aij(272746934), eSIMILAR.eSIMILAR.ExtractDialog.bit.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
-		this.AddSetting(StringTable.aij(272746922), eSIMILAR.eSIMILAR.ExtractDialog.biu.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
-		this.AddSetting(StringTable.aij(272746974), eSIMILAR.eSIMILAR.ExtractDialog.bix.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
-		this.AddSetting(StringTable.aij(272746992), eSIMILAR.eSIMILAR.ExtractDialog.biw.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
-		this.AddSetting(StringTable.aij(272746980), eSIMILAR.eSIMILAR.ExtractDialog.biz.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
+		this.AddSetting(StringTable.aij(272746934), eSIMILAR.eSIMILAR.ExtractDialog.firstModeRadio.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
+		this.AddSetting(StringTable.aij(272746922), eSIMILAR.eSIMILAR.ExtractDialog.secondModeRadio.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
+		this.AddSetting(StringTable.aij(272746974), eSIMILAR.eSIMILAR.ExtractDialog.thirdModeRadio.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
+		this.AddSetting(StringTable.aij(272746992), eSIMILAR.eSIMILAR.ExtractDialog.subfoldersCheck.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
+		this.AddSetting(StringTable.aij(272746980), eSIMILAR.eSIMILAR.ExtractDialog.hideCheck.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
 
-		this.AddSetting(StringTable.aij(272746781),   eSIMILAR.eSIMILAR.ExtractDialog.biv.Items.Count.ToString());
-		for(int ff=0; ff<eSIMILAR.eSIMILAR.ExtractDialog.biv.Items.Count; ff++)
-			this.AddSetting(StringTable.aij(272746810)+ff.ToString() , eSIMILAR.eSIMILAR.ExtractDialog.biv.Items[ff].ToString());
-		this.AddSetting(StringTable.aij(272746832),   eSIMILAR.eSIMILAR.ExtractDialog.biv.SelectedIndex.ToString());
+		this.AddSetting(StringTable.aij(272746781),   eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.Items.Count.ToString());
+		for(int ff=0; ff<eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.Items.Count; ff++)
+			this.AddSetting(StringTable.aij(272746810)+ff.ToString() , eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.Items[ff].ToString());
+		this.AddSetting(StringTable.aij(272746832),   eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.SelectedIndex.ToString());
 
-		this.AddSetting(StringTable.aij(272746826),   eSIMILAR.eSIMILAR.ExtractDialog.bja.Items.Count.ToString());
-		for(int ff=0; ff<eSIMILAR.eSIMILAR.ExtractDialog.bja.Items.Count; ff++)
-			this.AddSetting(StringTable.aij(272746849)+ff.ToString() , eSIMILAR.eSIMILAR.ExtractDialog.bja.Items[ff].ToString());
-		this.AddSetting(StringTable.aij(272747165),   eSIMILAR.eSIMILAR.ExtractDialog.bja.SelectedIndex.ToString());
+		this.AddSetting(StringTable.aij(272746826),   eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items.Count.ToString());
+		for(int ff=0; ff<eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items.Count; ff++)
+			this.AddSetting(StringTable.aij(272746849)+ff.ToString() , eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items[ff].ToString());
+		this.AddSetting(StringTable.aij(272747165),   eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.SelectedIndex.ToString());
 
-		this.AddSetting(StringTable.aij(272747189),   eSIMILAR.eSIMILAR.ExtractDialog.bkp.Value.ToString());
+		this.AddSetting(StringTable.aij(272747189),   eSIMILAR.eSIMILAR.ExtractDialog.limitNumeric.Value.ToString());
 
 		int iIndex = 0;
 		foreach(CLASS_CONTROL.ClassControl.ClassNode cNode in this.ClassNodes)
@@ -377,7 +377,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 				{
 					if(this.PluginOrder.Contains(szSpedia)==false)
 						this.PluginOrder.Add(szSpedia);
-					this.pluginEntries[szSpedia].eix = boSpedia;
+					this.pluginEntries[szSpedia].IsEnabled = boSpedia;
 				}
 			}
 		}			
@@ -436,8 +436,8 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 		string szText = string.Empty;
 
 		foreach(string szKey in this.PluginOrder)
-			if(eSIMILAR.eSIMILAR.Options.pluginEntries.ContainsKey(szKey)==true && eSIMILAR.eSIMILAR.Options.pluginEntries[szKey].eix==true)
-				szText += eSIMILAR.eSIMILAR.Options.pluginEntries[szKey].eiz;
+			if(eSIMILAR.eSIMILAR.Options.pluginEntries.ContainsKey(szKey)==true && eSIMILAR.eSIMILAR.Options.pluginEntries[szKey].IsEnabled==true)
+				szText += eSIMILAR.eSIMILAR.Options.pluginEntries[szKey].Keys;
 
 		return szText;
 	}

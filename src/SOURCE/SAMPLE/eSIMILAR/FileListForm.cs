@@ -59,8 +59,8 @@ public sealed class FileListForm : BaseForm
         sorter = columnSorter;
         FileList.ListViewItemSorter = sorter;
         listViewRef = FileList;
-        sorter.SetSortColumn(0);
-        sorter.SetSortOrder(SortOrder.Ascending);
+        sorter.ToggleColumn(0);
+        sorter.SetOrder(SortOrder.Ascending);
         FileList.Sort();
         #region RENDER
         ToolStripProfessionalRenderer tsr = new ToolStripProfessionalRenderer() { RoundedEdges = false };
@@ -79,13 +79,13 @@ public sealed class FileListForm : BaseForm
     {
         ApplyFonts();
 
-        sorter.SetSortColumn(0);
-        sorter.SetSortOrder(SortOrder.Ascending);
+        sorter.ToggleColumn(0);
+        sorter.SetOrder(SortOrder.Ascending);
         FileList.Sort();
 
         FileList.ContextMenuStrip = EmptyLabel.ContextMenuStrip = eSIMILAR.eSIMILAR.Instance.ContextMenu01;
 
-        FileList.SmallImageList = eSIMILAR.eSIMILAR.SmallIcons.GetSmallImageList();
+        FileList.SmallImageList = eSIMILAR.eSIMILAR.SmallIcons.GetImageList();
     }
 
     public void ApplyFonts()
@@ -146,7 +146,7 @@ public sealed class FileListForm : BaseForm
 
     public void ShowRootFolder()
     {
-        LoadNodes(eSIMILAR.eSIMILAR.FolderTree.tvResult.Nodes[0], null);
+        LoadNodes(eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.Nodes[0], null);
     }
 
     public void LoadFolder(ExtractStats stats, TreeNode sel)
@@ -155,10 +155,10 @@ public sealed class FileListForm : BaseForm
         FileList.BeginUpdate();
         FileList.ListViewItemSorter = null;
         FileList.Items.Clear();
-        foreach (FolderNode node in stats.Files.Nodes)
+        foreach (FolderNode node in stats.Root.Nodes)
         {
-            ListViewItem Item = CreateItem(node, node.pNode);
-            if (FileList.Items.Add(Item).Selected = (node.pNode == sel))
+            ListViewItem Item = CreateItem(node, node.Node);
+            if (FileList.Items.Add(Item).Selected = (node.Node == sel))
             {
                 asInt = Item.Index;
             }
@@ -224,7 +224,7 @@ public sealed class FileListForm : BaseForm
     public ListViewItem CreateItem(FolderNode f, TreeNode n)
     {
         string name;
-        if ((name = Path.GetFileName(f.Name)) == string.Empty) name = f.Name;
+        if ((name = Path.GetFileName(f.FullPath)) == string.Empty) name = f.FullPath;
         ListViewItem _listViewItem = new ListViewItem(name);
         if (_listViewItem.Text != string.Empty)
         {
@@ -232,41 +232,43 @@ public sealed class FileListForm : BaseForm
             string separator = string.Empty;
             if ((f.ObjAttr & FileAttributes.Directory) != 0)
             {
-                _listViewItem.Checked = ((f.Attribute & 1) == 0);
+                _listViewItem.Checked = ((f.Flags & 1) == 0);
 
-                if ((f.Attribute & 4096) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639342); separator = StringTable.Get(272690215); }
-                if ((f.Attribute & 8192) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639645); separator = StringTable.Get(272690215); }
+                if ((f.Flags & 4096) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639342); separator = StringTable.Get(272690215); }
+                if ((f.Flags & 8192) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639645); separator = StringTable.Get(272690215); }
 
                 _listViewItem.SubItems.Add(AttributeLine);
-                if ((f.Attribute & 2) != 0 || (f.Attribute & 1) != 0)
+                if ((f.Flags & 2) != 0 || (f.Flags & 1) != 0)
                 {
-                    _listViewItem.ForeColor = eSIMILAR.eSIMILAR.Options.TimeColorOffline;
+                    _listViewItem.ForeColor = eSIMILAR.eSIMILAR.Options.MutedTextColor;
                 }
 
-                _listViewItem.ImageIndex = eSIMILAR.eSIMILAR.CacheThumbnail(true, false, false, eSIMILAR.eSIMILAR.GetTypeLabel(f.iIcon, f.idInst, false, false), f.Attribute);
+                _listViewItem.ImageIndex = eSIMILAR.eSIMILAR.CacheThumbnail(true, false, false, eSIMILAR.eSIMILAR.GetTypeLabel(f.TypeCode, f.TypeCategory, false, false), f.Flags);
                 _listViewItem.SubItems.Add(StringTable.Get(272683977));
                 _listViewItem.SubItems.Add(StringTable.Get(272690094));
             }
             else
             {
-                _listViewItem.Checked = ((f.Attribute & 1) == 0);
+                _listViewItem.Checked = ((f.Flags & 1) == 0);
 
-                if (File.Exists(f.Name))
+                if (File.Exists(f.FullPath))
                 {
-                    _listViewItem.ImageIndex = eSIMILAR.eSIMILAR.SmallIcons.GetImageIndex(f.Name);
+                    _listViewItem.ImageIndex = eSIMILAR.eSIMILAR.SmallIcons.GetImageIndex(f.FullPath);
                 }
                 else
                 {
-                    _listViewItem.ForeColor = eSIMILAR.eSIMILAR.Options.TimeColorOffline;
+                    _listViewItem.ForeColor = eSIMILAR.eSIMILAR.Options.MutedTextColor;
                     _listViewItem.ImageIndex = eSIMILAR.eSIMILAR.SmallIcons.GetImageIndex(eSIMILAR.eSIMILAR.LabelText13);
                 }
 
+                _listViewItem.SubItems.Add(AttributeLine);
+
                 _listViewItem.SubItems.Add(StringTable.Get(272683747));
-                _listViewItem.SubItems.Add(FormatHelper.FormatExtension(Path.GetExtension(f.Name)));
+                _listViewItem.SubItems.Add(FormatHelper.FormatExtension(Path.GetExtension(f.FullPath)));
             }
             _listViewItem.SubItems.Add(f.dateModified.ToShortDateString() + StringTable.Get(272689259) + f.dateModified.ToLongTimeString());
-            _listViewItem.SubItems.Add((f.Attribute & 2) != 0 ? StringTable.Get(272639664) : FormatHelper.FormatAttributes(f.ObjAttr));
-            _listViewItem.SubItems.Add(f.Name);
+            _listViewItem.SubItems.Add((f.Flags & 2) != 0 ? StringTable.Get(272639664) : FormatHelper.FormatAttributes(f.ObjAttr));
+            _listViewItem.SubItems.Add(f.FullPath);
             _listViewItem.Tag = n;
             return _listViewItem;
         }
@@ -276,33 +278,33 @@ public sealed class FileListForm : BaseForm
     public ListViewItem CreateItemFromNode(TreeNode n)
     {
         FolderNode f = (FolderNode)n.Tag;
-        ListViewItem ics = new ListViewItem(Path.GetFileName(f.Name));
+        ListViewItem ics = new ListViewItem(Path.GetFileName(f.FullPath));
         if (ics.Text != string.Empty)
         {
             string AttributeLine = string.Empty;
             string separator = string.Empty;
             if ((f.ObjAttr & FileAttributes.Directory) != 0)
             {
-                ics.Checked = ((f.Attribute & 1) == 0);
+                ics.Checked = ((f.Flags & 1) == 0);
 
-                if ((f.Attribute & 4096) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639342); separator = StringTable.Get(272690215); }
-                if ((f.Attribute & 8192) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639645); separator = StringTable.Get(272690215); }
+                if ((f.Flags & 4096) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639342); separator = StringTable.Get(272690215); }
+                if ((f.Flags & 8192) != 0) { AttributeLine = AttributeLine + separator + StringTable.Get(272639645); separator = StringTable.Get(272690215); }
 
                 ics.SubItems.Add(AttributeLine);
-                if ((f.Attribute & 2) != 0)
+                if ((f.Flags & 2) != 0)
                 {
-                    ics.ForeColor = eSIMILAR.eSIMILAR.Options.TimeColorOffline;
-                    ics.ImageIndex = eSIMILAR.eSIMILAR.CacheThumbnail(true, false, false, eSIMILAR.eSIMILAR.GetTypeLabel(f.iIcon, f.idInst, false, false), f.Attribute);
+                    ics.ForeColor = eSIMILAR.eSIMILAR.Options.MutedTextColor;
+                    ics.ImageIndex = eSIMILAR.eSIMILAR.CacheThumbnail(true, false, false, eSIMILAR.eSIMILAR.GetTypeLabel(f.TypeCode, f.TypeCategory, false, false), f.Flags);
 
                 }
                 else
                 {
-                    if ((f.Attribute & 1) != 0)
+                    if ((f.Flags & 1) != 0)
                     {
-                        ics.ForeColor = eSIMILAR.eSIMILAR.Options.TimeColorOffline;
+                        ics.ForeColor = eSIMILAR.eSIMILAR.Options.MutedTextColor;
                     }
 
-                    ics.ImageIndex = eSIMILAR.eSIMILAR.CacheThumbnail(true, false, false, eSIMILAR.eSIMILAR.GetTypeLabel(((FolderNode)n.Tag).iIcon, ((FolderNode)n.Tag).idInst, false, false), ((FolderNode)n.Tag).Attribute);
+                    ics.ImageIndex = eSIMILAR.eSIMILAR.CacheThumbnail(true, false, false, eSIMILAR.eSIMILAR.GetTypeLabel(((FolderNode)n.Tag).TypeCode, ((FolderNode)n.Tag).TypeCategory, false, false), ((FolderNode)n.Tag).Flags);
 
                 }
                 ics.SubItems.Add(StringTable.Get(272683977));
@@ -310,23 +312,25 @@ public sealed class FileListForm : BaseForm
             }
             else
             {
-                ics.Checked = ((f.Attribute & 1) == 0);
-                if (File.Exists(f.Name))
+                ics.Checked = ((f.Flags & 1) == 0);
+                if (File.Exists(f.FullPath))
                 {
-                    ics.ImageIndex = eSIMILAR.eSIMILAR.SmallIcons.GetImageIndex(f.Name);
+                    ics.ImageIndex = eSIMILAR.eSIMILAR.SmallIcons.GetImageIndex(f.FullPath);
                 }
                 else
                 {
-                    ics.ForeColor = eSIMILAR.eSIMILAR.Options.TimeColorOffline;
+                    ics.ForeColor = eSIMILAR.eSIMILAR.Options.MutedTextColor;
                     ics.ImageIndex = eSIMILAR.eSIMILAR.SmallIcons.GetImageIndex(eSIMILAR.eSIMILAR.LabelText13);
                 }
 
+                ics.SubItems.Add(AttributeLine);
+
                 ics.SubItems.Add(StringTable.Get(272683747));
-                ics.SubItems.Add(FormatHelper.FormatExtension(Path.GetExtension(f.Name)));
+                ics.SubItems.Add(FormatHelper.FormatExtension(Path.GetExtension(f.FullPath)));
             }
             ics.SubItems.Add(f.dateModified.ToShortDateString() + StringTable.Get(272689259) + f.dateModified.ToLongTimeString());
-            ics.SubItems.Add((f.Attribute & 2) != 0 ? StringTable.Get(272639664) : FormatHelper.FormatAttributes(f.ObjAttr));
-            ics.SubItems.Add(f.Name);
+            ics.SubItems.Add((f.Flags & 2) != 0 ? StringTable.Get(272639664) : FormatHelper.FormatAttributes(f.ObjAttr));
+            ics.SubItems.Add(f.FullPath);
             ics.Tag = n;
             return ics;
         }
@@ -336,7 +340,7 @@ public sealed class FileListForm : BaseForm
     public bool ConfirmAction(string scope, string name)
     {
         bool result = true;
-        if (eSIMILAR.eSIMILAR.Options.ShowConfirmDialogs)
+        if (eSIMILAR.eSIMILAR.Options.EnableTooltips)
         {
             MessageDialog cmf = new MessageDialog(name, string.Empty, scope, this.Font, SystemIcons.Question, 2,
                 DialogResult.None, DialogResult.Yes, DialogResult.No,
@@ -345,7 +349,7 @@ public sealed class FileListForm : BaseForm
             cmf.ShowInTaskbar = false;
             if (cmf.ShowDialog() == DialogResult.Yes)
             {
-                eSIMILAR.eSIMILAR.Options.ShowConfirmDialogs = !cmf.ThirdCheckBoxChecked;
+                eSIMILAR.eSIMILAR.Options.EnableTooltips = !cmf.ThirdCheckBoxChecked;
             }
             else
             {
@@ -361,11 +365,11 @@ public sealed class FileListForm : BaseForm
         listView.ListViewItemSorter = sorter;
         if (asc)
         {
-            sorter.SetSortColumn(columnIndex);
+            sorter.ToggleColumn(columnIndex);
         }
         else
         {
-            sorter.SetSortColumnDesc(columnIndex);
+            sorter.SetColumn(columnIndex);
         }
         listView.Sort();
         ApplyColumnHeaders(listView);
@@ -380,7 +384,7 @@ public sealed class FileListForm : BaseForm
         listView.Columns[4].Text = StringTable.Get(272639282);
         listView.Columns[5].Text = StringTable.Get(272639276);
         listView.Columns[6].Text = StringTable.Get(272682344);
-        listView.Columns[sorter._lastColumnClick].Text = ((sorter._sortDirection == SortOrder.Descending) ? StringTable.Get(272633318) : StringTable.Get(272633339)) + listView.Columns[sorter._lastColumnClick].Text;
+        listView.Columns[sorter.SortColumn].Text = ((sorter.Order == SortOrder.Descending) ? StringTable.Get(272633318) : StringTable.Get(272633339)) + listView.Columns[sorter.SortColumn].Text;
     }
 
     private void OnFileListColumnClick(object sender, ColumnClickEventArgs e)
@@ -417,15 +421,15 @@ public sealed class FileListForm : BaseForm
             lst.AddRange((string[])e.Data.GetData(DataFormats.FileDrop, false));
             foreach (string item in lst)
             {
-                if (Directory.Exists(item) && eSIMILAR.eSIMILAR.CanAddFolder(eSIMILAR.eSIMILAR.Options.Scope, item, true))
+                if (Directory.Exists(item) && eSIMILAR.eSIMILAR.CanAddFolder(eSIMILAR.eSIMILAR.Options.ExcludeText, item, true))
                 {
-                    eSIMILAR.eSIMILAR.FolderTree.AddIncludeFileOrDir(((FolderNode)eSIMILAR.eSIMILAR.FolderTree.tvResult.Nodes[0].Tag).iIcon, item);
-                    eSIMILAR.eSIMILAR.FolderTree.LoadFile(100, eSIMILAR.eSIMILAR.FolderTree.tvResult, eSIMILAR.eSIMILAR.FolderTree.RootProject, null);
-                    if (eSIMILAR.eSIMILAR.FolderTree.CurrentProject == eSIMILAR.eSIMILAR.FolderTree.RootProject)
+                    eSIMILAR.eSIMILAR.FolderTree.AddIncludeFileOrDir(((FolderNode)eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.Nodes[0].Tag).TypeCode, item);
+                    eSIMILAR.eSIMILAR.FolderTree.RebuildTree(100, eSIMILAR.eSIMILAR.FolderTree.FolderTreeView, eSIMILAR.eSIMILAR.FolderTree.ActiveSection, null);
+                    if (eSIMILAR.eSIMILAR.FolderTree.FolderSection == eSIMILAR.eSIMILAR.FolderTree.ActiveSection)
                     {
-                        eSIMILAR.eSIMILAR.FolderTree.LoadFile(101, eSIMILAR.eSIMILAR.ClassBrowser.tvBrowser, eSIMILAR.eSIMILAR.FolderTree.CurrentProject, null);
+                        eSIMILAR.eSIMILAR.FolderTree.RebuildTree(101, eSIMILAR.eSIMILAR.ClassBrowser.itemTree, eSIMILAR.eSIMILAR.FolderTree.FolderSection, null);
                     }
-                    LoadFolder(eSIMILAR.eSIMILAR.FolderTree.RootProject, null);
+                    LoadFolder(eSIMILAR.eSIMILAR.FolderTree.ActiveSection, null);
                 }
             }
         }
@@ -451,13 +455,13 @@ public sealed class FileListForm : BaseForm
 
     private void OntsDropDownOpening(object sender, EventArgs e)
     {
-        tsNameClm.Checked = eSIMILAR.eSIMILAR.Options.WinSearchNameClm;
-        tsDirectoryClm.Checked = eSIMILAR.eSIMILAR.Options.WinSearchDirClm;
-        tsSizeClm.Checked = eSIMILAR.eSIMILAR.Options.WinSearchSizeClm;
-        tsExtClm.Checked = eSIMILAR.eSIMILAR.Options.WinSearchExtClm;
-        tsTypeClm.Checked = eSIMILAR.eSIMILAR.Options.WinSearchTypeClm;
-        tsModifiedClm.Checked = eSIMILAR.eSIMILAR.Options.WinSearchModifiedClm;
-        tsAttributesClm.Checked = eSIMILAR.eSIMILAR.Options.WinSearchAttributesClm;
+        tsNameClm.Checked = eSIMILAR.eSIMILAR.Options.ShowLineNumbers;
+        tsDirectoryClm.Checked = eSIMILAR.eSIMILAR.Options.ShowTabs;
+        tsSizeClm.Checked = eSIMILAR.eSIMILAR.Options.EnableLogging2;
+        tsExtClm.Checked = eSIMILAR.eSIMILAR.Options.PlayCompletionSound;
+        tsTypeClm.Checked = eSIMILAR.eSIMILAR.Options.ShowBalloonTips;
+        tsModifiedClm.Checked = eSIMILAR.eSIMILAR.Options.StartWithWindows;
+        tsAttributesClm.Checked = eSIMILAR.eSIMILAR.Options.AutoExpand;
     }
 
     private void OnFileListMouseMove(object sender, MouseEventArgs e)
@@ -474,7 +478,7 @@ public sealed class FileListForm : BaseForm
                 }
                 if (i != null)
                 {
-                    eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((FolderNode)((TreeNode)i.Tag).Tag).Name;
+                    eSIMILAR.eSIMILAR.Instance.StatusLabel.Text = ((FolderNode)((TreeNode)i.Tag).Tag).FullPath;
                 }
                 else
                 {
@@ -493,60 +497,60 @@ public sealed class FileListForm : BaseForm
     {
         if ((ToolStripMenuItem)sender == tsSizeClm)
         {
-            if (eSIMILAR.eSIMILAR.Options.WinSearchSizeClm = !eSIMILAR.eSIMILAR.Options.WinSearchSizeClm)
+            if (eSIMILAR.eSIMILAR.Options.EnableLogging2 = !eSIMILAR.eSIMILAR.Options.EnableLogging2)
             {
                 HiddenColumn.DisplayIndex = 2;
-                HiddenColumn.Width = eSIMILAR.eSIMILAR.Options.WinSearchSizeWidth;
+                HiddenColumn.Width = eSIMILAR.eSIMILAR.Options.FontSizeStep;
             }
             else
             {
                 HiddenColumn.DisplayIndex = CheckColumn.DisplayIndex;
-                eSIMILAR.eSIMILAR.Options.WinSearchSizeWidth = HiddenColumn.Width;
+                eSIMILAR.eSIMILAR.Options.FontSizeStep = HiddenColumn.Width;
                 HiddenColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(FileList, 6);
         }
         else if ((ToolStripMenuItem)sender == tsExtClm)
         {
-            if (eSIMILAR.eSIMILAR.Options.WinSearchExtClm = !eSIMILAR.eSIMILAR.Options.WinSearchExtClm)
+            if (eSIMILAR.eSIMILAR.Options.PlayCompletionSound = !eSIMILAR.eSIMILAR.Options.PlayCompletionSound)
             {
                 SizeColumn.DisplayIndex = 9 - SizeColumn.DisplayIndex - (5 - CheckColumn.DisplayIndex);
-                SizeColumn.Width = eSIMILAR.eSIMILAR.Options.WinSearchExtWidth;
+                SizeColumn.Width = eSIMILAR.eSIMILAR.Options.GridSpacing;
             }
             else
             {
                 SizeColumn.DisplayIndex = CheckColumn.DisplayIndex + (3 - SizeColumn.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.WinSearchExtWidth = SizeColumn.Width;
+                eSIMILAR.eSIMILAR.Options.GridSpacing = SizeColumn.Width;
                 SizeColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(FileList, 6);
         }
         else if ((ToolStripMenuItem)sender == tsTypeClm)
         {
-            if (eSIMILAR.eSIMILAR.Options.WinSearchTypeClm = !eSIMILAR.eSIMILAR.Options.WinSearchTypeClm)
+            if (eSIMILAR.eSIMILAR.Options.ShowBalloonTips = !eSIMILAR.eSIMILAR.Options.ShowBalloonTips)
             {
                 CreatedColumn.DisplayIndex = 10 - CreatedColumn.DisplayIndex - (5 - CheckColumn.DisplayIndex);
-                CreatedColumn.Width = eSIMILAR.eSIMILAR.Options.WinSearchTypeWidth;
+                CreatedColumn.Width = eSIMILAR.eSIMILAR.Options.MarginLeft;
             }
             else
             {
                 CreatedColumn.DisplayIndex = CheckColumn.DisplayIndex + (4 - CreatedColumn.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.WinSearchTypeWidth = CreatedColumn.Width;
+                eSIMILAR.eSIMILAR.Options.MarginLeft = CreatedColumn.Width;
                 CreatedColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(FileList, 6);
         }
         else if ((ToolStripMenuItem)sender == tsModifiedClm)
         {
-            if (eSIMILAR.eSIMILAR.Options.WinSearchModifiedClm = !eSIMILAR.eSIMILAR.Options.WinSearchModifiedClm)
+            if (eSIMILAR.eSIMILAR.Options.StartWithWindows = !eSIMILAR.eSIMILAR.Options.StartWithWindows)
             {
                 AttributesColumn.DisplayIndex = 11 - AttributesColumn.DisplayIndex - (5 - CheckColumn.DisplayIndex);
-                AttributesColumn.Width = eSIMILAR.eSIMILAR.Options.WinSearchModifiedWidth;
+                AttributesColumn.Width = eSIMILAR.eSIMILAR.Options.MarginTop;
             }
             else
             {
                 AttributesColumn.DisplayIndex = CheckColumn.DisplayIndex + (5 - AttributesColumn.DisplayIndex);
-                eSIMILAR.eSIMILAR.Options.WinSearchModifiedWidth = AttributesColumn.Width;
+                eSIMILAR.eSIMILAR.Options.MarginTop = AttributesColumn.Width;
                 AttributesColumn.Width = 0;
             }
             eSIMILAR.eSIMILAR.FitLastColumn(FileList, 6);

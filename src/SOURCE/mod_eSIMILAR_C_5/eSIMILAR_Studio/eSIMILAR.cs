@@ -40,7 +40,7 @@ namespace eSIMILAR {
         public bool RemoveDisabledItems(List<ListViewItem> items, bool skipExisting) {
             List<ListViewItem> removed = new List<ListViewItem>();
             foreach (ListViewItem item in items) {
-                FileEntry3 entry = (FileEntry3)((ListEntry)item.Tag).dvd;
+                FileEntry3 entry = (FileEntry3)((ListEntry)item.Tag).Source;
                 if ((entry.Flags & 0x33) != 0 || (skipExisting) && (File.Exists(entry.FullPath))) removed.Add(item);
             }
             foreach (ListViewItem item in removed) {
@@ -54,8 +54,8 @@ namespace eSIMILAR {
             FolderNode folder = (FolderNode)node.Tag;
             List<ListViewItem> result = new List<ListViewItem>();
             foreach (ListViewItem item in items) {
-                FileEntry3 entry = (FileEntry3)((ListEntry)item.Tag).dvd;
-                if (((entry.Flags & 0x33) == 0) && (String.Compare(folder.doo, Path.GetDirectoryName(entry.FullPath), true) != 0)) {
+                FileEntry3 entry = (FileEntry3)((ListEntry)item.Tag).Source;
+                if (((entry.Flags & 0x33) == 0) && (String.Compare(folder.FullPath, Path.GetDirectoryName(entry.FullPath), true) != 0)) {
                     if (anyOnly) return items;
                     result.Add(item);
                 }
@@ -77,10 +77,10 @@ namespace eSIMILAR {
                 paths.AddRange((String[])data.GetData(DataFormats.FileDrop, false));
                 foreach (string path in paths) {
                     if (Directory.Exists(path)) {
-                        if (String.Compare(folder.doo, path, true) != 0) continue;
+                        if (String.Compare(folder.FullPath, path, true) != 0) continue;
                         return false;
                     } else {
-                        if (String.Compare(folder.doo, Path.GetDirectoryName(path), true) == 0) return false;
+                        if (String.Compare(folder.FullPath, Path.GetDirectoryName(path), true) == 0) return false;
                     }
                 }
                 return true;
@@ -136,7 +136,7 @@ namespace eSIMILAR {
         //  すでに読み込まれているクラスを配列化
         public Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>> GatherNodes(Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>> index, bool placeholder) {
             AddNodesToIndex(index, FolderTree.cxj, placeholder);
-            if ((FolderTree.cws & ClassMask) != 0) AddNodesToIndex(index, FolderTree.cxk, placeholder);
+            if ((FolderTree.Flags & ClassMask) != 0) AddNodesToIndex(index, FolderTree.cxk, placeholder);
             AddNodesToIndex(index, FolderTree.cxl, placeholder);
             AddNodesToIndex(index, FolderTree.cxm, placeholder);
             return index;
@@ -233,12 +233,12 @@ namespace eSIMILAR {
                                 ComparisonState.CloseDevice();
                                 MemoryStream buffer = new MemoryStream();
                                 try {
-                                    if (((ContentSource)entry.Handle).ayh()) {
+                                    if (((Ionic.Zip.ZipEntry)entry.Handle).IsDirectory) {
                                         reason = StringTable.aij(272675168);
                                         break;
                                     } else {
                                         using (FileStream file = new FileStream(Options.FooterValue + StringTable.aij(272675463), FileMode.Create, FileAccess.ReadWrite)) {
-                                            ((ContentSource)entry.Handle).ayd(buffer);
+                                            ((Ionic.Zip.ZipEntry)entry.Handle).Extract(buffer);
                                             buffer.Position = 0;
                                             buffer.WriteTo(file);
                                         }
@@ -293,12 +293,12 @@ namespace eSIMILAR {
 
         //  メモリから読み込んだ画像の有効領域切り取り
         public void VerifyDevice(bool primary, bool secondary) {
-            if (!Options.CacheConfig.bfd(Options.ExtraPath, false, primary, secondary)) {
+            if (!Options.CacheConfig.RunBatch(Options.ExtraPath, false, primary, secondary)) {
                 MessageDialog dialog = new MessageDialog(StringTable.aij(272675571), string.Empty, StringTable.aij(272675406), this.Font, System.Drawing.SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
                 dialog.ShowInTaskbar = false;
                 dialog.ShowDialog();
                 dialog.Dispose();
-                Options.CacheConfig.bet = false;
+                Options.CacheConfig.IsEnabled = false;
             }
         }
 
@@ -310,7 +310,7 @@ namespace eSIMILAR {
                 int count = reader.ReadInt32();
                 if (count != 0) {
                     for (int i = 0; i < count; i++) {
-                        FileEntry3 entry = (FileEntry3)files.dub[i];
+                        FileEntry3 entry = (FileEntry3)files.Items[i];
                         if (reader.ReadBoolean()) {
                             int linkCount = reader.ReadInt32();
                             if (linkCount != 0) {
@@ -320,7 +320,7 @@ namespace eSIMILAR {
                                     int value1 = reader.ReadInt32();
                                     int value2 = reader.ReadInt32();
                                     int value3 = reader.ReadInt32();
-                                    entry.CanAccess((FileEntry3)targets.dub[target], flag, value1, value2, value3);
+                                    entry.CanAccess((FileEntry3)targets.Items[target], flag, value1, value2, value3);
                                 }
                             }
                         }
@@ -337,19 +337,19 @@ namespace eSIMILAR {
             try {
                 SetStatusText(title + StringTable.aij(272675437));
                 StepProgress();
-                writer.Write(files.dub.Count);
-                for (int i = 0; i < files.dub.Count; i++) {
-                    FileEntry3 entry = (FileEntry3)files.dub[i];
+                writer.Write(files.Items.Count);
+                for (int i = 0; i < files.Items.Count; i++) {
+                    FileEntry3 entry = (FileEntry3)files.Items[i];
                     writer.Write(entry.Index != null);
                     if (entry.Index != null) {
-                        writer.Write(entry.Index.dpn.Count);
-                        if (entry.Index.dpn.Count != 0) {
-                            foreach (FileEntry3 linked in entry.Index.dpn.Keys) {
+                        writer.Write(entry.Index.Entries.Count);
+                        if (entry.Index.Entries.Count != 0) {
+                            foreach (FileEntry3 linked in entry.Index.Entries.Keys) {
                                 writer.Write(linked.Position);
-                                writer.Write(entry.Index.dpn[linked].eeb);
-                                writer.Write(entry.Index.dpn[linked].eec);
-                                writer.Write(entry.Index.dpn[linked].eed);
-                                writer.Write(entry.Index.dpn[linked].eee);
+                                writer.Write(entry.Index.Entries[linked].IsSet);
+                                writer.Write(entry.Index.Entries[linked].Level);
+                                writer.Write(entry.Index.Entries[linked].StateBits);
+                                writer.Write(entry.Index.Entries[linked].Flags);
                             }
                         }
                     }
@@ -365,37 +365,37 @@ namespace eSIMILAR {
             bool result = true;
             if (Options.AutoSave) Application.DoEvents();
             try {
-                folder.doo = reader.ReadString();
+                folder.FullPath = reader.ReadString();
                 folder.dop = reader.ReadString();
                 folder.doq = reader.ReadString();
                 folder.dor = reader.ReadString();
-                folder.dol = reader.ReadInt32();
-                folder.dos = reader.ReadInt32();
-                folder.dou = reader.ReadInt32();
+                folder.Flags = reader.ReadInt32();
+                folder.TypeCategory = reader.ReadInt32();
+                folder.TypeCode = reader.ReadInt32();
                 folder.don = reader.ReadBoolean();
-                folder.dov = (System.IO.FileAttributes)reader.ReadInt32();
+                folder.ObjAttr = (System.IO.FileAttributes)reader.ReadInt32();
                 folder.dow = DateTime.FromBinary(reader.ReadInt64());
-                folder.dox = DateTime.FromBinary(reader.ReadInt64());
+                folder.dateModified = DateTime.FromBinary(reader.ReadInt64());
                 folder.dpd = reader.ReadInt32();
-                if (folder.doo == StringTable.aij(272675740)) {
+                if (folder.FullPath == StringTable.aij(272675740)) {
                     folder.dom = true;
                     reader.ReadInt32();
                 } else {
                     int index = reader.ReadInt32();
-                    if (files.dub.Count != 0) {
-                        folder.doy = (FileEntry3)files.dub[index];
-                        files.dub[index].Cookie = folder;
+                    if (files.Items.Count != 0) {
+                        folder.doy = (FileEntry3)files.Items[index];
+                        files.Items[index].Cookie = folder;
                         folder.dpc = folder.doy.Handle;
-                        if ((folder.dom = ((folder.doy.Flags & 2) == 0) ? true : false)) folder.dol = folder.dol & ~2;
-                        else folder.dol |= 2;
+                        if ((folder.dom = ((folder.doy.Flags & 2) == 0) ? true : false)) folder.Flags = folder.Flags & ~2;
+                        else folder.Flags |= 2;
                     }
                 }
                 int count = reader.ReadInt32();
                 if (count != 0) {
                     for (int i = 0; i < count; i++) {
                         int entryIndex = reader.ReadInt32();
-                        folder.dpi(files.dub[entryIndex]);
-                        files.dub[entryIndex].Details = folder;
+                        folder.AddEntry(files.Items[entryIndex]);
+                        files.Items[entryIndex].Details = folder;
                         ProgressBar.ProgressBar.Value = (int)reader.BaseStream.Position;
                     }
                 }
@@ -416,30 +416,30 @@ namespace eSIMILAR {
         public bool WriteFolderNode(BinaryWriter writer, FolderNode folder) {
             bool result = true;
             try {
-                writer.Write(folder.doo);
+                writer.Write(folder.FullPath);
                 writer.Write(folder.dop);
                 writer.Write(folder.doq);
                 writer.Write(folder.dor);
-                writer.Write(folder.dol & ~0x100002);
-                writer.Write(folder.dos);
-                writer.Write(folder.dou);
+                writer.Write(folder.Flags & ~0x100002);
+                writer.Write(folder.TypeCategory);
+                writer.Write(folder.TypeCode);
                 writer.Write(folder.don);
-                writer.Write(folder.dov.GetHashCode());
+                writer.Write(folder.ObjAttr.GetHashCode());
                 writer.Write(folder.dow.ToBinary());
-                writer.Write(folder.dox.ToBinary());
+                writer.Write(folder.dateModified.ToBinary());
                 writer.Write(folder.dpd);
-                if (folder.doo == StringTable.aij(272675740)) {
+                if (folder.FullPath == StringTable.aij(272675740)) {
                     writer.Write(0);
                 } else {
                     writer.Write(folder.doy.Position);
                 }
-                writer.Write(folder.dpf.Count);
-                if (folder.dpf.Count != 0) {
-                    foreach (FileEntry3 entry in folder.dpf) writer.Write(entry.Position);
+                writer.Write(folder.Entries.Count);
+                if (folder.Entries.Count != 0) {
+                    foreach (FileEntry3 entry in folder.Entries) writer.Write(entry.Position);
                 }
                 writer.Write(folder.dph.Count);
                 if (folder.dph.Count != 0) {
-                    foreach (FolderNode child in folder.dpg) {
+                    foreach (FolderNode child in folder.Nodes) {
                         if (!(result = this.WriteFolderNode(writer, child))) break;
                     }
                 }
@@ -463,7 +463,7 @@ namespace eSIMILAR {
 
         //  フォルダ内の項目数を数える
         public int CountFolderItems(int total, FolderNode folder) {
-            total += folder.dpf.Count;
+            total += folder.Entries.Count;
             if (folder.dph.Count != 0) {
                 foreach (FolderNode child in folder.dph.Keys) total = this.CountFolderItems(total, child);
             }
@@ -490,47 +490,47 @@ namespace eSIMILAR {
             try {
                 if ((entry.Category & 2) != 0) {
                     data = new EntryPayload();
-                    ((EntryPayload)data).dwb = entry;
-                    ((EntryPayload)data).dwc = reader.ReadInt32();
-                    ((EntryPayload)data).dwd = reader.ReadInt32();
-                    ((EntryPayload)data).dwe = new ImageFeatures() { auf = reader.ReadDouble(), aug = reader.ReadDouble(), auc = new double[22] };
-                    for (int i = 0; i < 18; i++) ((EntryPayload)data).dwe.auc[i] = reader.ReadDouble();
-                    ((EntryPayload)data).dwe.auj = reader.ReadInt32();
-                    ((EntryPayload)data).dwe.auk = new int[8, 8];
+                    ((EntryPayload)data).Entry = entry;
+                    ((EntryPayload)data).Width = reader.ReadInt32();
+                    ((EntryPayload)data).Height = reader.ReadInt32();
+                    ((EntryPayload)data).Features = new ImageFeatures() { auf = reader.ReadDouble(), aug = reader.ReadDouble(), auc = new double[22] };
+                    for (int i = 0; i < 18; i++) ((EntryPayload)data).Features.auc[i] = reader.ReadDouble();
+                    ((EntryPayload)data).Features.auj = reader.ReadInt32();
+                    ((EntryPayload)data).Features.auk = new int[8, 8];
                     for (int y = 0; y < 8; y++) {
                         for (int x = 0; x < 8; x++) {
-                            ((EntryPayload)data).dwe.auk[x, y] = reader.ReadInt32();
+                            ((EntryPayload)data).Features.auk[x, y] = reader.ReadInt32();
                         }
                     }
                     int length = reader.ReadInt32();
                     if (length != 0) {
-                        ((EntryPayload)data).dwf = new byte[length];
-                        for (int i = 0; i < length; i++) ((EntryPayload)data).dwf[i] = reader.ReadByte();
+                        ((EntryPayload)data).Data = new byte[length];
+                        for (int i = 0; i < length; i++) ((EntryPayload)data).Data[i] = reader.ReadByte();
                     }
                     if ((loadThumbnail) && (!LargeThumbImages.Images.ContainsKey(entry.FullPath))) {
                         Image thumbnail = null;
-                        if (((EntryPayload)data).dwf == null) {
+                        if (((EntryPayload)data).Data == null) {
                             if (File.Exists(entry.FullPath)) thumbnail = FolderTree.cyn(Image.FromFile(entry.FullPath), 96, 96);
                         } else {
-                            thumbnail = Image.FromStream(new MemoryStream(((EntryPayload)data).dwf), false, false);
+                            thumbnail = Image.FromStream(new MemoryStream(((EntryPayload)data).Data), false, false);
                         }
                         if (thumbnail != null) LargeThumbImages.Images.Add(entry.FullPath, thumbnail);
                     }
                 } else if ((entry.Category & 4) != 0) {
                     data = new SearchHit();
-                    ((SearchHit)data).dvp = entry;
-                    ((SearchHit)data).dvq = reader.ReadInt32();
-                    ((SearchHit)data).dvr = reader.ReadInt32();
-                    ((SearchHit)data).dvs = reader.ReadInt32();
-                    ((SearchHit)data).dvt = reader.ReadInt32();
-                    ((SearchHit)data).dvu = reader.ReadUInt16();
-                    ((SearchHit)data).dvv = reader.ReadUInt16();
-                    ((SearchHit)data).dvw = reader.ReadUInt16();
-                    ((SearchHit)data).dvx = reader.ReadString();
-                    ((SearchHit)data).dvy = reader.ReadString();
-                    ((SearchHit)data).dvz = reader.ReadString();
-                    ((SearchHit)data).dwa = new int[2048];
-                    for (int i = 0; i < 2048; i++) ((SearchHit)data).dwa[i] = reader.ReadInt32();
+                    ((SearchHit)data).Entry = entry;
+                    ((SearchHit)data).Score = reader.ReadInt32();
+                    ((SearchHit)data).Mode = reader.ReadInt32();
+                    ((SearchHit)data).Width = reader.ReadInt32();
+                    ((SearchHit)data).Height = reader.ReadInt32();
+                    ((SearchHit)data).Channel1 = reader.ReadUInt16();
+                    ((SearchHit)data).Channel2 = reader.ReadUInt16();
+                    ((SearchHit)data).Channel3 = reader.ReadUInt16();
+                    ((SearchHit)data).Title = reader.ReadString();
+                    ((SearchHit)data).Info = reader.ReadString();
+                    ((SearchHit)data).Extra = reader.ReadString();
+                    ((SearchHit)data).Values = new int[2048];
+                    for (int i = 0; i < 2048; i++) ((SearchHit)data).Values[i] = reader.ReadInt32();
                 }
             } catch {
                 return null;
@@ -594,31 +594,31 @@ namespace eSIMILAR {
                 writer.Write(entry.Kind);
                 writer.Write(entry.Revision);
                 if ((entry.Category & 2) != 0) {
-                    writer.Write(((EntryPayload)entry.Cookie).dwc);
-                    writer.Write(((EntryPayload)entry.Cookie).dwd);
-                    writer.Write(((EntryPayload)entry.Cookie).dwe.auf);
-                    writer.Write(((EntryPayload)entry.Cookie).dwe.aug);
-                    for (int i = 0; i < 18; i++) writer.Write(((EntryPayload)entry.Cookie).dwe.auc[i]);
-                    writer.Write(((EntryPayload)entry.Cookie).dwe.auj);
+                    writer.Write(((EntryPayload)entry.Cookie).Width);
+                    writer.Write(((EntryPayload)entry.Cookie).Height);
+                    writer.Write(((EntryPayload)entry.Cookie).Features.auf);
+                    writer.Write(((EntryPayload)entry.Cookie).Features.aug);
+                    for (int i = 0; i < 18; i++) writer.Write(((EntryPayload)entry.Cookie).Features.auc[i]);
+                    writer.Write(((EntryPayload)entry.Cookie).Features.auj);
                     for (int y = 0; y < 8; y++) {
-                        for (int x = 0; x < 8; x++) writer.Write(((EntryPayload)entry.Cookie).dwe.auk[x, y]);
+                        for (int x = 0; x < 8; x++) writer.Write(((EntryPayload)entry.Cookie).Features.auk[x, y]);
                     }
                     int length = 0;
-                    if (((EntryPayload)entry.Cookie).dwf != null) length = ((EntryPayload)entry.Cookie).dwf.Length;
+                    if (((EntryPayload)entry.Cookie).Data != null) length = ((EntryPayload)entry.Cookie).Data.Length;
                     writer.Write(length);
-                    for (int i = 0; i < length; i++) writer.Write(((EntryPayload)entry.Cookie).dwf[i]);
+                    for (int i = 0; i < length; i++) writer.Write(((EntryPayload)entry.Cookie).Data[i]);
                 } else if ((entry.Category & 4) != 0) {
-                    writer.Write(((SearchHit)entry.Cookie).dvq);
-                    writer.Write(((SearchHit)entry.Cookie).dvr);
-                    writer.Write(((SearchHit)entry.Cookie).dvs);
-                    writer.Write(((SearchHit)entry.Cookie).dvt);
-                    writer.Write(((SearchHit)entry.Cookie).dvu);
-                    writer.Write(((SearchHit)entry.Cookie).dvv);
-                    writer.Write(((SearchHit)entry.Cookie).dvw);
-                    writer.Write(((SearchHit)entry.Cookie).dvx);
-                    writer.Write(((SearchHit)entry.Cookie).dvy);
-                    writer.Write(((SearchHit)entry.Cookie).dvz);
-                    for (int i = 0; i < 2048; i++) writer.Write(((SearchHit)entry.Cookie).dwa[i]);
+                    writer.Write(((SearchHit)entry.Cookie).Score);
+                    writer.Write(((SearchHit)entry.Cookie).Mode);
+                    writer.Write(((SearchHit)entry.Cookie).Width);
+                    writer.Write(((SearchHit)entry.Cookie).Height);
+                    writer.Write(((SearchHit)entry.Cookie).Channel1);
+                    writer.Write(((SearchHit)entry.Cookie).Channel2);
+                    writer.Write(((SearchHit)entry.Cookie).Channel3);
+                    writer.Write(((SearchHit)entry.Cookie).Title);
+                    writer.Write(((SearchHit)entry.Cookie).Info);
+                    writer.Write(((SearchHit)entry.Cookie).Extra);
+                    for (int i = 0; i < 2048; i++) writer.Write(((SearchHit)entry.Cookie).Values[i]);
                 }
             } catch {
                 return false;
@@ -627,15 +627,15 @@ namespace eSIMILAR {
         }
         //  テキスト情報ＢＬＯＣＫ
         public bool ReadFileList(BinaryReader reader, CacheBuildForm cache, ChangeLog files, string title, ClassOptions options) {
-            Dictionary<string, ArchiveEntry> archives = new Dictionary<string, ArchiveEntry>();
-            ArchiveEntry archive = null;
+            Dictionary<string, Ionic.Zip.ZipFile> archives = new Dictionary<string, Ionic.Zip.ZipFile>();
+            Ionic.Zip.ZipFile archive = null;
             try {
                 SetStatusText(title + StringTable.aij(272675437));
                 files.dua = reader.ReadString();
                 int count = reader.ReadInt32();
                 for (int i = 0; i < count; i++) {
                     FileEntry3 entry = new FileEntry3();
-                    files.duc(entry, false);
+                    files.Track(entry, false);
                     if ((Options.AutoSave) && (i % (count / 1000 + 100) == 0)) Application.DoEvents();
                     if (ReadFileEntry(reader, entry, CurrentVersion, true)) {
                         switch (entry.Depth) {
@@ -656,11 +656,11 @@ namespace eSIMILAR {
                                             if (options.ass) {
                                                 archive = null;
                                                 if (System.IO.Path.GetExtension(entry.FullPath).ToLower() == StringTable.aij(272683823)) {
-                                                    TextExportOptions settings = new TextExportOptions();
-                                                    settings.ahz((TextWriter)null);
-                                                    settings.ahz(System.Text.Encoding.GetEncoding(932));
+                                                    Ionic.Zip.ReadOptions settings = new Ionic.Zip.ReadOptions();
+                                                    settings.StatusMessageWriter = null;
+                                                    settings.Encoding = System.Text.Encoding.GetEncoding(932);
                                                     try {
-                                                        archive = ArchiveEntry.bnt(entry.FullPath, settings);
+                                                        archive = Ionic.Zip.ZipFile.Read(entry.FullPath, settings);
                                                         archives.Add(entry.FullPath, archive);
                                                     } catch {
                                                         return false;
@@ -672,7 +672,7 @@ namespace eSIMILAR {
                                             entry.IsEncrypted = false;
                                         }
                                     }
-                                    if ((entry.Cookie != null) && (Options.CacheConfig.bet) && (Options.RememberPath)) Options.CacheConfig.bfd(entry);
+                                    if ((entry.Cookie != null) && (Options.CacheConfig.IsEnabled) && (Options.RememberPath)) Options.CacheConfig.ProcessItem(entry);
                                 }
                                 break;
                             case 1:
@@ -684,28 +684,28 @@ namespace eSIMILAR {
                                         entry.IsEncrypted = false;
                                     }
                                 } else {
-                                    if ((archives.ContainsKey(entry.Name)) && (archives[entry.Name].fye(innerPath))) {
-                                        entry.Handle = archives[entry.Name].gau(innerPath);
+                                    if ((archives.ContainsKey(entry.Name)) && (archives[entry.Name].ContainsEntry(innerPath))) {
+                                        entry.Handle = archives[entry.Name][innerPath];
                                         entry.Flags = entry.Flags & ~2;
                                         if (entry.Category != 256) {
                                             if ((options.ast) & System.IO.Path.GetExtension(entry.FullPath).ToLower() == StringTable.aij(272683823)) {
                                                 MemoryStream buffer = new MemoryStream();
                                                 try {
-                                                    if (!((ContentSource)entry.Handle).ayh()) {
-                                                        ((ContentSource)entry.Handle).ayd(buffer);
+                                                    if (!((Ionic.Zip.ZipEntry)entry.Handle).IsDirectory) {
+                                                        ((Ionic.Zip.ZipEntry)entry.Handle).Extract(buffer);
                                                         buffer.Position = 0;
-                                                        TextExportOptions settings = new TextExportOptions();
-                                                        settings.ahz((TextWriter)null);
-                                                        settings.ahz(System.Text.Encoding.GetEncoding(932));
-                                                        archive = ArchiveEntry.bnt(buffer, settings);
-                                                        archive.bnw(true);
+                                                        Ionic.Zip.ReadOptions settings = new Ionic.Zip.ReadOptions();
+                                                        settings.StatusMessageWriter = null;
+                                                        settings.Encoding = System.Text.Encoding.GetEncoding(932);
+                                                        archive = Ionic.Zip.ZipFile.Read(buffer, settings);
+                                                        archive.CaseSensitiveRetrieval = true;
                                                     }
                                                 } catch {
                                                     return false;
                                                 }
                                                 archives.Add(entry.FullPath, archive);
                                             }
-                                            if ((entry.Cookie != null) && (Options.CacheConfig.bet) && (Options.RememberPath)) Options.CacheConfig.bfd(entry);
+                                            if ((entry.Cookie != null) && (Options.CacheConfig.IsEnabled) && (Options.RememberPath)) Options.CacheConfig.ProcessItem(entry);
                                         }
                                     } else {
                                         if (entry.Category != 256) {
@@ -732,10 +732,10 @@ namespace eSIMILAR {
                 SetStatusText(title + StringTable.aij(272675437));
                 StepProgress();
                 writer.Write(files.dua);                                        // _pbpkg_path
-                writer.Write(files.dub.Count);                                // data_info.Count
-                for (int i = 0; i < files.dub.Count; i++) {
-                    ((FileEntry3)files.dub[i]).Position = i;
-                    if (!WriteFileEntry(writer, (FileEntry3)files.dub[i])) return false;
+                writer.Write(files.Items.Count);                                // data_info.Count
+                for (int i = 0; i < files.Items.Count; i++) {
+                    ((FileEntry3)files.Items[i]).Position = i;
+                    if (!WriteFileEntry(writer, (FileEntry3)files.Items[i])) return false;
                 }
             } catch {
                 return false;
@@ -748,9 +748,9 @@ namespace eSIMILAR {
             bool result = true;
             try {
                 stats.atr = reader.ReadString();
-                if ((result = this.ReadFileList(reader, FolderTree.cxb, stats.ats, StringTable.aij(272675723), options)) == true) {
+                if ((result = this.ReadFileList(reader, FolderTree.cxb, stats.Entries, StringTable.aij(272675723), options)) == true) {
                     if (Options.AutoSave) Application.DoEvents();
-                    if ((result = this.ReadFolderTree(reader, stats.att, stats.ats, StringTable.aij(272675794))) == true) {
+                    if ((result = this.ReadFolderTree(reader, stats.Root, stats.Entries, StringTable.aij(272675794))) == true) {
                         if (Options.AutoSave) Application.DoEvents();
                         stats.atv = reader.ReadInt32();
                         stats.atu = reader.ReadInt32();
@@ -769,8 +769,8 @@ namespace eSIMILAR {
             bool result = true;
             try {
                 writer.Write(stats.atr);
-                if ((result = this.WriteFileList(writer, stats.ats, StringTable.aij(272675835))) == true) {
-                    if ((result = this.WriteFolderTree(writer, stats.att, StringTable.aij(272675612))) == true) {
+                if ((result = this.WriteFileList(writer, stats.Entries, StringTable.aij(272675835))) == true) {
+                    if ((result = this.WriteFolderTree(writer, stats.Root, StringTable.aij(272675612))) == true) {
                         writer.Write(stats.atv);
                         writer.Write(stats.atu);
                         writer.Write(stats.atw);

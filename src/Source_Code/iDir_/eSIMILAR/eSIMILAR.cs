@@ -25,12 +25,12 @@ public partial class eSIMILAR : Form
     public static List<TreeNode> GetSelectedTreeNodes()
     {
         List<TreeNode> list = null;
-        if (eSIMILAR.FolderTree.Tree.Focused)
+        if (eSIMILAR.FolderTree.FolderTreeView.Focused)
         {
-            if (eSIMILAR.FolderTree.Tree.SelectedNode != null)
+            if (eSIMILAR.FolderTree.FolderTreeView.SelectedNode != null)
             {
                 list = new List<TreeNode>();
-                list.Add(eSIMILAR.FolderTree.Tree.SelectedNode);
+                list.Add(eSIMILAR.FolderTree.FolderTreeView.SelectedNode);
             }
         }
         else if (eSIMILAR.FileList.FileList.Focused)
@@ -62,7 +62,7 @@ public partial class eSIMILAR : Form
                 if (item.Selected)
                     list.Add(item);
             }
-            else if (((ListEntry)item.Tag).Entry.IsEncrypted)
+            else if (((ListEntry)item.Tag).Source.IsEncrypted)
                 list.Add(item);
         }
         return list;
@@ -83,15 +83,15 @@ public partial class eSIMILAR : Form
     {
         if (eSIMILAR.FileList2.FileList.Focused && eSIMILAR.FileList2.FileList.SelectedItems.Count == 1)
         {
-            if ((((ListEntry)eSIMILAR.FileList2.FileList.SelectedItems[0].Tag).Entry.Flags & 2) == 0)
+            if ((((ListEntry)eSIMILAR.FileList2.FileList.SelectedItems[0].Tag).Source.Flags & 2) == 0)
                 return eSIMILAR.FileList2.FileList.SelectedItems[0];
         }
         else if (eSIMILAR.GroupPanels[0].itemList.Focused && eSIMILAR.GroupPanels[0].itemList.SelectedItems.Count == 1)
         {
-            if ((((ListEntry)eSIMILAR.GroupPanels[0].itemList.SelectedItems[0].Tag).Entry.Flags & 2) == 0)
+            if ((((ListEntry)eSIMILAR.GroupPanels[0].itemList.SelectedItems[0].Tag).Source.Flags & 2) == 0)
                 return eSIMILAR.GroupPanels[0].itemList.SelectedItems[0];
         }
-        else if (eSIMILAR.GroupPanels[1].itemList.Focused && eSIMILAR.GroupPanels[1].itemList.SelectedItems.Count == 1 && (((ListEntry)eSIMILAR.GroupPanels[1].itemList.SelectedItems[0].Tag).Entry.Flags & 2) == 0)
+        else if (eSIMILAR.GroupPanels[1].itemList.Focused && eSIMILAR.GroupPanels[1].itemList.SelectedItems.Count == 1 && (((ListEntry)eSIMILAR.GroupPanels[1].itemList.SelectedItems[0].Tag).Source.Flags & 2) == 0)
             return eSIMILAR.GroupPanels[1].itemList.SelectedItems[0];
         return null;
     }
@@ -116,7 +116,7 @@ public partial class eSIMILAR : Form
         {
             foreach (ListViewItem item in view.Items)
             {
-                if ((checked_ && ((ListEntry)item.Tag).Entry.IsEncrypted || !checked_ && item.Selected) && (((ListEntry)item.Tag).Entry.Category & 15) != 0 && (((ListEntry)item.Tag).Entry.Flags & 51) == 0 && (!excludeMarked || (((ListEntry)item.Tag).Entry.CombineFlags(16384) & 16384) == 0))
+                if ((checked_ && ((ListEntry)item.Tag).Source.IsEncrypted || !checked_ && item.Selected) && (((ListEntry)item.Tag).Source.Category & 15) != 0 && (((ListEntry)item.Tag).Source.Flags & 51) == 0 && (!excludeMarked || (((ListEntry)item.Tag).Source.CombineFlags(16384) & 16384) == 0))
                     list.Add(item);
             }
         }
@@ -128,7 +128,7 @@ public partial class eSIMILAR : Form
         List<ListViewItem> list = new List<ListViewItem>();
         foreach (ListViewItem item in items)
         {
-            if ((((ListEntry)item.Tag).Entry.Category & 15) != 0 && (((ListEntry)item.Tag).Entry.Flags & 51) == 0 && string.Compare(Path.GetDirectoryName(((ListEntry)item.Tag).Entry.FullPath), ((FolderNode)select.Tag).FolderPath, true) != 0 && (!checked_ || (((ListEntry)item.Tag).Entry.CombineFlags(16384) & 16384) == 0))
+            if ((((ListEntry)item.Tag).Source.Category & 15) != 0 && (((ListEntry)item.Tag).Source.Flags & 51) == 0 && string.Compare(Path.GetDirectoryName(((ListEntry)item.Tag).Source.FullPath), ((FolderNode)select.Tag).FullPath, true) != 0 && (!checked_ || (((ListEntry)item.Tag).Source.CombineFlags(16384) & 16384) == 0))
             {
                 if (operation)
                     return items;
@@ -142,7 +142,7 @@ public partial class eSIMILAR : Form
     {
         foreach (ListViewItem item in items)
         {
-            if ((((ListEntry)item.Tag).Entry.Category & 15) != 0 && (((ListEntry)item.Tag).Entry.Flags & 51) == 0 && string.Compare(((ListEntry)item.Tag).Entry.FullPath, Path.GetDirectoryName(((FolderNode)select.Tag).FolderPath), true) != 0 && (!checked_ || (((ListEntry)item.Tag).Entry.CombineFlags(16384) & 16384) == 0))
+            if ((((ListEntry)item.Tag).Source.Category & 15) != 0 && (((ListEntry)item.Tag).Source.Flags & 51) == 0 && string.Compare(((ListEntry)item.Tag).Source.FullPath, Path.GetDirectoryName(((FolderNode)select.Tag).FullPath), true) != 0 && (!checked_ || (((ListEntry)item.Tag).Source.CombineFlags(16384) & 16384) == 0))
                 return true;
         }
         return false;
@@ -226,13 +226,13 @@ public partial class eSIMILAR : Form
         ListViewItem showInfo = eSIMILAR.GetSingleSelectedItem();
         if (showInfo != null)
         {
-            entry = ((ListEntry)showInfo.Tag).Entry;
+            entry = ((ListEntry)showInfo.Tag).Source;
             if ((entry.Category & 4) != 0)
                 OpenEntry(entry);
             else
             {
-                ImageViewer viewer = entry == ((ListEntry)showInfo.Tag).LeftEntry ? eSIMILAR.LeftPreview : eSIMILAR.RightPreview;
-                if (!viewer.IsShown())
+                ImageViewer viewer = entry == ((ListEntry)showInfo.Tag).Target ? eSIMILAR.LeftPreview : eSIMILAR.RightPreview;
+                if (!viewer.IsPaneVisible())
                 {
                     viewer.ShowOrFitImage(true);
                     viewer.imageBox.Focus();
@@ -288,13 +288,13 @@ public partial class eSIMILAR : Form
         double num2 = eSIMILAR.RightPreview.CalculateFitScale(true);
         if ((num1 == 0.0 && num2 == 0.0) & enable && (next.Category & 2) != 0)
         {
-            int order = ((EntryPayload)key.Cookie).Order;
-            if (((EntryPayload)next.Cookie).Order == order)
+            int order = ((EntryPayload)key.Cookie).Width;
+            if (((EntryPayload)next.Cookie).Width == order)
             {
                 num2 = eSIMILAR.LeftPreview.CalculateFitScale(false);
                 eSIMILAR.LoadPreview(next, eSIMILAR.RightPreview, num2);
             }
-            else if (((EntryPayload)next.Cookie).Order > order)
+            else if (((EntryPayload)next.Cookie).Width > order)
             {
                 num2 = eSIMILAR.LeftPreview.CalculateFitScale(true);
                 eSIMILAR.LoadPreview(next, eSIMILAR.RightPreview, num2);
@@ -317,7 +317,7 @@ public partial class eSIMILAR : Form
     
     public static FileEntry3 LoadPreview(FileEntry3 info, ImageViewer show, double start)
     {
-        if (!show.IsShown())
+        if (!show.IsPaneVisible())
             return (FileEntry3)null;
         if ((info.Category & 15) != 0)
         {
@@ -352,13 +352,13 @@ public partial class eSIMILAR : Form
                                 {
                                     try
                                     {
-                                        if (((ContentSource)info.Handle).IsUnavailable())
+                                        if (((Ionic.Zip.ZipEntry)info.Handle).IsDirectory)
                                         {
                                             show.ResetImage();
                                         }
                                         else
                                         {
-                                            ((ContentSource)info.Handle).CopyTo((Stream)memoryStream);
+                                            ((Ionic.Zip.ZipEntry)info.Handle).Extract((Stream)memoryStream);
                                             ((Stream)memoryStream).Position = 0L;
                                             show.LoadFile(internalErrorInfo, string.Empty, info.FullPath, false, (Stream)memoryStream, start);
                                         }
@@ -390,7 +390,7 @@ public partial class eSIMILAR : Form
         {
             foreach (ListViewItem showInfo in items)
             {
-                if ((((ListEntry)showInfo.Tag).Entry.Category & 15) != 0 && (((ListEntry)showInfo.Tag).Entry.Flags & 51) == 0 && (!checked_ || (((ListEntry)showInfo.Tag).Entry.CombineFlags(16384) & 16384) == 0))
+                if ((((ListEntry)showInfo.Tag).Source.Category & 15) != 0 && (((ListEntry)showInfo.Tag).Source.Flags & 51) == 0 && (!checked_ || (((ListEntry)showInfo.Tag).Source.CombineFlags(16384) & 16384) == 0))
                     list.Add(showInfo);
             }
         }
@@ -404,26 +404,26 @@ public partial class eSIMILAR : Form
     
     public bool ChangeItemFolder(ListEntry result, FolderNode toFolder, string sourcePath, string targetPath, bool remove, bool force)
     {
-        FileEntry3 entry = result.Entry;
+        FileEntry3 entry = result.Source;
         if (remove)
         {
-            result.Entry.Flags |= 16;
-            result.Entry.IsEncrypted = false;
+            result.Source.Flags |= 16;
+            result.Source.IsEncrypted = false;
             eSIMILAR.FolderTree.Modified = true;
         }
         else
         {
             if (force)
             {
-                FolderNode firstVal = result.Entry.Details;
-                if (firstVal.Entries.Contains(result.Entry))
+                FolderNode firstVal = result.Source.Details;
+                if (firstVal.Entries.Contains(result.Source))
                 {
                     if (toFolder != null)
-                        firstVal.Entries.Remove(result.Entry);
+                        firstVal.Entries.Remove(result.Source);
                     else
                     {
-                        result.Entry.Flags = result.Entry.Flags & -16397 | 32;
-                        result.Entry.IsEncrypted = false;
+                        result.Source.Flags = result.Source.Flags & -16397 | 32;
+                        result.Source.IsEncrypted = false;
                     }
                 }
                 else
@@ -432,7 +432,7 @@ public partial class eSIMILAR : Form
                 eSIMILAR.FolderTree.Modified = true;
             }
             else
-                entry = new FileEntry3(result.Entry);
+                entry = new FileEntry3(result.Source);
             if (toFolder != null)
             {
                 if (toFolder.Entries.Contains(entry))
@@ -444,8 +444,8 @@ public partial class eSIMILAR : Form
                 if (!force)
                 {
                     entry.Flags = entry.Flags & -16397 | 1048576;
-                    eSIMILAR.FolderTree.ActiveSet.Entries.Track(entry, false);
-                    eSIMILAR.FolderTree.Catalog.Add(entry);
+                    eSIMILAR.FolderTree.ActiveSection.Entries.Track(entry, false);
+                    eSIMILAR.FolderTree.cxb.AddEntry(entry);
                 }
                 eSIMILAR.FolderTree.Modified = true;
             }
@@ -468,7 +468,7 @@ public partial class eSIMILAR : Form
             list.Add(listViewItem);
         eSIMILAR.GroupPanels[1].itemList.BeginUpdate();
         this.StartScan(this.FilterVisibleItems(list, true), (FolderNode)null, (string)null, false, false, eSIMILAR.Options.PreferMemory ^ dialog.ThirdCheckBoxChecked, false, false, string.Empty, 1, true);
-        eSIMILAR.FolderTree.RefreshStatus(string.Empty);
+        eSIMILAR.FolderTree.UpdateResults(string.Empty);
         eSIMILAR.GroupPanels[1].itemList.EndUpdate();
         return true;
     }
@@ -508,9 +508,9 @@ public partial class eSIMILAR : Form
             {
                 if (target == null)
                 {
-                    for (int index = 0; index < eSIMILAR.FolderTree.ActiveSet.Entries.Items.Count; ++index)
+                    for (int index = 0; index < eSIMILAR.FolderTree.ActiveSection.Entries.Items.Count; ++index)
                     {
-                        FileEntry3 file = eSIMILAR.FolderTree.ActiveSet.Entries.Items[index];
+                        FileEntry3 file = eSIMILAR.FolderTree.ActiveSection.Entries.Items[index];
                         if ((file.Flags & 1) == 0 && file.Category == 256 && file.FullPath.ToLower() == path.ToLower())
                         {
                             using (MessageDialog dialog = new MessageDialog("A " + path + " has already been created at this location." + VBIntrinsics.ToString('\n') + VBIntrinsics.ToString('\n') + "Continue?", "Confirm folder name duplication", "&Create a duplicate", this.Font, SystemIcons.Question, 2, DialogResult.None, DialogResult.Yes, DialogResult.No)
@@ -526,7 +526,7 @@ public partial class eSIMILAR : Form
                     }
                 }
                 if (target == null & createFolder)
-                    target = eSIMILAR.FolderTree.CreateFolder(eSIMILAR.FolderTree.ActiveSet.Root.RootNode, path);
+                    target = eSIMILAR.FolderTree.CreateFolder(eSIMILAR.FolderTree.ActiveSection.Root.Node, path);
                 if (!Directory.Exists(path))
                 {
                     using (MessageDialog dialog = new MessageDialog(move ? "The folder name has been cleared." : "The folder name contains at least one invalid character.", string.Empty, string.Empty, this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK)
@@ -645,7 +645,7 @@ public partial class eSIMILAR : Form
         else
         {
             eSIMILAR.ExtractDialog.pathComboBox.SelectedIndex = -1;
-            eSIMILAR.ExtractDialog.pathComboBox.Text = target.FolderPath;
+            eSIMILAR.ExtractDialog.pathComboBox.Text = target.FullPath;
             eSIMILAR.ExtractDialog.firstModeRadio.Enabled = !local | qto;
             eSIMILAR.ExtractDialog.secondModeRadio.Enabled = local | qto;
             eSIMILAR.ExtractDialog.firstModeRadio.Checked = !local;
@@ -657,13 +657,13 @@ public partial class eSIMILAR : Form
             eSIMILAR.ExtractDialog.resultsList.Items.Clear();
             foreach (ListViewItem listViewItem in selectedInfo)
             {
-                ListViewItem listViewItem1 = new ListViewItem(Path.GetFileName(((ListEntry)listViewItem.Tag).Entry.FullPath))
+                ListViewItem listViewItem1 = new ListViewItem(Path.GetFileName(((ListEntry)listViewItem.Tag).Source.FullPath))
                 {
                     Tag = (object)listViewItem,
-                    Name = ((ListEntry)listViewItem.Tag).Entry.FullPath
+                    Name = ((ListEntry)listViewItem.Tag).Source.FullPath
                 };
                 listViewItem1.SubItems.Add(string.Empty);
-                listViewItem1.SubItems.Add(((ListEntry)listViewItem.Tag).Entry.FullPath);
+                listViewItem1.SubItems.Add(((ListEntry)listViewItem.Tag).Source.FullPath);
                 if (!eSIMILAR.ExtractDialog.resultsList.Items.ContainsKey(listViewItem1.Name))
                     eSIMILAR.ExtractDialog.resultsList.Items.Add(listViewItem1);
             }
@@ -684,13 +684,13 @@ public partial class eSIMILAR : Form
                     {
                         if (eSIMILAR.ExtractDialog.hideCheck.Checked)
                         {
-                            eSIMILAR.FolderTree.RebuildTree(100, eSIMILAR.FolderTree.Tree, eSIMILAR.FolderTree.ActiveSet, (FileEntry3)null);
-                            if ((object)eSIMILAR.FolderTree.DisplayedSet == (object)eSIMILAR.FolderTree.ActiveSet)
-                                eSIMILAR.FolderTree.RebuildTree(101, eSIMILAR.ClassBrowser.itemTree, eSIMILAR.FolderTree.DisplayedSet, (FileEntry3)null);
-                            eSIMILAR.FileList.LoadFolder(eSIMILAR.FolderTree.ActiveSet, (TreeNode)null);
+                            eSIMILAR.FolderTree.RebuildTree(100, eSIMILAR.FolderTree.FolderTreeView, eSIMILAR.FolderTree.ActiveSection, (FileEntry3)null);
+                            if ((object)eSIMILAR.FolderTree.FolderSection == (object)eSIMILAR.FolderTree.ActiveSection)
+                                eSIMILAR.FolderTree.RebuildTree(101, eSIMILAR.ClassBrowser.itemTree, eSIMILAR.FolderTree.FolderSection, (FileEntry3)null);
+                            eSIMILAR.FileList.LoadFolder(eSIMILAR.FolderTree.ActiveSection, (TreeNode)null);
                         }
                         if (eSIMILAR.ExtractDialog.thirdModeRadio.Checked || eSIMILAR.ExtractDialog.secondModeRadio.Checked)
-                            eSIMILAR.FolderTree.RefreshStatus(nextFile);
+                            eSIMILAR.FolderTree.UpdateResults(nextFile);
                     }
                     if (listView1 != null)
                         listView1.EndUpdate();
@@ -714,7 +714,7 @@ public partial class eSIMILAR : Form
         if (target != null)
             target.Index.Attach(file);
         file.Details.RemoveEntry(file);
-        eSIMILAR.FolderTree.DisplayedSet.Entries.Track(file);
+        eSIMILAR.FolderTree.FolderSection.Entries.Track(file);
         return true;
     }
 
@@ -727,13 +727,13 @@ public partial class eSIMILAR : Form
             listView1.BeginUpdate();
             foreach (ListViewItem listViewItem in listView1.Items)
             {
-                if ((((ListEntry)listViewItem.Tag).Entry.Category & mask) != 0 && (((ListEntry)listViewItem.Tag).Entry.CombineFlags(kind) & excluded) == 0 && (qto && ((ListEntry)listViewItem.Tag).Entry.IsEncrypted || !qto && listViewItem.Selected))
+                if ((((ListEntry)listViewItem.Tag).Source.Category & mask) != 0 && (((ListEntry)listViewItem.Tag).Source.CombineFlags(kind) & excluded) == 0 && (qto && ((ListEntry)listViewItem.Tag).Source.IsEncrypted || !qto && listViewItem.Selected))
                 {
                     flag1 = true;
                     if (set)
-                        ((ListEntry)listViewItem.Tag).Entry.Flags |= flag;
+                        ((ListEntry)listViewItem.Tag).Source.Flags |= flag;
                     else
-                        ((ListEntry)listViewItem.Tag).Entry.Flags &= ~flag;
+                        ((ListEntry)listViewItem.Tag).Source.Flags &= ~flag;
                 }
             }
             listView1.EndUpdate();
@@ -750,13 +750,13 @@ public partial class eSIMILAR : Form
             listView.BeginUpdate();
             foreach (ListViewItem listViewItem in listView.Items)
             {
-                if ((((ListEntry)listViewItem.Tag).Entry.Category & mask) != 0 && (((ListEntry)listViewItem.Tag).Entry.CombineFlags(kind) & excluded) == 0 && (qto && ((ListEntry)listViewItem.Tag).Entry.IsEncrypted || !qto && listViewItem.Selected))
+                if ((((ListEntry)listViewItem.Tag).Source.Category & mask) != 0 && (((ListEntry)listViewItem.Tag).Source.CombineFlags(kind) & excluded) == 0 && (qto && ((ListEntry)listViewItem.Tag).Source.IsEncrypted || !qto && listViewItem.Selected))
                 {
                     flag1 = true;
-                    if ((((ListEntry)listViewItem.Tag).Entry.Flags & flag) != 0)
-                        ((ListEntry)listViewItem.Tag).Entry.Flags &= ~flag;
+                    if ((((ListEntry)listViewItem.Tag).Source.Flags & flag) != 0)
+                        ((ListEntry)listViewItem.Tag).Source.Flags &= ~flag;
                     else
-                        ((ListEntry)listViewItem.Tag).Entry.Flags |= flag;
+                        ((ListEntry)listViewItem.Tag).Source.Flags |= flag;
                 }
             }
             listView.EndUpdate();
@@ -837,21 +837,21 @@ public partial class eSIMILAR : Form
         listView1.BeginUpdate();
         foreach (ListViewItem listViewItem in listView1.Items)
         {
-            if ((qto && ((ListEntry)listViewItem.Tag).Entry.IsEncrypted || !qto && listViewItem.Selected))
+            if ((qto && ((ListEntry)listViewItem.Tag).Source.IsEncrypted || !qto && listViewItem.Selected))
             {
                 if (flag)
                 {
-                    ((ListEntry)listViewItem.Tag).Entry.Flags |= 4;
-                    eSIMILAR.FolderTree.ResultSet.Root.AddEntry(((ListEntry)listViewItem.Tag).Entry);
+                    ((ListEntry)listViewItem.Tag).Source.Flags |= 4;
+                    eSIMILAR.FolderTree.ResultSet.Root.AddEntry(((ListEntry)listViewItem.Tag).Source);
                 }
                 else
                 {
-                    ((ListEntry)listViewItem.Tag).Entry.Flags &= -5;
-                    eSIMILAR.FolderTree.ResultSet.Root.RemoveEntry(((ListEntry)listViewItem.Tag).Entry);
+                    ((ListEntry)listViewItem.Tag).Source.Flags &= -5;
+                    eSIMILAR.FolderTree.ResultSet.Root.RemoveEntry(((ListEntry)listViewItem.Tag).Source);
                 }
             }
         }
-        eSIMILAR.FolderTree.RefreshStatus(string.Empty);
+        eSIMILAR.FolderTree.UpdateResults(string.Empty);
         listView1.EndUpdate();
     }
     

@@ -185,64 +185,66 @@ public sealed partial class OptionsForm2 : Form
 
         // Recent files and history
         CurrentLimit = GetIntSetting(StringTable.aij(272746577), CurrentLimit);
+        RecentFiles.Clear();
         for (int Index = 0; Index < CurrentLimit; Index++)
             RecentFiles.Add((string)SettingsTable[StringTable.aij(272746570) + Index.ToString()]);
 
         MaxConcurrent = GetIntSetting(StringTable.aij(272746620), MaxConcurrent);
+        HistoryEntries.Clear();
         for (int Index = 0; Index < MaxConcurrent; Index++)
             HistoryEntries.Add((string)SettingsTable[StringTable.aij(272746896) + Index.ToString()]);
 
         RootPathBox.Text = CacheRootPath = GetSettingOr(StringTable.aij(272746881), CacheRootPath);
 
         // Extract dialog
-        eSIMILAR.eSIMILAR.ExtractDialog.bit.Checked = GetBoolSetting(StringTable.aij(272746934), eSIMILAR.eSIMILAR.ExtractDialog.bit.Checked);
-        eSIMILAR.eSIMILAR.ExtractDialog.biu.Checked = GetBoolSetting(StringTable.aij(272746922), eSIMILAR.eSIMILAR.ExtractDialog.biu.Checked);
-        eSIMILAR.eSIMILAR.ExtractDialog.bix.Checked = GetBoolSetting(StringTable.aij(272746974), eSIMILAR.eSIMILAR.ExtractDialog.bix.Checked);
-        eSIMILAR.eSIMILAR.ExtractDialog.biw.Checked = GetBoolSetting(StringTable.aij(272746992), eSIMILAR.eSIMILAR.ExtractDialog.biw.Checked);
-        eSIMILAR.eSIMILAR.ExtractDialog.biz.Checked = GetBoolSetting(StringTable.aij(272746980), eSIMILAR.eSIMILAR.ExtractDialog.biz.Checked);
+        eSIMILAR.eSIMILAR.ExtractDialog.firstModeRadio.Checked = GetBoolSetting(StringTable.aij(272746934), eSIMILAR.eSIMILAR.ExtractDialog.firstModeRadio.Checked);
+        eSIMILAR.eSIMILAR.ExtractDialog.secondModeRadio.Checked = GetBoolSetting(StringTable.aij(272746922), eSIMILAR.eSIMILAR.ExtractDialog.secondModeRadio.Checked);
+        eSIMILAR.eSIMILAR.ExtractDialog.thirdModeRadio.Checked = GetBoolSetting(StringTable.aij(272746974), eSIMILAR.eSIMILAR.ExtractDialog.thirdModeRadio.Checked);
+        eSIMILAR.eSIMILAR.ExtractDialog.subfoldersCheck.Checked = GetBoolSetting(StringTable.aij(272746992), eSIMILAR.eSIMILAR.ExtractDialog.subfoldersCheck.Checked);
+        eSIMILAR.eSIMILAR.ExtractDialog.hideCheck.Checked = GetBoolSetting(StringTable.aij(272746980), eSIMILAR.eSIMILAR.ExtractDialog.hideCheck.Checked);
 
-        eSIMILAR.eSIMILAR.ExtractDialog.biv.Items.Clear();
+        eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.Items.Clear();
         Count = GetIntSetting(StringTable.aij(272746781), 0);
         for (int Index = 0; Index < Count; Index++)
         {
             string Text = GetSettingOr(StringTable.aij(272746810) + Index.ToString(), string.Empty);
             if (Text != string.Empty)
-                eSIMILAR.eSIMILAR.ExtractDialog.biv.Items.Add(Text);
+                eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.Items.Add(Text);
         }
 
-        if (eSIMILAR.eSIMILAR.ExtractDialog.biv.Items.Count == 0)
-            eSIMILAR.eSIMILAR.ExtractDialog.biv.SelectedIndex = -1;
+        if (eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.Items.Count == 0)
+            eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.SelectedIndex = -1;
         else
         {
             int Selected = GetIntSetting(StringTable.aij(272746832), -1);
-            if (eSIMILAR.eSIMILAR.ExtractDialog.biv.Items.Count <= Selected)
+            if (eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.Items.Count <= Selected)
                 Selected = -1;
-            eSIMILAR.eSIMILAR.ExtractDialog.biv.SelectedIndex = Selected;
+            eSIMILAR.eSIMILAR.ExtractDialog.pathComboBox.SelectedIndex = Selected;
         }
 
-        eSIMILAR.eSIMILAR.ExtractDialog.bja.Items.Clear();
+        eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items.Clear();
         Count = GetIntSetting(StringTable.aij(272746826), 0);
         for (int Index = 0; Index < Count; Index++)
         {
             string Text = GetSettingOr(StringTable.aij(272746849) + Index.ToString(), string.Empty);
             if (Text != string.Empty)
-                eSIMILAR.eSIMILAR.ExtractDialog.bja.Items.Add(Text);
+                eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items.Add(Text);
         }
 
-        if (eSIMILAR.eSIMILAR.ExtractDialog.bja.Items.Count == 0)
+        if (eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items.Count == 0)
         {
-            eSIMILAR.eSIMILAR.ExtractDialog.bja.Items.Add(StringTable.aij(272679954));
-            eSIMILAR.eSIMILAR.ExtractDialog.bja.SelectedIndex = 0;
+            eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items.Add(StringTable.aij(272679954));
+            eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.SelectedIndex = 0;
         }
         else
         {
             int Selected = GetIntSetting(StringTable.aij(272747165), -1);
-            if (eSIMILAR.eSIMILAR.ExtractDialog.bja.Items.Count <= Selected)
+            if (eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Items.Count <= Selected)
                 Selected = -1;
-            eSIMILAR.eSIMILAR.ExtractDialog.bja.SelectedIndex = Selected;
+            eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.SelectedIndex = Selected;
         }
 
-        eSIMILAR.eSIMILAR.ExtractDialog.bkp.Value = GetIntSetting(StringTable.aij(272747189), 1);
+        eSIMILAR.eSIMILAR.ExtractDialog.limitNumeric.Value = GetIntSetting(StringTable.aij(272747189), 1);
 
         // Class nodes
         ClassNodes.Clear();
@@ -302,7 +304,7 @@ public sealed partial class OptionsForm2 : Form
         ProxyCheck.Checked = RememberPath = GetBoolSetting(StringTable.aij(272747619), ProxyCheck.Checked);
         PriorityIndex = GetIntSetting(StringTable.aij(272747928), PriorityIndex);
         ScaleExponent = GetIntSetting(StringTable.aij(272747919), ScaleExponent);
-        CacheConfig.Threshold = (1 << ScaleExponent) * 100000 / 5;
+        CacheConfig.Threshold = (1 << ScaleExponent) * 10000 / 5;
         OpacityBox.Value = OpacityValue = GetIntSetting(StringTable.aij(272747938), (int)OpacityBox.Value);
 
         IgnoreCaseCheck.Checked = ExportQuotes = GetBoolSetting(StringTable.aij(272694422), IgnoreCaseCheck.Checked);

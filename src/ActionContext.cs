@@ -1,0 +1,6 @@
+using System;
+
+// The arguments of a scan progress event (eSIMILAR.OnScanProgress).
+public class ActionContext : EventArgs
+{
+}

@@ -1,0 +1,8 @@
+namespace eSIMILAR
+{
+    public enum FileIO
+    {
+        Normal  = 0,
+        Archive = 1,
+    }
+}

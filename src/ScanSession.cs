@@ -1,0 +1,465 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using CLASS_CONTROL;
+
+// The folder-tree pane and the state of the open project: its sections, options, class trees and flags.
+// The scan that fills the sections with files and links (cym(FolderNode)) is issue "Scan and compare".
+public sealed class ScanSession : BaseForm {
+	// The smallest picture area (width x height) of each choice of OptionsForm2.PriorityIndex.
+	public static int[] cwm = new int[] { 0, 32 * 32, 48 * 48, 64 * 64, 96 * 96, 128 * 128, 160 * 120, 200 * 200, 320 * 240, 400 * 300, 640 * 480, 800 * 600, 1024 * 768, 1280 * 1024, 1600 * 1200, 2048 * 1536 };
+	public int Flags;
+	public bool cwt;
+	public bool cwu;
+	public ClassOptions cwv;
+	public ExtractStats ActiveSection;
+	public ExtractStats FolderSection;
+	public ExtractStats ResultSet;
+	public CacheBuildForm cxb = new CacheBuildForm(0, true);
+	public bool Modified;
+	public bool cxf;
+	public string cxg;
+	public List<ClassControl.ClassNode> cxj;
+	public List<ClassControl.ClassNode> cxk;
+	public List<ClassControl.ClassNode> cxl;
+	public List<ClassControl.ClassNode> cxm;
+	public bool cxn;
+	public int cxo;
+	public int cxp;
+	public int cxq;
+	public TreeNode LastNode;
+	public TreeNode HighlightedNode;
+	public string PendingPath = string.Empty;
+	public int SelectedCode;
+	public bool LayoutChanged;
+	public int BackgroundFlag;
+	public int ToggleFlags;
+	public int ActiveTag;
+	public int FilterFlags;
+	public TreeView FolderTreeView;
+	public ToolStrip Toolbar;
+	public ToolStripItem cye;
+	public ToolStripItem cyf;
+	public ToolStripItem cyg;
+	public ToolStripItem cyh;
+	public ToolStripItem cyk;
+	public ToolTip cyl;
+
+	public ScanSession(string key) {
+		this.FolderTreeView = new TreeView();
+		this.Toolbar = new ToolStrip();
+		this.cyl = new ToolTip();
+		this.cye = new ToolStripButton(StringTable.aij(272671530), null, this.OnMoveClick);
+		this.cyf = new ToolStripButton(StringTable.aij(272671595), null, this.OnMoveClick);
+		this.cyg = new ToolStripButton(StringTable.aij(272671914), ImageResources.Picture75(), this.OnExpandClick);
+		this.cyh = new ToolStripButton(StringTable.aij(272671969), ImageResources.Picture89(), this.OnExpandClick);
+		this.cyk = new ToolStripButton(StringTable.aij(272653587), null, this.OnRefreshClick);
+		this.cyg.DisplayStyle = this.cyh.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		this.cye.Enabled = this.cyf.Enabled = this.cyg.Enabled = this.cyh.Enabled = false;
+		this.Toolbar.GripStyle = ToolStripGripStyle.Hidden;
+		this.Toolbar.Renderer = new ToolStripProfessionalRenderer { RoundedEdges = false };
+		this.Toolbar.Items.AddRange(new ToolStripItem[] { this.cye, this.cyf, this.cyg, this.cyh, this.cyk });
+		this.FolderTreeView.Dock = DockStyle.Fill;
+		this.FolderTreeView.HideSelection = false;
+		this.FolderTreeView.AllowDrop = true;
+		this.FolderTreeView.AfterSelect += this.OnTreeAfterSelect;
+		this.FolderTreeView.MouseUp += this.OnTreeMouseUp;
+		this.FolderTreeView.DragOver += this.OnTreeDragOver;
+		this.FolderTreeView.DragDrop += this.OnTreeDragDrop;
+		this.Controls.Add(this.FolderTreeView);
+		this.Controls.Add(this.Toolbar);
+		this.ClientSize = new Size(250, 400);
+		this.SetViewMode(ViewMode.DockLeft);
+		this.SetHideOnClose(true);
+		this.Text = StringTable.aij(272746227);
+		this.SetTabText(this.Text);
+		this.PanelKey = key;
+		this.cym(true);
+	}
+
+	// The tree's pictures: the small type icons of the main window, by type label.
+	public ImageList TreeImages {
+		get { return eSIMILAR.eSIMILAR.SmallIcons.GetImageList(); }
+	}
+
+	public FolderNode SelectedFolderNode {
+		get { return (FolderNode)this.LastNode.Tag; }
+	}
+
+	// Shows and activates the pane once the layout has placed it.
+	public void UpdateActive(bool forced) {
+		if (forced && this.Locktainer != null) {
+			if (!this.IsPaneVisible() & !this.IsPaneOpen()) {
+				this.SetPaneVisible(true);
+			}
+			this.ActivatePane();
+		}
+	}
+
+	public void RefreshView() {
+		if (eSIMILAR.eSIMILAR.FontQuaternary != null) {
+			this.Font = this.FolderTreeView.Font = this.Toolbar.Font = eSIMILAR.eSIMILAR.FontQuaternary;
+		}
+		this.FolderTreeView.ContextMenuStrip = eSIMILAR.eSIMILAR.Instance.ContextMenu01;
+		FormatHelper.ApplyStyle(this.FolderTreeView);
+		this.RebuildTree(100, this.FolderTreeView, this.ActiveSection, null);
+		this.RebuildTree(101, eSIMILAR.eSIMILAR.ClassBrowser.itemTree, this.FolderSection, null);
+	}
+
+	// Starts a new, empty project: one section for both trees, a results section, default options and class trees.
+	public void cym(bool reset) {
+		this.ActiveSection = this.FolderSection = this.NewSection();
+		this.ResultSet = this.NewSection();
+		this.cwv = new ClassOptions { asr = true, atb = true, atl = true };
+		this.cxj = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRoots);
+		this.cxk = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRootsAlt);
+		this.cxl = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesPrimary);
+		this.cxm = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesSecondary);
+		this.cxb.ResetIndex(true);
+		this.Flags = 0;
+		this.cwt = this.cwu = this.cxf = this.Modified = false;
+		this.cxg = StringTable.aij(272650765);
+		this.cyr();
+	}
+
+	private ExtractStats NewSection() {
+		ExtractStats section = new ExtractStats();
+		section.Root.FullPath = StringTable.aij(272675740);
+		section.Root.doq = StringTable.aij(272670765);
+		section.Root.TypeCode = 100;
+		return section;
+	}
+
+	// Searches the project's folders and links the similar files: issue "Scan and compare".
+	public bool cym(FolderNode start) {
+		return false;
+	}
+
+	// Builds a tree (100: this pane's, 101: the class browser's) from a section's folders; selects the folder of an entry.
+	public void RebuildTree(int kind, TreeView tree, ExtractStats section, FileEntry3 selected) {
+		tree.BeginUpdate();
+		tree.Nodes.Clear();
+		this.AddTreeNode(kind, tree.Nodes, section.Root).Expand();
+		if (selected != null && selected.Details != null) {
+			tree.SelectedNode = (kind == 101) ? selected.Details.dpa : selected.Details.Node;
+		}
+		tree.EndUpdate();
+	}
+
+	private TreeNode AddTreeNode(int kind, TreeNodeCollection nodes, FolderNode folder) {
+		TreeNode node = nodes.Add((folder.ParentNode == null) ? folder.doq : (folder.ParentNode.ParentNode == null) ? folder.FullPath : Path.GetFileName(folder.FullPath));
+		node.Tag = folder;
+		node.ImageKey = node.SelectedImageKey = eSIMILAR.eSIMILAR.GetTypeLabel(folder.TypeCode, folder.TypeCategory, false, false);
+		node.ForeColor = ((folder.Flags & 3) != 0) ? SystemColors.GrayText : Color.Empty;
+		if (kind == 101) {
+			folder.dpa = node;
+		} else {
+			folder.Node = node;
+		}
+		foreach (FolderNode child in folder.Nodes) {
+			this.AddTreeNode(kind, node.Nodes, child);
+		}
+		return node;
+	}
+
+	// Adds a folder to the top of the section whose root has this kind.
+	public void AddIncludeFileOrDir(int kind, string path) {
+		ExtractStats section = (kind == 101) ? this.FolderSection : this.ActiveSection;
+		this.NewFolder(section, section.Root, path);
+	}
+
+	// Adds a folder (made on disk by a copy or move) under a folder of this pane's tree.
+	public FolderNode CreateFolder(TreeNode parent, string path) {
+		FolderNode folder = this.NewFolder(this.ActiveSection, (FolderNode)parent.Tag, path);
+		this.AddTreeNode(100, parent.Nodes, folder);
+		return folder;
+	}
+
+	// A folder of the project, with its own entry (a node, category 256) in the section's file list, as the project file keeps it.
+	private FolderNode NewFolder(ExtractStats section, FolderNode parent, string path) {
+		FolderNode folder = new FolderNode();
+		FileEntry3 entry = new FileEntry3();
+		folder.FullPath = entry.FullPath = path;
+		entry.Name = Path.GetFileName(path);
+		entry.Category = 256;
+		entry.Cookie = folder;
+		folder.TypeCode = 102;
+		if (Directory.Exists(path)) {
+			entry.Attributes = folder.ObjAttr = File.GetAttributes(path);
+			entry.Created = folder.dow = Directory.GetCreationTime(path);
+			entry.Modified = folder.dateModified = Directory.GetLastWriteTime(path);
+		}
+		parent.dpi(folder, entry);
+		section.Entries.Track(entry, false);
+		this.Modified = true;
+		return folder;
+	}
+
+	// Takes a folder out of the project; its files leave the results. True when results are shown and must be redrawn.
+	public bool RemoveFolder(FolderNode folder) {
+		folder.dpi(true, 16);
+		folder.ParentNode.dpi(folder);
+		folder.Node.Remove();
+		this.Modified = true;
+		return this.cwt;
+	}
+
+	// Keeps the folders in the order of their tree nodes.
+	public void UpdateChildOrder(TreeNode parent) {
+		FolderNode folder = (FolderNode)parent.Tag;
+		folder.Nodes.Clear();
+		foreach (TreeNode node in parent.Nodes) {
+			folder.Nodes.Add((FolderNode)node.Tag);
+		}
+	}
+
+	// "Search this folder" off (bit 1 set) or on.
+	public bool SetFolderMarked(TreeNode node, bool state) {
+		return this.SetFolderFlag((FolderNode)node.Tag, 1, state);
+	}
+
+	// "Include subfolders" (bit 0x1000).
+	public bool SetFolderChecked(TreeNode node, bool state) {
+		return this.SetFolderFlag((FolderNode)node.Tag, 4096, state);
+	}
+
+	// "Include archives" (bit 0x2000).
+	public bool SetNodesChecked(TreeNode node, bool state) {
+		return this.SetFolderFlag((FolderNode)node.Tag, 8192, state);
+	}
+
+	private bool SetFolderFlag(FolderNode folder, int flag, bool state) {
+		if (state) {
+			folder.Flags |= flag;
+		} else {
+			folder.Flags &= ~flag;
+		}
+		return true;
+	}
+
+	// "Include all" / "Exclude all": searches every folder below the node, or none.
+	public void gck(TreeNode node, bool include) {
+		foreach (TreeNode child in node.Nodes) {
+			this.SetFolderFlag((FolderNode)child.Tag, 1, !include);
+			this.gck(child, include);
+		}
+		this.cyr();
+	}
+
+	// Expands or collapses the whole tree.
+	public void SetNodesChecked(bool state) {
+		if (state) {
+			this.FolderTreeView.ExpandAll();
+		} else {
+			this.FolderTreeView.CollapseAll();
+			this.FolderTreeView.Nodes[0].Expand();
+		}
+	}
+
+	// Redraws both trees: built again from the sections when another project was loaded, else greying the folders that are not searched or are missing.
+	public void cyr() {
+		if (this.FolderTreeView.Nodes.Count == 0 || this.FolderTreeView.Nodes[0].Tag != this.ActiveSection.Root) {
+			this.RebuildTree(100, this.FolderTreeView, this.ActiveSection, null);
+			this.RebuildTree(101, eSIMILAR.eSIMILAR.ClassBrowser.itemTree, this.FolderSection, null);
+		} else {
+			this.RecolorNodes(this.FolderTreeView.Nodes);
+		}
+	}
+
+	private void RecolorNodes(TreeNodeCollection nodes) {
+		foreach (TreeNode node in nodes) {
+			node.ForeColor = ((((FolderNode)node.Tag).Flags & 3) != 0) ? SystemColors.GrayText : Color.Empty;
+			this.RecolorNodes(node.Nodes);
+		}
+	}
+
+	public bool IsMarked(TreeNode node) {
+		return (((FolderNode)node.Tag).Flags & 1) != 0;
+	}
+
+	// The colour of a folder in a tree: greyed when not searched or missing, highlighted when it holds a match.
+	public Color cym(int kind, FolderNode folder, bool matched) {
+		if ((folder.Flags & 3) != 0) {
+			return eSIMILAR.eSIMILAR.Options.DisabledTextColor;
+		}
+		return (matched || folder.MatchCount != 0) ? eSIMILAR.eSIMILAR.Options.HoverTextColor : eSIMILAR.eSIMILAR.Options.PrimaryTextColor;
+	}
+
+	// Counts the matches of every folder of a section with the result list's settings, and colours its tree.
+	public void cym(int kind, int excludeFlags, ExtractStats section, FileEntry3 only, FileEntry3 skip) {
+		this.CountMatches(section.Root, excludeFlags, only);
+		this.cyn(kind, section);
+	}
+
+	private void CountMatches(FolderNode folder, int excludeFlags, FileEntry3 only) {
+		FileListForm2 list = eSIMILAR.eSIMILAR.FileList2;
+		folder.MatchCount = folder.Evaluate(list.GetBackgroundKind(), excludeFlags, 63, list.GetSortFlags(), list.GetBaseScore(), list.GetScoreFloor(), list.GetFilterFlags(), false, true, false, false, only, new List<FileEntry3>());
+		foreach (FolderNode child in folder.Nodes) {
+			this.CountMatches(child, excludeFlags, only);
+		}
+	}
+
+	// Colours the folders of a section in its tree (100: this pane's, 101: the class browser's).
+	public void cyn(int kind, ExtractStats section) {
+		this.ColorFolder(kind, section.Root);
+	}
+
+	private void ColorFolder(int kind, FolderNode folder) {
+		TreeNode node = (kind == 101) ? folder.dpa : folder.Node;
+		if (node != null) {
+			node.ForeColor = this.cym(kind, folder, false);
+		}
+		foreach (FolderNode child in folder.Nodes) {
+			this.ColorFolder(kind, child);
+		}
+	}
+
+	// The number of entries the result list goes through for a folder (and the folders below it).
+	public int cym(TreeNode folder, bool notRecursive) {
+		int count = ((FolderNode)folder.Tag).Entries.Count;
+		if (!notRecursive) {
+			foreach (TreeNode child in folder.Nodes) {
+				count += this.cym(child, false);
+			}
+		}
+		return count;
+	}
+
+	// The folder after 'folder' in the subtree of 'start' (forward: first child, else next sibling, else an ancestor's next sibling); null at the end.
+	public TreeNode cym(TreeNode start, bool forward, bool notRecursive, TreeNode folder) {
+		if (notRecursive) {
+			return null;
+		}
+		if (forward && folder.Nodes.Count != 0) {
+			return folder.FirstNode;
+		}
+		for (TreeNode node = folder; node != start; node = node.Parent) {
+			if (node.NextNode != null) {
+				return node.NextNode;
+			}
+		}
+		return null;
+	}
+
+	// Shows the results of the selected folder, selecting the row of PendingPath.
+	public void cyp() {
+		this.cxn = false;
+		eSIMILAR.eSIMILAR.FileList2.PopulateFolder(false, false, this.LastNode, true, this.PendingPath);
+		this.PendingPath = string.Empty;
+	}
+
+	// Shows the results of a folder again.
+	public void gcn(TreeNode folder) {
+		eSIMILAR.eSIMILAR.FileList2.PopulateFolder(false, true, folder, true, string.Empty);
+	}
+
+	// Shows the results again after a change: keeps the selected row, or selects the given one.
+	public void UpdateResults(string key) {
+		if (key == string.Empty) {
+			eSIMILAR.eSIMILAR.FileList2.SearchSelectedItem(true);
+		} else {
+			eSIMILAR.eSIMILAR.FileList2.PopulateFolder(true, true, this.LastNode, true, key);
+		}
+	}
+
+	// Shows changed check marks in every list.
+	public void RefreshLists() {
+		eSIMILAR.eSIMILAR.FileList2.SyncChecksToList();
+		foreach (ResultsForm panel in eSIMILAR.eSIMILAR.GroupPanels) {
+			panel.SyncCheckedFromData();
+		}
+	}
+
+	// Sets or clears the check mark of every entry of a file list.
+	public void cym(ChangeLog files, bool state, bool refresh) {
+		foreach (FileEntry3 entry in files.Items) {
+			entry.IsEncrypted = state;
+		}
+		if (refresh) {
+			this.RefreshLists();
+		}
+	}
+
+	// Clears every check mark of the project.
+	public void cyq() {
+		this.cym(this.FolderSection.Entries, false, false);
+		this.cym(this.ActiveSection.Entries, false, true);
+		this.Modified = true;
+	}
+
+	// Empties the panes that show the selected group of the result list: its matches and the previews.
+	public void cyo() {
+		eSIMILAR.eSIMILAR.GroupPanels[0].ClearItems();
+		eSIMILAR.eSIMILAR.LeftPreview.ResetImage();
+		eSIMILAR.eSIMILAR.RightPreview.ResetImage();
+	}
+
+	// A thumbnail of at most width x height.
+	public Image cyn(Image image, int width, int height) {
+		return FormatHelper.oo(image, width, height, Color.Transparent);
+	}
+
+	public FileEntry3 GetSelectedEntry() {
+		ListViewItem item = eSIMILAR.eSIMILAR.GetSingleSelectedItem();
+		return (item != null) ? ((ListEntry)item.Tag).Source : null;
+	}
+
+	// Asks before deleting the checked files; the answer's "Recycle Bin" choice is the option's.
+	public bool ConfirmRemoval(ref bool recycle) {
+		return eSIMILAR.eSIMILAR.FileList2.ConfirmPromptOne();
+	}
+
+	public bool ContainsFlag(List<FileEntry3> entries, int flag) {
+		foreach (FileEntry3 entry in entries) {
+			if ((entry.Flags & flag) != 0) {
+				return true;
+			}
+		}
+		return false;
+	}
+
+	private void OnTreeAfterSelect(object sender, TreeViewEventArgs e) {
+		if (!eSIMILAR.eSIMILAR.IsLoaded && eSIMILAR.eSIMILAR.Instance.Visible) {
+			this.LastNode = e.Node;
+			if (!this.cxn) {
+				this.cyp();
+			}
+			eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
+		}
+	}
+
+	private void OnTreeMouseUp(object sender, MouseEventArgs e) {
+		eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
+	}
+
+	// Rows dragged from a result list onto a folder: the folder under the mouse is selected while dragging.
+	private void OnTreeDragOver(object sender, DragEventArgs e) {
+		if (e.Data.GetDataPresent(DataFormats.Locale)) {
+			e.Effect = DragDropEffects.Copy;
+			this.FolderTreeView.SelectedNode = this.HighlightedNode = this.FolderTreeView.GetNodeAt(this.FolderTreeView.PointToClient(new Point(e.X, e.Y)));
+		}
+	}
+
+	// ... and dropping them offers the copy / move menu for that folder.
+	private void OnTreeDragDrop(object sender, DragEventArgs e) {
+		if ((eSIMILAR.eSIMILAR.CurrentNode = this.HighlightedNode) != null) {
+			eSIMILAR.eSIMILAR.Instance.ContextMenu06.Show(this.FolderTreeView, this.FolderTreeView.PointToClient(new Point(e.X, e.Y)));
+		}
+		this.HighlightedNode = null;
+	}
+
+	// Move up / move down: the Folder menu's items.
+	private void OnMoveClick(object sender, EventArgs e) {
+		eSIMILAR.eSIMILAR.Instance.ContextMenu01.Items[StringTable.aij((sender == this.cye) ? 272671498 : 272671557)].PerformClick();
+	}
+
+	private void OnExpandClick(object sender, EventArgs e) {
+		this.SetNodesChecked(sender == this.cyg);
+	}
+
+	private void OnRefreshClick(object sender, EventArgs e) {
+		this.gcn(this.LastNode);
+	}
+}

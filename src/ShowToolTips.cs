@@ -1,0 +1,7 @@
+namespace eSIMILAR
+{
+    public enum ShowToolTips
+    {
+        PreviewFailed = -1,
+    }
+}
