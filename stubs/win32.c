@@ -1,14 +1,16 @@
-/* Stand-in for the parts of Windows' user32, shell32 and winmm that eSIMILAR calls, for running this
+/* Stand-in for the parts of Windows' user32, shell32, winmm and kernel32 that eSIMILAR calls, for running this
  * program only under Mono on Linux (mapped by <dllmap> in eSIMILAR's .config; Windows ignores it).
  * It holds only the functions the program calls, each doing its plain work without a window system
  * or a sound device: MCI command strings are tracked with a clock (no audio output), the wave volume
- * is kept, scroll info is position 0, no file icon, no native child windows, no animation. */
+ * is kept, scroll info is position 0, no file icon, no native child windows, no animation; kernel32's module
+ * loader and local memory (for the Susie plug-ins) run over the machine's own (dlopen, malloc). */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 #include <stdint.h>
 #include <time.h>
+#include <dlfcn.h>
 
 /* user32 */
 
@@ -151,3 +153,18 @@ int mciSendString(const char *command, char *reply, int replyLength, void *callb
     else if (strcasecmp(verb, "resume")) return 261;
     return 0;
 }
+
+/* kernel32: the module loader and local memory, over the machine's own. A local memory handle is the block
+ * itself, so LocalLock gives it back and LocalFree frees what malloc gave (the stand-in plug-in allocates so). */
+
+void *LoadLibrary(const char *path) { return dlopen(path, RTLD_NOW | RTLD_LOCAL); }
+
+void *GetProcAddress(void *module, const char *name) { return dlsym(module, name); }
+
+int FreeLibrary(void *module) { return dlclose(module) == 0; }
+
+void *LocalLock(void *memory) { return memory; }
+
+int LocalUnlock(void *memory) { return 0; }
+
+void *LocalFree(void *memory) { free(memory); return NULL; }

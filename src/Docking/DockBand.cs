@@ -252,6 +252,7 @@ public class DockBand : Panel {
 		tool.Locktainer = this;
 		tool.FormBorderStyle = FormBorderStyle.None;
 		tool.WindowState = FormWindowState.Normal;
+		tool.AutoScroll = false; // the item sizes the pane; Mono would anchor its children to a scroll area they keep too large
 		tool.Dock = DockStyle.Fill;
 		tool.Visible = true;
 		item.Dock = DockStyle.Fill;
