@@ -37,6 +37,15 @@ namespace eSIMILAR
         const int SWP_NOMOVE = 0x0002;
         const int SWP_NOACTIVATE = 0x0010;
         const int SWP_SHOWWINDOW = 0x0040;
+        const int WM_SETFOCUS = 0x0007;
+
+        // As SWP_NOACTIVATE means: the focus a shown popup gets (Mono focuses a form it shows) goes back to the hovered list.
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == WM_SETFOCUS && m.WParam != IntPtr.Zero && Control.FromHandle(m.WParam) != null)
+                Control.FromHandle(m.WParam).Focus();
+        }
 
         protected override CreateParams CreateParams
         {
