@@ -152,7 +152,7 @@ public sealed class ScanSession : BaseForm {
 		TreeNode node = nodes.Add((folder.ParentNode == null) ? folder.doq : (folder.ParentNode.ParentNode == null) ? folder.FullPath : Path.GetFileName(folder.FullPath));
 		node.Tag = folder;
 		node.ImageKey = node.SelectedImageKey = eSIMILAR.eSIMILAR.GetTypeLabel(folder.TypeCode, folder.TypeCategory, false, false);
-		node.ForeColor = ((folder.Flags & 3) != 0) ? SystemColors.GrayText : Color.Empty;
+		node.ForeColor = ((folder.Flags & 3) != 0) ? SystemColors.GrayText : SystemColors.WindowText;
 		if (kind == 101) {
 			folder.dpa = node;
 		} else {
