@@ -45,7 +45,7 @@ public class DockItem : Panel {
 	public void ShowHotSpot( bool show ) {
 		active = show;
 		Invalidate( );
-		if( show ) {
+		if( show && Tool.IsPaneOpen( ) ) {
 			Tool.ActivatePane( );
 		}
 	}
