@@ -740,7 +740,7 @@ namespace eSIMILAR
             DialogResult dialogResult = DialogResult.Yes;
             if (eSIMILAR.Options.EnableNotifications)
             {
-                MessageDialog p = new MessageDialog(StringTable.Get(272674708) + eSIMILAR.AppTitle + StringTable.Get(272674721), StringTable.Get(272674806), eSIMILAR.AppTitle + StringTable.Get(272674561), this.Font, SystemIcons.Question, 3, DialogResult.None, DialogResult.Yes, DialogResult.No, string.Empty, string.Empty, false, StringTable.Get(272674622), StringTable.Get(272674635), eSIMILAR.Options.ConfirmDelete)
+                MessageDialog p = new MessageDialog(StringTable.Get(272674708) + eSIMILAR.AppTitle + StringTable.Get(272674721), StringTable.Get(272674806), eSIMILAR.AppTitle + StringTable.Get(272674561), this.Font, SystemIcons.Question, 3, DialogResult.None, DialogResult.Yes, DialogResult.No, string.Empty, string.Empty, false, StringTable.Get(272674622), StringTable.Get(272674635), !eSIMILAR.Options.EnableNotifications)
                 {
                     ShowInTaskbar = false
                 };
