@@ -13,18 +13,33 @@ public sealed class MainWindowHost
 {
     public static eSIMILAR.eSIMILAR Window;
 
+    // The settings of test runs are kept in the tests' own folder (as a settings path on the command line does),
+    // not in the start folder of the test host, which other runs share.
+    public static readonly string SettingsFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+
+    public static eSIMILAR.eSIMILAR CreateWindow()
+    {
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+        eSIMILAR.eSIMILAR.LabelText07 = SettingsFolder;
+        return new eSIMILAR.eSIMILAR();
+    }
+
+    public static void DeleteSettings()
+    {
+        File.Delete(Path.Combine(SettingsFolder, StringTable.aij(272667768) + StringTable.aij(272668039)));
+    }
+
     public MainWindowHost()
     {
         if (Window != null)
             return;
-        File.Delete(Path.Combine(Application.StartupPath, StringTable.aij(272667768) + StringTable.aij(272668039)));
+        DeleteSettings();
         var loaded = new ManualResetEvent(false);
         bool shown = false;
         var ui = new Thread(() =>
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            Window = new eSIMILAR.eSIMILAR();
+            Window = CreateWindow();
             Window.Load += (s, e) => loaded.Set();
             Window.Shown += (s, e) => shown = true;
             Application.Run(Window);

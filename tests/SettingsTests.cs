@@ -14,9 +14,7 @@ public sealed class ProgramStart : MarshalByRefObject
         string result = null;
         var ui = new Thread(() =>
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            var window = new eSIMILAR.eSIMILAR();
+            var window = MainWindowHost.CreateWindow();
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             bool shown = false;
             timer.Tick += (s, e) =>
@@ -68,7 +66,7 @@ public class SettingsTests
     [Fact]
     public void SettingsWrittenAtExitComeBackAtTheNextStart()
     {
-        File.Delete(Path.Combine(Application.StartupPath, StringTable.aij(272667768) + StringTable.aij(272668039)));
+        MainWindowHost.DeleteSettings();
         string changed = ProgramStart.RunInNewDomain(window =>
         {
             window.Size = new Size(1000, 700);
