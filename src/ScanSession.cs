@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using CLASS_CONTROL;
 
 // The folder-tree pane and the state of the open project: its sections, options, class trees and flags.
-// The scan that fills the sections with files and links (cym(FolderNode)) is issue "Scan and compare".
-public sealed class ScanSession : BaseForm {
+// The search that fills the sections with files and links (cym(FolderNode)) is in ScanSession.Scan.cs.
+public sealed partial class ScanSession : BaseForm {
 	// The smallest picture area (width x height) of each choice of OptionsForm2.PriorityIndex.
 	public static int[] cwm = new int[] { 0, 32 * 32, 48 * 48, 64 * 64, 96 * 96, 128 * 128, 160 * 120, 200 * 200, 320 * 240, 400 * 300, 640 * 480, 800 * 600, 1024 * 768, 1280 * 1024, 1600 * 1200, 2048 * 1536 };
 	public int Flags;
@@ -112,7 +112,7 @@ public sealed class ScanSession : BaseForm {
 	public void cym(bool reset) {
 		this.ActiveSection = this.FolderSection = this.NewSection();
 		this.ResultSet = this.NewSection();
-		this.cwv = new ClassOptions { asr = true, atb = true, atl = true };
+		this.cwv = new ClassOptions { asp = true, asq = true, asr = true, atb = true, atl = true };
 		this.cxj = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRoots);
 		this.cxk = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRootsAlt);
 		this.cxl = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesPrimary);
@@ -122,6 +122,7 @@ public sealed class ScanSession : BaseForm {
 		this.cwt = this.cwu = this.cxf = this.Modified = false;
 		this.cxg = StringTable.aij(272650765);
 		this.cyr();
+		this.LoadGroupPanels();
 	}
 
 	private ExtractStats NewSection() {
@@ -130,11 +131,6 @@ public sealed class ScanSession : BaseForm {
 		section.Root.doq = StringTable.aij(272670765);
 		section.Root.TypeCode = 100;
 		return section;
-	}
-
-	// Searches the project's folders and links the similar files: issue "Scan and compare".
-	public bool cym(FolderNode start) {
-		return false;
 	}
 
 	// Builds a tree (100: this pane's, 101: the class browser's) from a section's folders; selects the folder of an entry.
@@ -164,10 +160,10 @@ public sealed class ScanSession : BaseForm {
 		return node;
 	}
 
-	// Adds a folder to the top of the section whose root has this kind.
+	// Adds a folder to the top of the section whose root has this kind: a search target, with its sub-folders.
 	public void AddIncludeFileOrDir(int kind, string path) {
 		ExtractStats section = (kind == 101) ? this.FolderSection : this.ActiveSection;
-		this.NewFolder(section, section.Root, path);
+		this.NewFolder(section, section.Root, path).Flags = 4096;
 	}
 
 	// Adds a folder (made on disk by a copy or move) under a folder of this pane's tree.
@@ -220,12 +216,12 @@ public sealed class ScanSession : BaseForm {
 		return this.SetFolderFlag((FolderNode)node.Tag, 1, state);
 	}
 
-	// "Include subfolders" (bit 0x1000).
+	// "Include subfolders" (bit 0x1000) of a search target.
 	public bool SetFolderChecked(TreeNode node, bool state) {
 		return this.SetFolderFlag((FolderNode)node.Tag, 4096, state);
 	}
 
-	// "Include archives" (bit 0x2000).
+	// "Include archives" (bit 0x2000) of a search target: the members of its zip files are searched too.
 	public bool SetNodesChecked(TreeNode node, bool state) {
 		return this.SetFolderFlag((FolderNode)node.Tag, 8192, state);
 	}
@@ -357,6 +353,7 @@ public sealed class ScanSession : BaseForm {
 
 	// Shows the results again after a change: keeps the selected row, or selects the given one.
 	public void UpdateResults(string key) {
+		this.LoadGroupPanels();
 		if (key == string.Empty) {
 			eSIMILAR.eSIMILAR.FileList2.SearchSelectedItem(true);
 		} else {

@@ -424,6 +424,10 @@ public sealed class CacheBuildForm : Form
                                 Application.DoEvents();
                             }
                         }
+                        else
+                        {
+                            count++;
+                        }
                     }
                 }
             }
