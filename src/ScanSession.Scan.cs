@@ -12,7 +12,10 @@ using System.Windows.Forms;
 // FileListForm2.FieldLabels the two share, Level the similarity 0..10000 of pictures, sounds and folders.
 public sealed partial class ScanSession {
 	private ImageSignatureExtractor Extractor = new ImageSignatureExtractor(128);
-	private Dictionary<FileEntry3, byte[]> Checksums = new Dictionary<FileEntry3, byte[]>();
+	private Dictionary<FileEntry3, string> Checksums = new Dictionary<FileEntry3, string>();
+	private Dictionary<string, ulong> Classes = new Dictionary<string, ulong>();
+	private int ReportTime;
+	private System.Collections.Hashtable Copies = new System.Collections.Hashtable();
 	private static int[][] Bitrates = new int[][] {
 		new int[] { 0, 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 },
 		new int[] { 0, 32, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320, 384 },
@@ -28,6 +31,8 @@ public sealed partial class ScanSession {
 		main.SetBusy(true, true);
 		this.cyk.Enabled = false;
 		this.Checksums.Clear();
+		this.Copies.Clear();
+		this.Classes.Clear();
 		this.cxb.ResetIndex(true);
 		main.SetProgressMaximum(1);
 		done = this.ListSection(this.ActiveSection, previous, first);
@@ -64,11 +69,14 @@ public sealed partial class ScanSession {
 		eSIMILAR.eSIMILAR.GroupPanels[2].LoadItems(this.ActiveSection.Entries.Items, 4, 16384 | 51);
 	}
 
-	// Shows a step of the search in the status bar; false when the user pressed Esc.
+	// Shows a step of the search in the status bar (at most ten times a second); false when the user pressed Esc.
 	private bool Report(string text) {
 		eSIMILAR.eSIMILAR.Instance.StepProgress();
-		eSIMILAR.eSIMILAR.Instance.SetStatusText(text + StringTable.aij(272675437) + StringTable.aij(272744029));
-		Application.DoEvents();
+		if (Environment.TickCount - this.ReportTime >= 100) {
+			this.ReportTime = Environment.TickCount;
+			eSIMILAR.eSIMILAR.Instance.SetStatusText(text + StringTable.aij(272675437) + StringTable.aij(272744029));
+			Application.DoEvents();
+		}
 		return !eSIMILAR.eSIMILAR.IsBusyFlag;
 	}
 
@@ -385,14 +393,14 @@ public sealed partial class ScanSession {
 	// The [Name] (without extension), [Type] (file class), [Size], [Updated], [Extension], [Created], [Checksum] and
 	// [Contents] bits two files share; checksum and contents only when the project's options compare them.
 	private int CompareFiles(FileEntry3 entry, FileEntry3 other) {
-		string extension = Path.GetExtension(entry.FullPath).ToLower(), otherExtension = Path.GetExtension(other.FullPath).ToLower();
-		int bits = (string.Compare(Path.GetFileNameWithoutExtension(entry.FullPath), Path.GetFileNameWithoutExtension(other.FullPath), true) == 0) ? 1 : 0;
+		string extension = Path.GetExtension(entry.FullPath).ToLowerInvariant(), otherExtension = Path.GetExtension(other.FullPath).ToLowerInvariant();
+		int bits = string.Equals(Path.GetFileNameWithoutExtension(entry.FullPath), Path.GetFileNameWithoutExtension(other.FullPath), StringComparison.OrdinalIgnoreCase) ? 1 : 0;
 		ulong code = this.ClassCode(extension);
 		bits |= ((code != 0) ? code == this.ClassCode(otherExtension) : extension == otherExtension) ? 2 : 0;
 		bits |= (entry.Modified == other.Modified ? 8 : 0) | (extension == otherExtension ? 16 : 0) | (entry.Created == other.Created ? 32 : 0);
 		if (entry.Size == other.Size) {
 			bits |= 4;
-			if (this.cwv.asp && this.Checksum(entry) != null && this.Checksum(other) != null && Convert.ToBase64String(this.Checksum(entry)) == Convert.ToBase64String(this.Checksum(other))) {
+			if (this.cwv.asp && this.Checksum(entry) != null && this.Checksum(entry) == this.Checksum(other)) {
 				bits |= 64;
 			}
 			if (this.cwv.asq && (!this.cwv.asp || (bits & 64) != 0) && this.SameContents(entry, other)) {
@@ -404,20 +412,24 @@ public sealed partial class ScanSession {
 
 	// The code of the project's file class (class tree 1) that lists an extension; 0 when none does.
 	private ulong ClassCode(string extension) {
-		foreach (CLASS_CONTROL.ClassControl.ClassNode node in this.cxj) {
-			if (extension != string.Empty && (node.classData.exts + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))) {
-				return node.classData.code;
+		if (!this.Classes.ContainsKey(extension)) {
+			this.Classes[extension] = 0;
+			foreach (CLASS_CONTROL.ClassControl.ClassNode node in this.cxj) {
+				if (extension != string.Empty && (node.classData.exts + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))) {
+					this.Classes[extension] = node.classData.code;
+					break;
+				}
 			}
 		}
-		return 0;
+		return this.Classes[extension];
 	}
 
-	private byte[] Checksum(FileEntry3 entry) {
+	private string Checksum(FileEntry3 entry) {
 		if (!this.Checksums.ContainsKey(entry)) {
 			try {
 				using (MD5 md5 = MD5.Create())
 				using (Stream stream = OpenEntry(entry)) {
-					this.Checksums[entry] = md5.ComputeHash(stream);
+					this.Checksums[entry] = Convert.ToBase64String(md5.ComputeHash(stream));
 				}
 			} catch {
 				this.Checksums[entry] = null;
@@ -426,7 +438,25 @@ public sealed partial class ScanSession {
 		return this.Checksums[entry];
 	}
 
+	// Files with the same checksum are compared byte for byte with the first of them only: the same contents are the same first.
 	private bool SameContents(FileEntry3 entry, FileEntry3 other) {
+		return this.FirstCopy(entry) != null && this.FirstCopy(entry) == this.FirstCopy(other);
+	}
+
+	private FileEntry3 FirstCopy(FileEntry3 entry) {
+		FileEntry3 first;
+		if (!this.Copies.ContainsKey(entry)) {
+			string key = this.Checksum(entry);
+			if (key != null && !this.Copies.ContainsKey(key)) {
+				this.Copies[key] = entry;
+			}
+			first = (key == null) ? null : (FileEntry3)this.Copies[key];
+			this.Copies[entry] = (first == entry || first != null && this.SameBytes(entry, first)) ? first : null;
+		}
+		return (FileEntry3)this.Copies[entry];
+	}
+
+	private bool SameBytes(FileEntry3 entry, FileEntry3 other) {
 		try {
 			using (Stream first = OpenEntry(entry))
 			using (Stream second = OpenEntry(other)) {
@@ -451,14 +481,14 @@ public sealed partial class ScanSession {
 		}
 	}
 
-	// The similarity of two picture signatures: 10000 when they are the same, less 500 for each unit of the
+	// The similarity of two picture signatures: 10000 when they are the same, less 400 for each unit of the
 	// wavelet distance, of the block distance / 1000 and of the colour distance / 20.
 	private int ComparePictures(ImageFeatures first, ImageFeatures second) {
 		double distance = this.Extractor.WaveletDistance(6, first, second) + this.Extractor.BlockDistance(first.auj, first.auk, second.auj, second.auk, 1, 1) / 1000.0 + (Math.Abs(first.auf - second.auf) + Math.Abs(first.aug - second.aug)) / 20.0;
 		if (distance == 0 && first.auj == second.auj) {
 			return 10000;
 		}
-		return Math.Max(0, Math.Min(9999, 10000 - (int)(500 * distance)));
+		return Math.Max(0, Math.Min(9999, 10000 - (int)(400 * distance)));
 	}
 
 	// The similarity of two sounds: their lengths (4 points off for each 0.01 % they differ), 1000 off for other titles,

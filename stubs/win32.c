@@ -2,13 +2,14 @@
  * program only under Mono on Linux (mapped by <dllmap> in eSIMILAR's .config; Windows ignores it).
  * It holds only the functions the program calls, each doing its plain work without a window system
  * or a sound device: MCI command strings are tracked with a clock (no audio output), the wave volume
- * is kept, scroll info is position 0, no file icon, no native child windows, no animation. */
+ * is kept, scroll info is position 0, no file icon, no native child windows, no animation; Esc is read from X. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 #include <stdint.h>
 #include <time.h>
+#include <dlfcn.h>
 
 /* user32 */
 
@@ -29,8 +30,27 @@ int AnimateWindow(void *hwnd, int time, unsigned flags) { return 0; }
 
 void *FindWindowEx(void *parent, void *after, const char *className, const char *windowName) { return NULL; }
 
-/* No key state reaches a program under X through this call: every key reads as "not down". */
-short GetAsyncKeyState(int key) { return 0; }
+/* The state of Esc (VK_ESCAPE, the one key the program polls) on the X server of DISPLAY, read with XQueryKeymap
+ * through a connection of its own (libX11 loaded at the first call); other keys, or no X server, read as "not down". */
+short GetAsyncKeyState(int key)
+{
+    static int tried;
+    static void *display;
+    static int (*queryKeymap)(void *, char *);
+    static unsigned char escape;
+    char keys[32];
+    if (key != 27) return 0;
+    if (!tried) {
+        void *x11 = dlopen("libX11.so.6", RTLD_LAZY);
+        void *(*openDisplay)(const char *) = x11 ? (void *(*)(const char *))dlsym(x11, "XOpenDisplay") : NULL;
+        unsigned char (*keycode)(void *, unsigned long) = x11 ? (unsigned char (*)(void *, unsigned long))dlsym(x11, "XKeysymToKeycode") : NULL;
+        tried = 1;
+        queryKeymap = x11 ? (int (*)(void *, char *))dlsym(x11, "XQueryKeymap") : NULL;
+        if (openDisplay && keycode && queryKeymap && (display = openDisplay(NULL)) != NULL) escape = keycode(display, 0xff1b);
+    }
+    if (!display || !queryKeymap(display, keys)) return 0;
+    return (keys[escape >> 3] & (1 << (escape & 7))) ? (short)0x8000 : 0;
+}
 
 /* shell32 */
 
