@@ -40,10 +40,8 @@ public sealed partial class ScanSession {
 			done = this.ListSection(this.FolderSection, previous, second = new List<FileEntry3>());
 		}
 		done = done && this.ReadSignatures(first) && (second == first || this.ReadSignatures(second)) && this.LinkEntries(first, second);
-		foreach (FileEntry3 entry in first) {
-			if (!done) {
-				entry.Index = null;
-			}
+		for (int i = 0; !done && i < first.Count + second.Count; i++) {
+			((i < first.Count) ? first[i] : second[i - first.Count]).Index = null;
 		}
 		this.cwt = done;
 		this.Modified = true;
@@ -91,6 +89,7 @@ public sealed partial class ScanSession {
 		section.atu = section.atv = section.atw = section.atx = 0;
 		foreach (FolderNode folder in section.Root.Nodes) {
 			section.Root.AddEntry(folder.doy);
+			folder.doy.Details = section.Root;
 			if (!this.ListFolder(section, folder, folder.Flags, previous, found)) {
 				return false;
 			}
@@ -148,6 +147,7 @@ public sealed partial class ScanSession {
 				child = this.NewFolder(section, folder, path);
 			}
 			folder.AddEntry(child.doy);
+			child.doy.Details = folder;
 			if (!this.ListFolder(section, child, options, previous, found)) {
 				return false;
 			}
