@@ -405,7 +405,7 @@ namespace eSIMILAR{
 			return success;
 		}
 		public bool OpenProjectFile(string path, bool askToSave){
-			bool success = this.OpenFile(path, true);
+			bool success = this.OpenFile(path, askToSave);
 			if(!success){
 				FolderTree.cym(true);
 			}
