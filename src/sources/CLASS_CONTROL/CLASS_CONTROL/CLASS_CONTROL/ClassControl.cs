@@ -1035,7 +1035,7 @@ namespace CLASS_CONTROL
                 if (this.CanDropOn(CurrentNode, treeNode))
                 {
                     CurrentNode.Remove();
-                    if (targetIndex != DropTargetNode.Index)
+                    if (DropPosition != 0 && targetIndex != DropTargetNode.Index)
                     {
                         insertIndex--;
                     }
