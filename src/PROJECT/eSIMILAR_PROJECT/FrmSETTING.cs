@@ -220,7 +220,7 @@ public sealed partial class OptionsForm2 : Form
 
 			// 依次顯示預設顏色
 			ThemeSwatch4.ForeColor = ThemeSwatch6.ForeColor = ThemeSwatch2.ForeColor = ThemeSwatch3.ForeColor = ThemeSwatch5.ForeColor = eSIMILAR.eSIMILAR.ThemeColor01;
-			ThemeSwatch11.ForeColor = ThemeSwatch1.ForeColor = ThemeSwatch12.ForeColor = ThemeSwatch10.ForeColor = ThemeSwatch16.ForeColor = ThemeSwatch13.ForeColor = eSIMILAR.eSIMILAR.ThemeColor01;
+			ThemeSwatch11.ForeColor = ThemeSwatch1.ForeColor = ThemeSwatch12.ForeColor = ThemeSwatch10.ForeColor = ThemeSwatch13.ForeColor = eSIMILAR.eSIMILAR.ThemeColor01;
 			ThemeSwatch5.BackColor = ThemeSwatch13.BackColor = eSIMILAR.eSIMILAR.ThemeColor08;
 			ThemeSwatch15.ForeColor = eSIMILAR.eSIMILAR.ThemeColor12;
 			ThemeSwatch10.BackColor = ThemeSwatch3.BackColor = eSIMILAR.eSIMILAR.ThemeColor04;
@@ -229,7 +229,7 @@ public sealed partial class OptionsForm2 : Form
 			ThemeSwatch11.BackColor = ThemeSwatch2.BackColor = eSIMILAR.eSIMILAR.ThemeColor05;
 			ThemeSwatch4.BackColor = ThemeSwatch1.BackColor = eSIMILAR.eSIMILAR.ThemeColor02;
 			ThemeSwatch12.BackColor = ThemeSwatch6.BackColor = eSIMILAR.eSIMILAR.ThemeColor03;
-			ThemeSwatch14.ForeColor = eSIMILAR.eSIMILAR.ThemeColor09;
+			ThemeSwatch14.ForeColor = ThemeSwatch16.ForeColor = eSIMILAR.eSIMILAR.ThemeColor09;
 			ThemeSwatch7.ForeColor = eSIMILAR.eSIMILAR.ThemeColor10;
 			ThemeSwatch8.ForeColor = eSIMILAR.eSIMILAR.ThemeColor11;
 			ThemeSwatch9.ForeColor = eSIMILAR.eSIMILAR.ThemeColor12;
