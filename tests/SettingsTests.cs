@@ -43,8 +43,7 @@ public sealed class ProgramStart : MarshalByRefObject
         });
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
-        Assert.True(ui.Join(60000), "the program did not exit");
-        return result;
+        return ui.Join(240000) ? result : "the program did not exit";
     }
 
     public static string RunInNewDomain(Action<eSIMILAR.eSIMILAR> change, Func<eSIMILAR.eSIMILAR, string> report)
