@@ -84,11 +84,15 @@ public sealed class CopyForm : Form
         this.itemHandlers.Add(handler);
     }
 
-    // Copies, moves (Overwrite: the source goes) or deletes (DeleteMode) the file of each item (its Tag is a
-    // ListEntry); the handlers learn what became of each item. Sending to the recycle bin is issue "File operations".
+    // Copies, moves (Overwrite: the source goes), deletes or recycles (DeleteMode, SendToRecycleBin) the file of each
+    // item (its Tag is a ListEntry); the handlers learn what became of each item. A name that is taken is given a
+    // sequence number or the template (UseAnyMatch / UseCustomName), else skipped (SkipExisting) or asked about
+    // (AskOverwrite). Done files go to copy.log, failed ones to error.log in the log folder (startupPath's first part).
     public void RunTransfer(Form owner, object target, List<ListViewItem> items, int firstColumn, int secondColumn, int thirdColumn, int fourthColumn, int fifthColumn)
     {
         int number = this.StartNumber;
+        string logFolder = this.startupPath == null ? string.Empty : this.startupPath.Split('|')[0];
+        StringBuilder errors = new StringBuilder();
         Cursor.Current = Cursors.WaitCursor;
         foreach (ListViewItem item in items)
         {
@@ -99,41 +103,67 @@ public sealed class CopyForm : Form
             {
                 if (this.DeleteMode)
                 {
-                    if (accepted = !this.SendToRecycleBin && File.Exists(source))
+                    if (this.SendToRecycleBin)
+                        RecycleBin.Send(source);
+                    else
                         File.Delete(source);
+                    accepted = true;
                 }
                 else
                 {
                     string name = Path.GetFileName(source);
                     if (this.RenameFiles && this.UseCustomName)
-                    {
-                        name = CopyForm.IsMatch(false, number++, File.GetCreationTime(source), File.GetLastWriteTime(source), this.NameTemplate, source);
-                        if (this.KeepExtension)
-                            name = Path.ChangeExtension(name, Path.GetExtension(source));
-                    }
+                        name = this.TemplateName(number++, source);
                     destination = Path.Combine(this.destinationPath, name);
-                    if (accepted = !(this.SkipExisting && File.Exists(destination)) && destination != source)
+                    for (int index = 1; File.Exists(destination) && destination != source && this.KeepOriginalName && (this.UseAnyMatch || this.UseCustomName) && index < 100000; index++)
+                        destination = Path.Combine(this.destinationPath, this.UseAnyMatch ? Path.GetFileNameWithoutExtension(source) + this.Pattern + index.ToString().PadLeft(this.PatternLimit, '0') + Path.GetExtension(source) : this.TemplateName(index, source));
+                    if (accepted = destination != source && (!File.Exists(destination) || (this.AskOverwrite ? MessageBox.Show(owner, destination, this.Text, MessageBoxButtons.YesNo) == DialogResult.Yes : !this.SkipExisting)))
                     {
                         if (this.Overwrite)
+                        {
+                            File.Delete(destination);
                             File.Move(source, destination);
+                        }
                         else
                             File.Copy(source, destination, true);
+                        if (this.PreserveDates)
+                        {
+                            File.SetCreationTime(destination, File.GetCreationTime(this.Overwrite ? destination : source));
+                            File.SetLastWriteTime(destination, File.GetLastWriteTime(this.Overwrite ? destination : source));
+                        }
+                        if (this.PreserveAttributes)
+                            File.SetAttributes(destination, File.GetAttributes(this.Overwrite ? destination : source));
                     }
                 }
+                if (accepted)
+                    FormatHelper.WriteFile(logFolder + StringTable.aij(272664275), source + "\t" + destination + Environment.NewLine, true);
             }
-            catch (IOException)
+            catch (Exception exception)
             {
+                if (!(exception is IOException || exception is UnauthorizedAccessException))
+                    throw;
                 accepted = false;
-            }
-            catch (UnauthorizedAccessException)
-            {
-                accepted = false;
+                errors.Append(source + "\t" + exception.Message + Environment.NewLine);
+                FormatHelper.WriteFile(logFolder + StringTable.aij(272664262), source + "\t" + destination + "\t" + exception.Message + Environment.NewLine, true);
             }
             CopyForm.ListItemEventArgs e = new CopyForm.ListItemEventArgs(accepted, item, (FolderNode)target, source, destination, this.DeleteMode, this.Overwrite && !this.DeleteMode);
             foreach (CopyForm.ListItemHandler handler in this.itemHandlers)
                 handler(this, e);
         }
         Cursor.Current = Cursors.Default;
+        if (this.ShowLog && errors.Length != 0)
+        {
+            LogViewerForm viewer = new LogViewerForm();
+            viewer.ShowAt(owner.Left, owner.Bottom, owner.Width);
+            viewer.LogTextBox.Text = errors.ToString();
+            viewer.Show(owner);
+        }
+    }
+
+    private string TemplateName(int number, string source)
+    {
+        string name = CopyForm.IsMatch(false, number, File.GetCreationTime(source), File.GetLastWriteTime(source), this.NameTemplate, source);
+        return this.KeepExtension ? Path.ChangeExtension(name, Path.GetExtension(source)) : name;
     }
 
     // Whether a name of the '|'-separated list names matches one of the '|'-separated patterns
