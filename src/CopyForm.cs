@@ -84,7 +84,7 @@ public sealed class CopyForm : Form
         this.itemHandlers.Add(handler);
     }
 
-    // Copies, moves (Overwrite: the source goes), deletes or recycles (DeleteMode, SendToRecycleBin) the file of each
+    // Copies, moves (Overwrite: the source goes), deletes or recycles (DeleteMode, SendToRecycleBin; FormatHelper.oo) the file of each
     // item (its Tag is a ListEntry); the handlers learn what became of each item. A name that is taken is given a
     // sequence number or the template (UseAnyMatch / UseCustomName), else skipped (SkipExisting) or asked about
     // (AskOverwrite). Done files go to copy.log, failed ones to error.log in the log folder (startupPath's first part).
@@ -103,11 +103,8 @@ public sealed class CopyForm : Form
             {
                 if (this.DeleteMode)
                 {
-                    if (this.SendToRecycleBin)
-                        RecycleBin.Send(source);
-                    else
-                        File.Delete(source);
-                    accepted = true;
+                    if (!(accepted = FormatHelper.oo(!this.SendToRecycleBin, source)))
+                        throw new IOException(source);
                 }
                 else
                 {

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// File operations (issue 9): rows dropped on a tree folder (copy here / move here), delete and recycle, through
+// StartScan and CopyForm as the main window runs them, with the project entries they leave.
+[Collection("MainWindow")]
+public class Issue9Tests
+{
+    private static string Folder(params string[] names)
+    {
+        string folder = Path.Combine(new string[] { Path.GetTempPath(), "i9tests" }.Concat(names).ToArray());
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
+
+    private static void SavePicture(string path, Color color)
+    {
+        using (Bitmap image = new Bitmap(64, 48))
+        using (Graphics graphics = Graphics.FromImage(image))
+        {
+            graphics.Clear(color);
+            image.Save(path, ImageFormat.Png);
+        }
+    }
+
+    private static void Click(string handler)
+    {
+        typeof(eSIMILAR.eSIMILAR).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainWindowHost.Window, new object[] { null, EventArgs.Empty });
+    }
+
+    // A project of <root>/src (a.png, b.png) and <root>/dst (a.png, "old"), searched; logs go to <root>/logs.
+    private static string NewProject(string name)
+    {
+        string root = Path.Combine(Path.GetTempPath(), "i9tests", name);
+        if (Directory.Exists(root))
+            Directory.Delete(root, true);
+        SavePicture(Path.Combine(Folder(name, "src"), "a.png"), Color.Navy);
+        SavePicture(Path.Combine(Folder(name, "src"), "b.png"), Color.Navy);
+        File.WriteAllText(Path.Combine(Folder(name, "dst"), "a.png"), "old");
+        eSIMILAR.eSIMILAR.Options.FilterPattern = Folder(name, "logs");
+        eSIMILAR.eSIMILAR.FolderTree.Modified = false;
+        Click("OnResetClick");
+        DataObject data = new DataObject(DataFormats.FileDrop, new string[] { root });
+        typeof(FileListForm).GetMethod("OnFileListDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(eSIMILAR.eSIMILAR.FileList, new object[] { null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+        Click("OnRefreshClick");
+        return root;
+    }
+
+    private static FileEntry3 Entry(string path)
+    {
+        return eSIMILAR.eSIMILAR.FolderTree.ActiveSection.Entries.Items.Find(e => e.FullPath == path && (e.Flags & 16) == 0);
+    }
+
+    // The rows of the similar-pictures list of the folder of 'path'.
+    private static List<ListViewItem> Rows(string path)
+    {
+        eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode = Entry(path).Details.Node;
+        eSIMILAR.eSIMILAR.FileList2.SetActiveButton(eSIMILAR.eSIMILAR.FileList2.PictureButton);
+        return eSIMILAR.eSIMILAR.FileList2.FileList.Items.Cast<ListViewItem>().Where(item => item.Tag is ListEntry).ToList();
+    }
+
+    // Rows dropped on the dst folder, then the drop menu's item.
+    private static void Drop(string root, string handler)
+    {
+        eSIMILAR.eSIMILAR.AllListItems = Rows(Path.Combine(root, "src", "a.png"));
+        eSIMILAR.eSIMILAR.CurrentNode = Entry(Path.Combine(root, "dst", "a.png")).Details.Node;
+        Click(handler);
+    }
+
+    [Fact]
+    public void CopyHereGivesAClashingNameASequenceNumberOrSkipsIt()
+    {
+        MainWindowHost.Run(() =>
+        {
+            OptionsForm2 options = eSIMILAR.eSIMILAR.Options;
+            string root = NewProject("copy");
+            options.UseAnyMatch = true;
+            options.CloseToTray = false;
+            Drop(root, "CreateSiblingFolder");
+            string src = Path.Combine(root, "src"), dst = Path.Combine(root, "dst");
+            Assert.Equal("old", File.ReadAllText(Path.Combine(dst, "a.png")));
+            Assert.True(File.Exists(Path.Combine(dst, "a-00001.png")) && File.Exists(Path.Combine(dst, "b.png")));
+            Assert.True(File.Exists(Path.Combine(src, "a.png")) && Entry(Path.Combine(src, "a.png")) != null);
+            FileEntry3 copy = Entry(Path.Combine(dst, "a-00001.png"));
+            Assert.True(copy.Details.Entries.Contains(copy));
+            Assert.Equal(dst, copy.Details.FullPath);
+            Assert.Contains(Path.Combine(dst, "a-00001.png"), File.ReadAllText(Path.Combine(root, "logs", "copy.log")));
+
+            root = NewProject("skip");
+            options.UseAnyMatch = false;
+            Drop(root, "CreateSiblingFolder");
+            Assert.Equal("old", File.ReadAllText(Path.Combine(root, "dst", "a.png")));
+            Assert.Equal(new string[] { "a.png", "b.png" }, Directory.GetFiles(Path.Combine(root, "dst")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            options.UseAnyMatch = true;
+        });
+    }
+
+    [Fact]
+    public void MoveHereNamesAClashByTheTemplateAndMovesTheEntries()
+    {
+        MainWindowHost.Run(() =>
+        {
+            OptionsForm2 options = eSIMILAR.eSIMILAR.Options;
+            string root = NewProject("move");
+            options.UseAnyMatch = false;
+            options.CloseToTray = true;
+            options.SelectedDelimiter = "%o-###.%e";
+            string src = Path.Combine(root, "src"), dst = Path.Combine(root, "dst");
+            FileEntry3 b = Entry(Path.Combine(src, "b.png"));
+            FolderNode source = b.Details;
+            Drop(root, "CreateChildFolder");
+            options.UseAnyMatch = true;
+            options.CloseToTray = false;
+            Assert.Empty(Directory.GetFiles(src));
+            Assert.True(File.Exists(Path.Combine(dst, "a-001.png")) && File.Exists(Path.Combine(dst, "b.png")));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(dst, "a.png")));
+            Assert.Equal(Path.Combine(dst, "b.png"), b.FullPath);
+            Assert.False(source.Entries.Contains(b));
+            Assert.Same(b, Entry(Path.Combine(dst, "b.png")));
+            Assert.NotNull(Entry(Path.Combine(dst, "a-001.png")));
+        });
+    }
+
+    [Fact]
+    public void DeleteAndRecycleRemoveTheFilesAndTheirEntries()
+    {
+        string trash = Folder("trash");
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", trash);
+        MainWindowHost.Run(() =>
+        {
+            string root = NewProject("delete");
+            List<ListViewItem> rows = Rows(Path.Combine(root, "src", "a.png"));
+            FileEntry3 a = Entry(Path.Combine(root, "src", "a.png")), b = Entry(Path.Combine(root, "src", "b.png"));
+            Assert.True(MainWindowHost.Window.StartScan(rows.Where(row => ((ListEntry)row.Tag).Source == a).ToList(), null, null, false, false, false, false, false, string.Empty, 1, true));
+            Assert.True(MainWindowHost.Window.StartScan(rows.Where(row => ((ListEntry)row.Tag).Source == b).ToList(), null, null, false, false, true, false, false, string.Empty, 1, true));
+            Assert.Empty(Directory.GetFiles(Path.Combine(root, "src")));
+            Assert.True((a.Flags & 16) != 0 && (b.Flags & 16) != 0);
+            Assert.True(File.Exists(Path.Combine(trash, "Trash", "files", "b.png")));
+            Assert.Contains(Path.Combine(root, "src", "b.png"), File.ReadAllText(Path.Combine(trash, "Trash", "info", "b.png.trashinfo")));
+        });
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+    }
+
+    [Fact]
+    public void AFileThatCannotBeMovedIsLoggedAndStaysInTheProject()
+    {
+        MainWindowHost.Run(() =>
+        {
+            string root = NewProject("fails");
+            string gone = Path.Combine(root, "src", "b.png");
+            FileEntry3 b = Entry(gone);
+            File.Delete(gone);
+            Drop(root, "CreateChildFolder");
+            Assert.Same(b, Entry(gone));
+            Assert.True(b.Details.Entries.Contains(b));
+            Assert.Contains(gone, File.ReadAllText(Path.Combine(root, "logs", "error.log")));
+            LogViewerForm viewer = Application.OpenForms.OfType<LogViewerForm>().Single();
+            Assert.Contains(gone, viewer.LogTextBox.Text);
+            viewer.Dispose();
+        });
+    }
+}
