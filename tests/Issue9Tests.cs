@@ -129,6 +129,34 @@ public class Issue9Tests
     }
 
     [Fact]
+    public void MoveThroughTheDialogNamesTheFilesByTemplateAndStartNumber()
+    {
+        MainWindowHost.Run(() =>
+        {
+            string root = NewProject("dialog");
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (!eSIMILAR.eSIMILAR.ExtractDialog.Visible)
+                    return;
+                timer.Stop();
+                eSIMILAR.eSIMILAR.ExtractDialog.secondModeRadio.Checked = true;
+                eSIMILAR.eSIMILAR.ExtractDialog.customNameCheck.Checked = true;
+                eSIMILAR.eSIMILAR.ExtractDialog.nameComboBox.Text = "pic-###";
+                eSIMILAR.eSIMILAR.ExtractDialog.limitNumeric.Value = 7;
+                eSIMILAR.eSIMILAR.ExtractDialog.keepExtensionCheck.Checked = true;
+                eSIMILAR.eSIMILAR.ExtractDialog.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            Drop(root, "RemoveSelectedNode");
+            timer.Dispose();
+            Assert.Empty(Directory.GetFiles(Path.Combine(root, "src")));
+            Assert.Equal(new string[] { "a.png", "pic-007.png", "pic-008.png" }, Directory.GetFiles(Path.Combine(root, "dst")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            Assert.NotNull(Entry(Path.Combine(root, "dst", "pic-008.png")));
+        });
+    }
+
+    [Fact]
     public void DeleteAndRecycleRemoveTheFilesAndTheirEntries()
     {
         string trash = Folder("trash");
