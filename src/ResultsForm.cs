@@ -127,11 +127,6 @@ public sealed class ResultsForm : BaseForm
         rescanButton.Visible = secondaryActionButton.Visible = (kind == 1);
         primaryActionButton.Visible = (kind == 2);
 
-        if (kind == 0)
-        {
-            itemList.ItemDrag += new ItemDragEventHandler(OnItemDrag);
-        }
-
         sorter = new ColumnSorter(true, 0, SortOrder.Ascending, ColumnSorter.ColumnKind.Text);
         sorter.SetColumnKinds(new ColumnSorter.ColumnKind[]
         {

@@ -29,6 +29,27 @@ public class DockItem : Panel {
 		Controls.Add( closeButton );
 		Controls.Add( pinButton );
 		Controls.Add( tool );
+		HookMouseDown( tool );
+	}
+	/// <summary>
+	/// A press inside the pane activates it and focuses the pressed control, as Windows does for a child window.
+	/// </summary>
+	private void HookMouseDown( Control control ) {
+		if( control is ToolStrip ) {
+			return;
+		}
+		control.MouseDown += new MouseEventHandler( HandleToolMouseDown );
+		control.ControlAdded += delegate( object sender, ControlEventArgs e ) { HookMouseDown( e.Control ); };
+		foreach( Control c in control.Controls ) {
+			HookMouseDown( c );
+		}
+	}
+	private void HandleToolMouseDown( object sender, MouseEventArgs e ) {
+		Control control = (Control)sender;
+		if( !control.Focused && Tool.IsPaneOpen( ) ) {
+			Tool.ActivatePane( );
+			control.Focus( );
+		}
 	}
 	/// <summary>
 	/// Gets the tab rectangle drawn in the host's auto-hide strip.

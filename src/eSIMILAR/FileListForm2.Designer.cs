@@ -1849,7 +1849,7 @@ public sealed class FileListForm2 : BaseForm
                 int members = 0;
                 ListViewItem selected = null;
                 TreeNode start = folder;
-                bool notRecursive = !this.IsRecursive();
+                bool notRecursive = !this.IsRecursive() && folder.Parent != null;
                 int toggles = this.GetToggleFlags();
                 bool aborted = false;
                 this.ItemCache.Clear();
@@ -2469,7 +2469,7 @@ public sealed class FileListForm2 : BaseForm
             {
                 if (group == null)
                 {
-                    return;
+                    continue;
                 }
                 if (matched = this.MatchesFilter(group, ((ListEntry)item.Tag).Source, filter, toggles))
                 {

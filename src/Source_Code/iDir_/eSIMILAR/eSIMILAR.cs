@@ -867,7 +867,7 @@ public partial class eSIMILAR : Form
     {
         foreach (ListViewItem listViewItem in list.Items)
         {
-            if (listViewItem.SubItems[6].Text == root)
+            if (listViewItem.SubItems[8].Text == root)
                 return listViewItem;
         }
         return (ListViewItem)null;
