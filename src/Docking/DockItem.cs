@@ -47,8 +47,9 @@ public class DockItem : Panel {
 	private void HandleToolMouseDown( object sender, MouseEventArgs e ) {
 		Control control = (Control)sender;
 		if( !control.Focused && Tool.IsPaneOpen( ) ) {
-			Tool.ActivatePane( );
+			ShowHotSpot( true );
 			control.Focus( );
+			FindForm( ).Invalidate( true );
 		}
 	}
 	/// <summary>

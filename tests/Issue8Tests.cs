@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+// Result lists (issue 8): the groups list after a search, its sort and its select-by-rule, as the main window runs them.
+[Collection("MainWindow")]
+public class Issue8Tests
+{
+    private static readonly BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+    // A folder of pictures: two designs, each as PNG and JPEG (two file sizes), and a lone one.
+    private static string MakePictures()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "i8tests", "pictures");
+        if (Directory.Exists(folder))
+            Directory.Delete(folder, true);
+        Directory.CreateDirectory(folder);
+        Color[] backs = { Color.Navy, Color.DarkRed, Color.Yellow };
+        ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Jpeg };
+        for (int design = 0; design < backs.Length; design++)
+            for (int i = 0; i < (design < 2 ? 2 : 1); i++)
+                using (Bitmap image = new Bitmap(320, 240))
+                using (Graphics graphics = Graphics.FromImage(image))
+                using (Brush fill = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, 320, 240), backs[design], Color.White, 30f + design * 60))
+                {
+                    graphics.FillRectangle(fill, 0, 0, 320, 240);
+                    graphics.FillEllipse(Brushes.Orange, 40 + design * 100, 50, 120, 90);
+                    graphics.FillRectangle(design == 1 ? Brushes.Black : Brushes.White, 180 - design * 150, 120 - design * 90, 90, 80);
+                    image.Save(Path.Combine(folder, "d" + design + (i == 0 ? ".png" : ".jpg")), formats[i]);
+                }
+        return folder;
+    }
+
+    private static void Invoke(object target, string method, params object[] args)
+    {
+        target.GetType().GetMethod(method, Any).Invoke(target, args);
+    }
+
+    // New project, the folder dropped on the target list, Search: the list then shows the root's groups.
+    private static ListView Search(string folder)
+    {
+        eSIMILAR.eSIMILAR.FolderTree.Modified = false;
+        Invoke(MainWindowHost.Window, "OnResetClick", null, EventArgs.Empty);
+        DataObject data = new DataObject(DataFormats.FileDrop, new string[] { folder });
+        Invoke(eSIMILAR.eSIMILAR.FileList, "OnFileListDragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        Invoke(MainWindowHost.Window, "OnRefreshClick", null, EventArgs.Empty);
+        eSIMILAR.eSIMILAR.FileList2.SetActiveButton(eSIMILAR.eSIMILAR.FileList2.PictureButton);
+        return eSIMILAR.eSIMILAR.FileList2.FileList;
+    }
+
+    private static bool IsHead(ListViewItem item)
+    {
+        return ((ListEntry)item.Tag).Source == ((ListEntry)item.Tag).Target;
+    }
+
+    [Fact]
+    public void AfterASearchTheListShowsTheGroupsAndSortingKeepsMembersAfterTheirHead()
+    {
+        string folder = MakePictures();
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(folder);
+            Assert.Equal(4, list.Items.Count);
+            Assert.True(IsHead(list.Items[0]));
+            foreach (int column in new int[] { 3, 3, 0, 8 })
+            {
+                Invoke(eSIMILAR.eSIMILAR.FileList2, "FileList_ColumnClick", list, new ColumnClickEventArgs(column));
+                ListViewItem head = null;
+                foreach (ListViewItem item in list.Items)
+                {
+                    if (IsHead(item))
+                        head = item;
+                    else
+                        Assert.Same(head, ((ListEntry)item.Tag).Item);
+                }
+            }
+            Assert.DoesNotContain(list.Items.Cast<ListViewItem>(), item => item.Text.StartsWith("d2"));
+        });
+    }
+
+    [Fact]
+    public void SelectByRuleSelectsTheMembersItNamesAndNoOther()
+    {
+        string folder = MakePictures();
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(folder);
+            FileListForm2 form = eSIMILAR.eSIMILAR.FileList2;
+            ((ToolStripMenuItem)form.GetType().GetField("CheckModeItem", Any).GetValue(form)).Checked = false;
+            object larger = form.GetType().GetField("SizeLargerItem", Any).GetValue(form);
+            Invoke(form, "FilterItem_Click", larger, EventArgs.Empty);
+            // "Size: larger" keeps the largest file of each group (the first on a tie) and selects all the others.
+            List<List<ListViewItem>> groups = new List<List<ListViewItem>>();
+            foreach (ListViewItem item in list.Items)
+            {
+                if (IsHead(item))
+                    groups.Add(new List<ListViewItem>());
+                groups[groups.Count - 1].Add(item);
+            }
+            int selected = 0;
+            foreach (List<ListViewItem> group in groups)
+            {
+                ListViewItem keep = group[0];
+                foreach (ListViewItem item in group)
+                    if (((ListEntry)item.Tag).Source.Size > ((ListEntry)keep.Tag).Source.Size)
+                        keep = item;
+                foreach (ListViewItem item in group)
+                    Assert.Equal(item != keep, item.Selected);
+                selected += group.Count - 1;
+            }
+            Assert.NotEqual(0, selected);
+
+            Invoke(form, "SelectGroupItem_Click", form.GetType().GetField("SelectGroupFirstItem", Any).GetValue(form), EventArgs.Empty);
+            foreach (ListViewItem item in list.Items)
+                Assert.Equal(IsHead(item), item.Selected);
+        });
+    }
+}
