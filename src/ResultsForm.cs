@@ -372,7 +372,7 @@ public sealed class ResultsForm : BaseForm
 
                 if (eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode != cFile.Details.Node &&
                     (eSIMILAR.eSIMILAR.FileList2.GetToggleFlags() & 1) == 0 &&
-                    eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode != cFile.Details.Node)
+                    (eSIMILAR.eSIMILAR.FileList2.SelectedFolder == null || eSIMILAR.eSIMILAR.FileList2.SelectedFolder.Parent != null))
                 {
                     eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode = cFile.Details.Node;
                     eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode.EnsureVisible();
