@@ -121,4 +121,31 @@ public class Issue8Tests
                 Assert.Equal(IsHead(item), item.Selected);
         });
     }
+
+    // Mark for deletion (flag 8) from the groups list puts the file in the delete list; its "clear" button takes it out again.
+    [Fact]
+    public void MarkForDeletionListsTheFileAndClearingTheFlagTakesItOut()
+    {
+        string folder = MakePictures();
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(folder);
+            ListViewItem member = list.Items.Cast<ListViewItem>().First(item => !IsHead(item));
+            FileEntry3 entry = ((ListEntry)member.Tag).Source;
+            list.SelectedItems.Clear();
+            member.Selected = true;
+            list.Focus();
+            Invoke(MainWindowHost.Window, "ApplyProtectFlag", null, EventArgs.Empty);
+            ListView deleteList = eSIMILAR.eSIMILAR.GroupPanels[1].itemList;
+            Assert.Equal(8, entry.Flags & 8);
+            Assert.Equal(new[] { entry }, deleteList.Items.Cast<ListViewItem>().Select(item => ((ListEntry)item.Tag).Source));
+            Assert.DoesNotContain(list.Items.Cast<ListViewItem>(), item => ((ListEntry)item.Tag).Source == entry);
+
+            deleteList.Items[0].Selected = true;
+            deleteList.Focus();
+            Invoke(eSIMILAR.eSIMILAR.GroupPanels[1], "OnSecondaryActionClick", null, EventArgs.Empty);
+            Assert.Equal(0, entry.Flags & 8);
+            Assert.Empty(deleteList.Items);
+        });
+    }
 }
