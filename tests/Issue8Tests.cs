@@ -148,4 +148,69 @@ public class Issue8Tests
             Assert.Empty(deleteList.Items);
         });
     }
+
+    // Runs the custom filter dialog: 'steps' runs on the open dialog, then Apply; gives the rows the filter selected.
+    private static List<string> CustomFilter(ListView list, Action<FilterDialog> steps)
+    {
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += delegate
+        {
+            FilterDialog dialog = Application.OpenForms.OfType<FilterDialog>().FirstOrDefault();
+            if (dialog == null)
+                return;
+            timer.Stop();
+            steps(dialog);
+            Invoke(dialog, "ApplyButton_Click", null, EventArgs.Empty);
+        };
+        timer.Start();
+        Invoke(eSIMILAR.eSIMILAR.FileList2, "CustomFilterItem_Click", null, EventArgs.Empty);
+        return list.SelectedItems.Cast<ListViewItem>().Select(item => item.SubItems[8].Text).ToList();
+    }
+
+    // Answers the file dialog that 'button' shows with its OK button (on the file name the filter dialog gave it).
+    private static void AnswerFileDialog(FilterDialog dialog, string button)
+    {
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += delegate
+        {
+            Form files = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != dialog && f != MainWindowHost.Window);
+            if (files != null)
+            {
+                timer.Stop();
+                files.AcceptButton.PerformClick();
+            }
+        };
+        timer.Start();
+        Invoke(dialog, button, null, EventArgs.Empty);
+    }
+
+    [Fact]
+    public void AFilterSavedToAFileAndLoadedBackSelectsTheSameRows()
+    {
+        string folder = MakePictures();
+        string saved = Path.Combine(Path.GetTempPath(), "i8tests", "larger.flt");
+        File.Delete(saved);
+        string current = Environment.CurrentDirectory;
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(eSIMILAR.eSIMILAR.Options.OutputTemplate = folder);
+            eSIMILAR.eSIMILAR.Options.OutputTemplate = saved;
+            Environment.CurrentDirectory = Path.GetDirectoryName(saved);
+            ((ToolStripMenuItem)eSIMILAR.eSIMILAR.FileList2.GetType().GetField("CheckModeItem", Any).GetValue(eSIMILAR.eSIMILAR.FileList2)).Checked = false;
+            List<string> first = CustomFilter(list, dialog =>
+            {
+                ((CheckBox)typeof(FilterDialog).GetField("fileSizeCheck", Any).GetValue(dialog)).Checked = true;
+                ((RadioButton)typeof(FilterDialog).GetField("sizeLargerRadio", Any).GetValue(dialog)).Checked = true;
+                AnswerFileDialog(dialog, "SaveButton_Click");
+            });
+            Assert.True(File.Exists(saved));
+            Assert.NotEmpty(first);
+
+            eSIMILAR.eSIMILAR.Options.Filter = new eSIMILAR.ViewFilter();
+            list.SelectedItems.Clear();
+            List<string> loaded = CustomFilter(list, dialog => AnswerFileDialog(dialog, "LoadButton_Click"));
+            Environment.CurrentDirectory = current;
+            Assert.Equal(first, loaded);
+        });
+    }
 }
