@@ -11,9 +11,17 @@ public static class ImageResources
     public static Image Picture01() { return new Bitmap(16, 16); }
     public static Image Picture07() { return new Bitmap(16, 16); }
     public static Image Picture08() { return new Bitmap(16, 16); }
-    public static Image Picture09() { return new Bitmap(16, 16); }
-    public static Image Picture10() { return new Bitmap(16, 16); }
-    public static Image Picture11() { return new Bitmap(16, 16); }
+    // The check marks of the result lists' rows: unchecked, checked, and not checkable.
+    public static Image Picture09() { return CheckMark(System.Windows.Forms.ButtonState.Normal); }
+    public static Image Picture10() { return CheckMark(System.Windows.Forms.ButtonState.Checked); }
+    public static Image Picture11() { return CheckMark(System.Windows.Forms.ButtonState.Inactive); }
+    private static Image CheckMark(System.Windows.Forms.ButtonState state)
+    {
+        Bitmap image = new Bitmap(16, 16);
+        using (Graphics graphics = Graphics.FromImage(image))
+            System.Windows.Forms.ControlPaint.DrawCheckBox(graphics, 1, 1, 14, 14, state | System.Windows.Forms.ButtonState.Flat);
+        return image;
+    }
     public static Image Picture15() { return new Bitmap(16, 16); }
     public static Image Picture16() { return new Bitmap(16, 16); }
     public static Image Picture17() { return new Bitmap(16, 16); }
