@@ -127,11 +127,6 @@ public sealed class ResultsForm : BaseForm
         rescanButton.Visible = secondaryActionButton.Visible = (kind == 1);
         primaryActionButton.Visible = (kind == 2);
 
-        if (kind == 0)
-        {
-            itemList.ItemDrag += new ItemDragEventHandler(OnItemDrag);
-        }
-
         sorter = new ColumnSorter(true, 0, SortOrder.Ascending, ColumnSorter.ColumnKind.Text);
         sorter.SetColumnKinds(new ColumnSorter.ColumnKind[]
         {
@@ -377,7 +372,7 @@ public sealed class ResultsForm : BaseForm
 
                 if (eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode != cFile.Details.Node &&
                     (eSIMILAR.eSIMILAR.FileList2.GetToggleFlags() & 1) == 0 &&
-                    eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode != cFile.Details.Node)
+                    (eSIMILAR.eSIMILAR.FileList2.SelectedFolder == null || eSIMILAR.eSIMILAR.FileList2.SelectedFolder.Parent != null))
                 {
                     eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode = cFile.Details.Node;
                     eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.SelectedNode.EnsureVisible();
