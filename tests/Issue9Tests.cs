@@ -194,4 +194,25 @@ public class Issue9Tests
             viewer.Dispose();
         });
     }
+    [Fact]
+    public void OpenHandsTheFileToXdgOpen()
+    {
+        string bin = Folder("bin"), told = Path.Combine(bin, "told.txt");
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + told + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        File.Delete(told);
+        MainWindowHost.Run(() =>
+        {
+            string root = NewProject("open");
+            Rows(Path.Combine(root, "src", "a.png")).Single(row => ((ListEntry)row.Tag).Source.FullPath == Path.Combine(root, "src", "b.png")).Selected = true;
+            eSIMILAR.eSIMILAR.FileList2.FileList.Focus();
+            Click("LaunchSelectedFile");
+            for (int i = 0; i < 50 && !File.Exists(told); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(Path.Combine(root, "src", "b.png"), File.ReadAllText(told).Trim());
+        });
+        Environment.SetEnvironmentVariable("PATH", path);
+    }
 }
