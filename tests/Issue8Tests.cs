@@ -45,13 +45,19 @@ public class Issue8Tests
     // New project, the folder dropped on the target list, Search: the list then shows the root's groups.
     private static ListView Search(string folder)
     {
+        Drop(folder);
+        Invoke(MainWindowHost.Window, "OnRefreshClick", null, EventArgs.Empty);
+        eSIMILAR.eSIMILAR.FileList2.SetActiveButton(eSIMILAR.eSIMILAR.FileList2.PictureButton);
+        return eSIMILAR.eSIMILAR.FileList2.FileList;
+    }
+
+    // New project, the folder dropped on the target list.
+    private static void Drop(string folder)
+    {
         eSIMILAR.eSIMILAR.FolderTree.Modified = false;
         Invoke(MainWindowHost.Window, "OnResetClick", null, EventArgs.Empty);
         DataObject data = new DataObject(DataFormats.FileDrop, new string[] { folder });
         Invoke(eSIMILAR.eSIMILAR.FileList, "OnFileListDragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-        Invoke(MainWindowHost.Window, "OnRefreshClick", null, EventArgs.Empty);
-        eSIMILAR.eSIMILAR.FileList2.SetActiveButton(eSIMILAR.eSIMILAR.FileList2.PictureButton);
-        return eSIMILAR.eSIMILAR.FileList2.FileList;
     }
 
     private static bool IsHead(ListViewItem item)
@@ -211,6 +217,36 @@ public class Issue8Tests
             List<string> loaded = CustomFilter(list, dialog => AnswerFileDialog(dialog, "LoadButton_Click"));
             Environment.CurrentDirectory = current;
             Assert.Equal(first, loaded);
+        });
+    }
+    // Columns menu of the groups list: hiding a column sets its width to 0; showing it gives the old width and place back.
+    [Fact]
+    public void AColumnHiddenAndShownAgainGetsItsWidthBack()
+    {
+        MainWindowHost.Run(() =>
+        {
+            FileListForm2 form = eSIMILAR.eSIMILAR.FileList2;
+            object item = form.GetType().GetField("FolderColumnItem", Any).GetValue(form);
+            form.FolderColumn.Width = 77;
+            Invoke(form, "ColumnMenuItem_Click", item, EventArgs.Empty);
+            Assert.Equal(0, form.FolderColumn.Width);
+            Assert.False(eSIMILAR.eSIMILAR.Options.AllowDrag);
+            Invoke(form, "ColumnMenuItem_Click", item, EventArgs.Empty);
+            Assert.Equal(77, form.FolderColumn.Width);
+            Assert.Equal(2, form.FolderColumn.DisplayIndex);
+        });
+    }
+
+    // A folder dropped on the search-target list becomes a search target: a row of the list and a node of the folder tree.
+    [Fact]
+    public void AFolderDroppedOnTheTargetListIsListedAndInTheFolderTree()
+    {
+        string folder = MakePictures();
+        MainWindowHost.Run(() =>
+        {
+            Drop(folder);
+            Assert.Equal(new[] { folder }, eSIMILAR.eSIMILAR.FileList.FileList.Items.Cast<ListViewItem>().Select(item => item.SubItems[6].Text));
+            Assert.Equal(new[] { folder }, eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.Nodes[0].Nodes.Cast<TreeNode>().Select(node => ((FolderNode)node.Tag).FullPath));
         });
     }
 }
