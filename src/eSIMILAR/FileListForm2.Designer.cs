@@ -3684,6 +3684,12 @@ public sealed class FileListForm2 : BaseForm
         this.SetActiveButton(sender);
     }
 
+    // The four buttons share ModeMenu: Mono sets its OwnerItem only when DropDown is assigned (to the last button), so set it on opening.
+    private void ModeButton_DropDownOpening(object sender, EventArgs e)
+    {
+        this.ModeMenu.OwnerItem = (ToolStripItem)sender;
+    }
+
     private void ModeMenu_Opening(object sender, CancelEventArgs e)
     {
         ContextMenuStrip menu = (ContextMenuStrip)sender;
@@ -4716,6 +4722,7 @@ public sealed class FileListForm2 : BaseForm
         this.FolderButton.Text = StringTable.aij(272690094);
         this.FolderButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.FolderButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.FolderButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // ModeMenu
         // 
@@ -4954,6 +4961,7 @@ public sealed class FileListForm2 : BaseForm
         this.FileButton.Text = StringTable.aij(272690137);
         this.FileButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.FileButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.FileButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // PictureButton
         // 
@@ -4969,6 +4977,7 @@ public sealed class FileListForm2 : BaseForm
         this.PictureButton.Text = StringTable.aij(272742996);
         this.PictureButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.PictureButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.PictureButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // MusicButton
         // 
@@ -4984,6 +4993,7 @@ public sealed class FileListForm2 : BaseForm
         this.MusicButton.Text = StringTable.aij(272742979);
         this.MusicButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.MusicButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.MusicButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // ToolSeparator2
         // 
