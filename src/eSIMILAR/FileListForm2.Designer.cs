@@ -3198,6 +3198,9 @@ public sealed class FileListForm2 : BaseForm
 
     public void OnActivated(object sender, EventArgs e)
     {
+        // Mono: a list on a tab shown again draws its rows over its column header; setting the header style again puts the header back on top.
+        this.FileList.HeaderStyle = ColumnHeaderStyle.None;
+        this.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
         if (this.FileList.Focused == false)
         {
             this.FileList.Focus();

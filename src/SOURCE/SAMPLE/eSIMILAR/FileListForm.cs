@@ -407,6 +407,8 @@ public sealed class FileListForm : BaseForm
 
     public void OnActivated(object sender, EventArgs e)
     {
+        FileList.HeaderStyle = ColumnHeaderStyle.None; // Mono: puts the column header back above the rows (see FileListForm2.OnActivated)
+        FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
         if (!FileList.Focused)
         {
             FileList.Focus();
