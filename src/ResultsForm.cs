@@ -692,7 +692,7 @@ public sealed class ResultsForm : BaseForm
                                    hit.SubItem.Text
                                    ;
 
-                            if (!eSIMILAR.eSIMILAR.Options.AutoLoad) break;
+                            if (!eSIMILAR.eSIMILAR.Options.AutoSave2) break;
 
                             var g = Graphics.FromImage(new Bitmap(Width, 16));
                             var stringFormat = new StringFormat();

@@ -2931,7 +2931,7 @@ public sealed class FileListForm2 : BaseForm
                                 break;
                             }
                             status = StringTable.aij(272684506) + list.Columns[column].Text + StringTable.aij(272684454) + hit.SubItem.Text;
-                            if (!eSIMILAR.eSIMILAR.Options.AutoLoad)
+                            if (!eSIMILAR.eSIMILAR.Options.AutoSave2)
                             {
                                 break;
                             }
