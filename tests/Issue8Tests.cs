@@ -213,4 +213,33 @@ public class Issue8Tests
             Assert.Equal(first, loaded);
         });
     }
+
+    // Picture mode's drop-down, opened from its own button: "70 % or more" lists a picture with its retouched copy, which 95 % does not.
+    [Fact]
+    public void AModeButtonsLowerThresholdListsAPairItsDefaultDoesNot()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "i8tests", "threshold");
+        Directory.CreateDirectory(folder);
+        for (int i = 0; i < 2; i++)
+            using (Bitmap image = new Bitmap(200, 150))
+            using (Graphics graphics = Graphics.FromImage(image))
+            using (Brush fill = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, 200, 150), Color.Red, Color.Blue, 90f))
+            {
+                graphics.FillRectangle(fill, 0, 0, 200, 150);
+                graphics.FillEllipse(Brushes.Yellow, 70, 45, 60, 60);
+                if (i == 1)
+                    graphics.FillRectangle(Brushes.Green, 5, 5, 40, 40);
+                image.Save(Path.Combine(folder, "p" + i + ".png"), ImageFormat.Png);
+            }
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(folder);
+            Assert.Empty(list.Items);
+            ToolStripSplitButton button = eSIMILAR.eSIMILAR.FileList2.PictureButton;
+            button.ShowDropDown();
+            button.DropDownItems[4].PerformClick();
+            button.HideDropDown();
+            Assert.Equal(2, list.Items.Count);
+        });
+    }
 }
