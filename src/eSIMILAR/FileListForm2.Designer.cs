@@ -2931,7 +2931,7 @@ public sealed class FileListForm2 : BaseForm
                                 break;
                             }
                             status = StringTable.aij(272684506) + list.Columns[column].Text + StringTable.aij(272684454) + hit.SubItem.Text;
-                            if (!eSIMILAR.eSIMILAR.Options.AutoLoad)
+                            if (!eSIMILAR.eSIMILAR.Options.AutoSave2)
                             {
                                 break;
                             }
@@ -3198,6 +3198,9 @@ public sealed class FileListForm2 : BaseForm
 
     public void OnActivated(object sender, EventArgs e)
     {
+        // Mono: a list on a tab shown again draws its rows over its column header; setting the header style again puts the header back on top.
+        this.FileList.HeaderStyle = ColumnHeaderStyle.None;
+        this.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
         if (this.FileList.Focused == false)
         {
             this.FileList.Focus();
@@ -3682,6 +3685,12 @@ public sealed class FileListForm2 : BaseForm
     private void ModeButton_ButtonClick(object sender, EventArgs e)
     {
         this.SetActiveButton(sender);
+    }
+
+    // The four buttons share ModeMenu: Mono sets its OwnerItem only when DropDown is assigned (to the last button), so set it on opening.
+    private void ModeButton_DropDownOpening(object sender, EventArgs e)
+    {
+        this.ModeMenu.OwnerItem = (ToolStripItem)sender;
     }
 
     private void ModeMenu_Opening(object sender, CancelEventArgs e)
@@ -4716,6 +4725,7 @@ public sealed class FileListForm2 : BaseForm
         this.FolderButton.Text = StringTable.aij(272690094);
         this.FolderButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.FolderButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.FolderButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // ModeMenu
         // 
@@ -4954,6 +4964,7 @@ public sealed class FileListForm2 : BaseForm
         this.FileButton.Text = StringTable.aij(272690137);
         this.FileButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.FileButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.FileButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // PictureButton
         // 
@@ -4969,6 +4980,7 @@ public sealed class FileListForm2 : BaseForm
         this.PictureButton.Text = StringTable.aij(272742996);
         this.PictureButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.PictureButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.PictureButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // MusicButton
         // 
@@ -4984,6 +4996,7 @@ public sealed class FileListForm2 : BaseForm
         this.MusicButton.Text = StringTable.aij(272742979);
         this.MusicButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.MusicButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
+        this.MusicButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
         // 
         // ToolSeparator2
         // 
