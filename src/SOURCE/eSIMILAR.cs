@@ -510,6 +510,9 @@ namespace eSIMILAR
         {
             InitializeComponent();
             Instance = this;
+            // Mono leaves a shared drop-down's OwnerItem at the last item it was given to, and SyncMenuTags reads it.
+            foreach (ToolStripMenuItem item in new ToolStripMenuItem[] { HideMenu, MenuItem104, DetailsMenu, ArchiveMenu, MarkSelectedMenu, CheckNodesMenu, CheckFolderMenu, MenuItem71 })
+                item.DropDownOpening += delegate (object obj, System.EventArgs e) { ((ToolStripMenuItem)obj).DropDown.OwnerItem = (ToolStripMenuItem)obj; };
 
             try
             {
