@@ -2904,7 +2904,8 @@ public sealed class FileListForm2 : BaseForm
             if (item != eSIMILAR.eSIMILAR.Instance.SelectedListItem)
             {
                 eSIMILAR.eSIMILAR.Instance.SelectedListItem = item;
-                ListViewHitTestInfo hit = list.HitTest(e.X, e.Y);
+                // Mono moves the mouse over the list while a row is dragged out of it, and its HitTest throws left of the list where .NET's finds nothing.
+                ListViewHitTestInfo hit = list.ClientRectangle.Contains(e.Location) ? list.HitTest(e.X, e.Y) : new ListViewHitTestInfo(null, null, ListViewHitTestLocations.None);
                 this.HintToolTip.Hide(list);
                 eSIMILAR.eSIMILAR.ToolPanel.HidePopup();
                 if (hit.Item != null && hit.SubItem != null)
