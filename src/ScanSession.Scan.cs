@@ -131,7 +131,7 @@ public sealed partial class ScanSession {
 			if ((folder.Flags & 1) != 0 || !eSIMILAR.eSIMILAR.CanAddFile(eSIMILAR.eSIMILAR.Options.IncludeText, path, false)) {
 				continue;
 			}
-			this.AddFile(section, folder, new FileEntry3 { FullPath = path, Name = info.Name, Size = info.Length, Attributes = info.Attributes, Created = info.CreationTime, Modified = info.LastWriteTime, Category = 1 }, previous, found);
+			this.AddFile(section, folder, new FileEntry3 { FullPath = path, Name = info.Name, Size = info.Length, Attributes = info.Attributes, Created = info.LastWriteTime, Modified = info.CreationTime, Category = 1 }, previous, found);
 			if ((options & 8192) != 0 && info.Extension.ToLower() == StringTable.aij(272683823)) {
 				this.ListArchive(section, folder, path, previous, found);
 			}
@@ -163,7 +163,7 @@ public sealed partial class ScanSession {
 		try {
 			foreach (Ionic.Zip.ZipEntry member in Ionic.Zip.ZipFile.Read(path, settings)) {
 				if (!member.IsDirectory) {
-					this.AddFile(section, folder, new FileEntry3 { FullPath = path + StringTable.aij(272685231) + member.FileName, Name = path, Size = member.UncompressedSize, Attributes = member.Attributes, Created = member.CreationTime, Modified = member.LastModified, Category = 1, Depth = 1, Handle = member }, previous, found);
+					this.AddFile(section, folder, new FileEntry3 { FullPath = path + StringTable.aij(272685231) + member.FileName, Name = path, Size = member.UncompressedSize, Attributes = member.Attributes, Created = member.LastModified, Modified = member.CreationTime, Category = 1, Depth = 1, Handle = member }, previous, found);
 				}
 			}
 			this.cwv.ass = true;
@@ -174,7 +174,7 @@ public sealed partial class ScanSession {
 	// Adds a file to its folder and its section; a file seen before, unchanged, keeps its entry: its marks and signature.
 	private void AddFile(ExtractStats section, FolderNode folder, FileEntry3 entry, Dictionary<string, FileEntry3> previous, List<FileEntry3> found) {
 		FileEntry3 known;
-		if (previous.TryGetValue(entry.FullPath.ToLower(), out known) && known.Size == entry.Size && known.Modified == entry.Modified && known.Category != 256) {
+		if (previous.TryGetValue(entry.FullPath.ToLower(), out known) && known.Size == entry.Size && known.Created == entry.Created && known.Category != 256) {
 			known.Handle = entry.Handle;
 			entry = known;
 		}
@@ -397,7 +397,7 @@ public sealed partial class ScanSession {
 		int bits = string.Equals(Path.GetFileNameWithoutExtension(entry.FullPath), Path.GetFileNameWithoutExtension(other.FullPath), StringComparison.OrdinalIgnoreCase) ? 1 : 0;
 		ulong code = this.ClassCode(extension);
 		bits |= ((code != 0) ? code == this.ClassCode(otherExtension) : extension == otherExtension) ? 2 : 0;
-		bits |= (entry.Modified == other.Modified ? 8 : 0) | (extension == otherExtension ? 16 : 0) | (entry.Created == other.Created ? 32 : 0);
+		bits |= (entry.Created == other.Created ? 8 : 0) | (extension == otherExtension ? 16 : 0) | (entry.Modified == other.Modified ? 32 : 0);
 		if (entry.Size == other.Size) {
 			bits |= 4;
 			if (this.cwv.asp && this.Checksum(entry) != null && this.Checksum(entry) == this.Checksum(other)) {

@@ -184,8 +184,8 @@ public sealed partial class ScanSession : BaseForm {
 		folder.TypeCode = 102;
 		if (Directory.Exists(path)) {
 			entry.Attributes = folder.ObjAttr = File.GetAttributes(path);
-			entry.Created = folder.dow = Directory.GetCreationTime(path);
-			entry.Modified = folder.dateModified = Directory.GetLastWriteTime(path);
+			entry.Modified = folder.dow = Directory.GetCreationTime(path);
+			entry.Created = folder.dateModified = Directory.GetLastWriteTime(path);
 		}
 		parent.dpi(folder, entry);
 		section.Entries.Track(entry, false);
