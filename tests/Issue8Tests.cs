@@ -25,16 +25,23 @@ public class Issue8Tests
         ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Jpeg };
         for (int design = 0; design < backs.Length; design++)
             for (int i = 0; i < (design < 2 ? 2 : 1); i++)
-                using (Bitmap image = new Bitmap(320, 240))
-                using (Graphics graphics = Graphics.FromImage(image))
-                using (Brush fill = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, 320, 240), backs[design], Color.White, 30f + design * 60))
-                {
-                    graphics.FillRectangle(fill, 0, 0, 320, 240);
-                    graphics.FillEllipse(Brushes.Orange, 40 + design * 100, 50, 120, 90);
-                    graphics.FillRectangle(design == 1 ? Brushes.Black : Brushes.White, 180 - design * 150, 120 - design * 90, 90, 80);
-                    image.Save(Path.Combine(folder, "d" + design + (i == 0 ? ".png" : ".jpg")), formats[i]);
-                }
+                Draw(Path.Combine(folder, "d" + design + (i == 0 ? ".png" : ".jpg")), formats[i], backs[design], design, 320);
         return folder;
+    }
+
+    // One design drawn 'width' wide (4:3).
+    private static void Draw(string path, ImageFormat format, Color back, int design, int width)
+    {
+        using (Bitmap image = new Bitmap(width, width * 3 / 4))
+        using (Graphics graphics = Graphics.FromImage(image))
+        using (Brush fill = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, 320, 240), back, Color.White, 30f + design * 60))
+        {
+            graphics.ScaleTransform(width / 320f, width / 320f);
+            graphics.FillRectangle(fill, 0, 0, 320, 240);
+            graphics.FillEllipse(Brushes.Orange, 40 + design * 100, 50, 120, 90);
+            graphics.FillRectangle(design == 1 ? Brushes.Black : Brushes.White, 180 - design * 150, 120 - design * 90, 90, 80);
+            image.Save(path, format);
+        }
     }
 
     private static void Invoke(object target, string method, params object[] args)
@@ -211,6 +218,152 @@ public class Issue8Tests
             List<string> loaded = CustomFilter(list, dialog => AnswerFileDialog(dialog, "LoadButton_Click"));
             Environment.CurrentDirectory = current;
             Assert.Equal(first, loaded);
+        });
+    }
+
+    // Two groups in one folder: k.png (2020) with mlong.png (the same picture smaller, 2021); nnnnnn.png (2019) with o.png (a copy, 2018).
+    private static string MakeRulePictures()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "i8tests", "rules");
+        if (Directory.Exists(folder))
+            Directory.Delete(folder, true);
+        Directory.CreateDirectory(folder);
+        string[] names = { "k.png", "mlong.png", "nnnnnn.png", "o.png" };
+        int[] years = { 2020, 2021, 2019, 2018 };
+        for (int i = 0; i < names.Length; i++)
+        {
+            Draw(Path.Combine(folder, names[i]), ImageFormat.Png, i < 2 ? Color.Navy : Color.DarkRed, i / 2, i == 1 ? 256 : 320);
+            File.SetLastWriteTime(Path.Combine(folder, names[i]), new DateTime(years[i], 1, 1));
+        }
+        return folder;
+    }
+
+    private static string Rows(ListView list, Func<ListViewItem, bool> which)
+    {
+        return string.Join(" ", list.Items.Cast<ListViewItem>().Where(which).Select(item => item.Text));
+    }
+
+    // Each rule compares a group's member with its head: a match selects the member, else the head (k.png, nnnnnn.png).
+    [Fact]
+    public void EachRuleOfSelectByRuleSelectsTheRowsItNamesAndNoOther()
+    {
+        string folder = MakeRulePictures();
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(folder);
+            FileListForm2 form = eSIMILAR.eSIMILAR.FileList2;
+            ToolStripMenuItem checkMode = (ToolStripMenuItem)form.GetType().GetField("CheckModeItem", Any).GetValue(form);
+            checkMode.Checked = false;
+            Assert.Equal("k.png mlong.png nnnnnn.png o.png", Rows(list, item => true));
+            string[,] rules = {
+                { "NameShorterItem", "mlong.png nnnnnn.png" }, { "NameLongerItem", "k.png o.png" },
+                { "NameAfterItem", "k.png nnnnnn.png" }, { "NameBeforeItem", "mlong.png o.png" },
+                { "UpdateEarlierItem", "mlong.png nnnnnn.png" }, { "UpdateLaterItem", "k.png o.png" },
+                { "SizeEqualItem", "k.png o.png" }, { "SizeNotEqualItem", "mlong.png nnnnnn.png" },
+                { "PictureSmallerItem", "k.png o.png" }, { "PictureLargerItem", "mlong.png o.png" },
+                { "PictureSizeNotEqualItem", "mlong.png nnnnnn.png" } };
+            for (int i = 0; i < rules.GetLength(0); i++)
+            {
+                Invoke(form, "FilterItem_Click", form.GetType().GetField(rules[i, 0], Any).GetValue(form), EventArgs.Empty);
+                Assert.Equal(rules[i, 0] + ": " + rules[i, 1], rules[i, 0] + ": " + Rows(list, item => item.Selected));
+            }
+
+            // In check mode the rule checks those rows instead.
+            checkMode.Checked = true;
+            list.SelectedItems.Clear();
+            Invoke(form, "FilterItem_Click", form.GetType().GetField("PictureSizeEqualItem", Any).GetValue(form), EventArgs.Empty);
+            Assert.Equal("k.png o.png", Rows(list, item => ((ListEntry)item.Tag).Source.IsEncrypted));
+            Assert.Empty(list.SelectedItems);
+        });
+    }
+
+    private static ToolStripMenuItem MenuItem(string name)
+    {
+        return (ToolStripMenuItem)typeof(eSIMILAR.eSIMILAR).GetField(name, Any).GetValue(MainWindowHost.Window);
+    }
+
+    // Selects (only) the row of 'entry' in 'list' and focuses the list, as a click does.
+    private static void Select(ListView list, FileEntry3 entry)
+    {
+        list.SelectedItems.Clear();
+        list.Items.Cast<ListViewItem>().Single(item => ((ListEntry)item.Tag).Source == entry).Selected = true;
+        list.Focus();
+    }
+
+    private static FileEntry3[] Listed(ListView list)
+    {
+        return list.Items.Cast<ListViewItem>().Select(item => ((ListEntry)item.Tag).Source).ToArray();
+    }
+
+    // Protect (0x4000), mark for deletion (8) and keep (4) of a groups-list row through the main window's menus,
+    // and their clearing: each shows in the menu or in the delete / keep list, and clearing takes it out again.
+    [Fact]
+    public void TheFlagActionsSetAndClearTheFlagBitsTheListsShow()
+    {
+        string folder = MakePictures();
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(folder);
+            ListView deleteList = eSIMILAR.eSIMILAR.GroupPanels[1].itemList, keepList = eSIMILAR.eSIMILAR.GroupPanels[2].itemList;
+            FileEntry3 entry = ((ListEntry)list.Items.Cast<ListViewItem>().First(item => !IsHead(item)).Tag).Source;
+            eSIMILAR.eSIMILAR main = MainWindowHost.Window;
+            Select(list, entry);
+            Invoke(main, "ApplyExcludeFlag", MenuItem("ArchiveMenu"), EventArgs.Empty);
+            Assert.Equal(0x4000, entry.Flags & 0x4000);
+            Assert.True(MenuItem("ArchiveMenu").Checked);
+
+            // A protected file is not marked for deletion; "Checked Items > Protect > Off" takes the protection away.
+            entry.IsEncrypted = true;
+            Invoke(main, "ApplyProtectFlag", MenuItem("MenuItem93"), EventArgs.Empty);
+            Assert.Empty(deleteList.Items);
+            foreach (string item in new[] { "MenuItem03", "MenuItem91", "HideMenu" })
+                MenuItem(item).ShowDropDown();
+            MenuItem("MenuItem74").PerformClick();
+            MenuItem("MenuItem03").HideDropDown();
+            Assert.Equal(0, entry.Flags & 0x4000);
+
+            Invoke(main, "ApplyProtectFlag", MenuItem("MenuItem93"), EventArgs.Empty);
+            Assert.Equal(new[] { entry }, Listed(deleteList));
+            Assert.DoesNotContain(entry, Listed(list));
+            Select(deleteList, entry);
+            Invoke(main, "ClearProtectFlag", MenuItem("InfoMenu"), EventArgs.Empty);
+            Assert.Equal(0, entry.Flags & 8);
+            Assert.Empty(deleteList.Items);
+
+            Select(list, entry);
+            Invoke(main, "ApplyKeepFlag", MenuItem("MarkSelectedMenu"), EventArgs.Empty);
+            Assert.Equal(4, entry.Flags & 4);
+            Assert.Equal(new[] { entry }, Listed(keepList));
+            Select(keepList, entry);
+            Invoke(main, "ResetMarks", MenuItem("LockMenu"), EventArgs.Empty);
+            Assert.Equal(0, entry.Flags & 4);
+            Assert.Empty(keepList.Items);
+            Assert.Contains(entry, Listed(list));
+        });
+    }
+
+    // Check All > On / Off, Check on the selected row, then "Select Checked Items" selects just the checked row.
+    [Fact]
+    public void CheckAllAndCheckMarkTheRowsAndSelectCheckedSelectsThem()
+    {
+        string folder = MakePictures();
+        MainWindowHost.Run(() =>
+        {
+            ListView list = Search(folder);
+            eSIMILAR.eSIMILAR main = MainWindowHost.Window;
+            list.Focus();
+            Invoke(main, "CheckAllItems", MenuItem("MarkAllMenu2"), EventArgs.Empty);
+            Assert.All(Listed(list), source => Assert.True(source.IsEncrypted));
+            Invoke(main, "CheckAllItems", MenuItem("MenuItem111"), EventArgs.Empty);
+            Assert.All(Listed(list), source => Assert.False(source.IsEncrypted));
+
+            FileEntry3 entry = Listed(list)[1];
+            Select(list, entry);
+            Invoke(main, "ToggleSelectedMark", MenuItem("DetailsMenu"), EventArgs.Empty);
+            Assert.Equal(new[] { entry }, Listed(list).Where(source => source.IsEncrypted));
+            list.SelectedItems.Clear();
+            Invoke(main, "RefreshActiveList", MenuItem("MenuItem92"), EventArgs.Empty);
+            Assert.Equal(new[] { entry }, list.SelectedItems.Cast<ListViewItem>().Select(item => ((ListEntry)item.Tag).Source));
         });
     }
 }
