@@ -6,9 +6,9 @@ using Xunit;
 // Sound playback as the main window drives it (ComparisonState): MCI through winmm, which off Windows is stubs/win32.c.
 public class AudioPlayerTests
 {
-    private static string WriteWave(int milliseconds)
+    // A silent wave file of the given length.
+    internal static string WriteWave(string path, int milliseconds)
     {
-        string path = Path.Combine(Path.GetTempPath(), "eSIMILAR-AudioPlayerTests.wav");
         int size = 8 * milliseconds; // 8000 Hz, mono, 8 bits
         using (var writer = new BinaryWriter(File.Create(path), Encoding.ASCII))
         {
@@ -23,7 +23,7 @@ public class AudioPlayerTests
     [Fact]
     public void AnOpenedSoundPlaysByTheClockPausesAndStopsAtItsEnd()
     {
-        string path = WriteWave(1000);
+        string path = WriteWave(Path.Combine(Path.GetTempPath(), "eSIMILAR-AudioPlayerTests.wav"), 1000);
         using (var player = new AudioPlayerForm())
         {
             Assert.True(player.OpenFile(path));

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -7,17 +6,11 @@ using Xunit;
 [Collection("MainWindow")]
 public class DockingTests
 {
-    static BaseForm[] Panes()
-    {
-        return new BaseForm[] { eSIMILAR.eSIMILAR.FolderTree, eSIMILAR.eSIMILAR.FileList, eSIMILAR.eSIMILAR.FileList2, eSIMILAR.eSIMILAR.ClassBrowser,
-            eSIMILAR.eSIMILAR.GroupPanels[0], eSIMILAR.eSIMILAR.GroupPanels[1], eSIMILAR.eSIMILAR.GroupPanels[2], eSIMILAR.eSIMILAR.LeftPreview, eSIMILAR.eSIMILAR.RightPreview };
-    }
-
     // Where each pane is: open, shown, and its bounds in the main window when shown.
     static string Places(eSIMILAR.eSIMILAR window)
     {
         var places = new StringBuilder();
-        foreach (BaseForm pane in Panes())
+        foreach (BaseForm pane in MainWindowHost.Panes())
             places.AppendLine(pane.PanelKey + " " + pane.IsPaneOpen() + " " + pane.IsPaneVisible() + " "
                 + (pane.IsPaneVisible() ? window.RectangleToClient(pane.RectangleToScreen(pane.ClientRectangle)).ToString() : ""));
         return places.ToString();
@@ -35,7 +28,7 @@ public class DockingTests
             pane.SetPaneVisible(false);
             Application.DoEvents();
             Assert.False(pane.IsPaneOpen());
-            var showClasses = (ToolStripMenuItem)typeof(eSIMILAR.eSIMILAR).GetField("MenuItem38", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MainWindowHost.Window);
+            var showClasses = MainWindowHost.Field<ToolStripMenuItem>(MainWindowHost.Window, "MenuItem38");
             showClasses.PerformClick();
             Application.DoEvents();
             Assert.Same(band, pane.Locktainer);

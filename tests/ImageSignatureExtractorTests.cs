@@ -17,7 +17,7 @@ public class ImageSignatureExtractorTests
         return image;
     }
 
-    private static ImageFeatures Extract(Image image)
+    internal static ImageFeatures Extract(Image image)
     {
         return new ImageSignatureExtractor(128).ExtractFeaturesLocked(true, false, false, 0, 6, image, new ImageFeatures());
     }

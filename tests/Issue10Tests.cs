@@ -158,8 +158,7 @@ public class Issue10Tests
             TreeNode node = tree.Nodes[0].LastNode;
             Assert.Equal(folder, node.Text);
             Assert.Equal(255, node.ForeColor.A);
-            typeof(Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.None, 0, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+            MainWindowHost.Invoke(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
             Assert.Equal(folder, MainWindowHost.Window.StatusLabel.Text);
             project.cym(true);
         });
@@ -209,14 +208,7 @@ public class Issue10Tests
     [Fact]
     public void PlayPauseAndStopMoveThePlayerAsTheMainWindowReadsIt()
     {
-        string path = Temp("tone.wav");
-        using (var writer = new BinaryWriter(File.Create(path), Encoding.ASCII))
-        {
-            writer.Write("RIFF".ToCharArray()); writer.Write(36 + 80000); writer.Write("WAVEfmt ".ToCharArray());
-            writer.Write(16); writer.Write((short)1); writer.Write((short)1); writer.Write(8000); writer.Write(8000);
-            writer.Write((short)1); writer.Write((short)8); writer.Write("data".ToCharArray()); writer.Write(80000);
-            writer.Write(new byte[80000]);
-        }
+        string path = AudioPlayerTests.WriteWave(Temp("tone.wav"), 10000);
         string zip = Temp("sounds.zip");
         File.Delete(zip);
         using (var archive = new Ionic.Zip.ZipFile())

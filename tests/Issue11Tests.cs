@@ -3,10 +3,10 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
+using static MainWindowHost;
 
 // Issue 11: the options window (Tools > Options, MenuItem55 → OnOptionsClick) and the settings it keeps:
 // OK and Cancel, each tab, the file written at exit (LoadAndValidate) and read at the next start (LoadConfiguration).
@@ -14,11 +14,6 @@ using Xunit;
 public class Issue11Tests
 {
     static OptionsForm2 Options => eSIMILAR.eSIMILAR.Options;
-
-    static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-    }
 
     static Exception failure;
 
@@ -240,7 +235,7 @@ public class Issue11Tests
                 classes.CurrentNode = group.Nodes[1];
                 classes.DropTargetNode = group.Nodes[3];
                 classes.DropPosition = 0;
-                typeof(CLASS_CONTROL.ClassControl).GetMethod("OnTreeDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(classes, new object[] { tree, null });
+                Invoke(classes, "OnTreeDragDrop", tree, null);
             }, true);
 
             string[] paths = Options.ClassNodes.Select(node => node.path).ToArray();

@@ -1,26 +1,16 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static MainWindowHost;
 
 // Scan and compare (issue 6): new project, search targets, the search and its signature cache, as the main window runs them.
 [Collection("MainWindow")]
 public class Issue6Tests
 {
-    private static string MakeFolder(string name)
-    {
-        string folder = Path.Combine(Path.GetTempPath(), "i6tests", name);
-        if (Directory.Exists(folder))
-            Directory.Delete(folder, true);
-        Directory.CreateDirectory(folder);
-        return folder;
-    }
-
     // A picture: a gradient with two shapes; 'shift' moves the second shape.
     private static void SavePicture(string path, Color background, int shift, ImageFormat format)
     {
@@ -33,27 +23,6 @@ public class Issue6Tests
             graphics.FillRectangle(Brushes.DarkBlue, 180 + shift, 120, 90, 80);
             image.Save(path, format);
         }
-    }
-
-    // A menu item's handler, as its Click runs it.
-    private static void Click(string handler)
-    {
-        typeof(eSIMILAR.eSIMILAR).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainWindowHost.Window, new object[] { null, EventArgs.Empty });
-    }
-
-    // New project (nothing to save) and the folder dropped on the search targets list.
-    private static void NewProject(string folder)
-    {
-        eSIMILAR.eSIMILAR.FolderTree.Modified = false;
-        Click("OnResetClick");
-        DataObject data = new DataObject(DataFormats.FileDrop, new string[] { folder });
-        typeof(FileListForm).GetMethod("OnFileListDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(eSIMILAR.eSIMILAR.FileList, new object[] { null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
-    }
-
-    private static void NewProjectAndSearch(string folder)
-    {
-        NewProject(folder);
-        Click("OnRefreshClick");
     }
 
     private static FileEntry3 Entry(string folder, string name)
@@ -69,7 +38,7 @@ public class Issue6Tests
     [Fact]
     public void SearchGroupsTheNearPicturesAndNotTheOthers()
     {
-        string folder = MakeFolder("pictures");
+        string folder = EmptyFolder("i6tests", "pictures");
         SavePicture(Path.Combine(folder, "first.png"), Color.Navy, 0, ImageFormat.Png);
         SavePicture(Path.Combine(folder, "second.jpg"), Color.Navy, 0, ImageFormat.Jpeg);
         SavePicture(Path.Combine(folder, "other.png"), Color.DarkRed, -150, ImageFormat.Png);
@@ -96,13 +65,13 @@ public class Issue6Tests
     [Fact]
     public void ASearchInANewProjectTakesTheSignaturesTheCacheKeptOnDisk()
     {
-        string folder = MakeFolder("cached");
+        string folder = EmptyFolder("i6tests", "cached");
         SavePicture(Path.Combine(folder, "first.png"), Color.Navy, 0, ImageFormat.Png);
         SavePicture(Path.Combine(folder, "second.jpg"), Color.Navy, 0, ImageFormat.Jpeg);
         MainWindowHost.Run(() =>
         {
             OptionsForm2 options = eSIMILAR.eSIMILAR.Options;
-            options.ExtraPath = MakeFolder("cache");
+            options.ExtraPath = EmptyFolder("i6tests", "cache");
             MainWindowHost.Window.VerifyDevice(true, false);
             NewProjectAndSearch(folder);
             Assert.True(options.CacheConfig.RunRoundRobin(options.ExtraPath, false, true, false));
@@ -121,7 +90,7 @@ public class Issue6Tests
     [Fact]
     public void EscCancelsTheSearch()
     {
-        string folder = MakeFolder("many");
+        string folder = EmptyFolder("i6tests", "many");
         for (int i = 0; i < 40; i++)
             SavePicture(Path.Combine(folder, "picture" + i + ".png"), Color.FromArgb(i * 5, 0, 100), i, ImageFormat.Png);
         MainWindowHost.Run(() =>
@@ -140,7 +109,7 @@ public class Issue6Tests
     [Fact]
     public void TheFolderAndFileNamesTheOptionsExcludeAreNotSearched()
     {
-        string folder = MakeFolder("excluded");
+        string folder = EmptyFolder("i6tests", "excluded");
         Directory.CreateDirectory(Path.Combine(folder, "$RECYCLE.BIN"));
         Directory.CreateDirectory(Path.Combine(folder, "kept"));
         File.WriteAllText(Path.Combine(folder, "$RECYCLE.BIN", "gone.txt"), "gone");
@@ -177,7 +146,7 @@ public class Issue6Tests
     [Fact]
     public void SoundsOfNearlyTheSameLengthAreLinked()
     {
-        string folder = MakeFolder("sounds");
+        string folder = EmptyFolder("i6tests", "sounds");
         SaveSound(Path.Combine(folder, "song.mp3"), 300);
         SaveSound(Path.Combine(folder, "song again.mp3"), 303);
         SaveSound(Path.Combine(folder, "short.mp3"), 150);
@@ -196,7 +165,7 @@ public class Issue6Tests
     [Fact]
     public void ClearResultsUnchecksEveryFile()
     {
-        string folder = MakeFolder("checks");
+        string folder = EmptyFolder("i6tests", "checks");
         File.WriteAllText(Path.Combine(folder, "one.txt"), "same");
         File.WriteAllText(Path.Combine(folder, "one.log"), "same");
         MainWindowHost.Run(() =>
@@ -214,7 +183,7 @@ public class Issue6Tests
     [Fact]
     public void MarkedFilesAreListedInTheDeleteAndKeepPanels()
     {
-        string folder = MakeFolder("marks");
+        string folder = EmptyFolder("i6tests", "marks");
         File.WriteAllText(Path.Combine(folder, "delete.txt"), "one");
         File.WriteAllText(Path.Combine(folder, "keep.txt"), "two");
         MainWindowHost.Run(() =>

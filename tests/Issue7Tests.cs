@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -15,19 +14,11 @@ public class Issue7Tests
 {
 	static ScanSession Project => Main.FolderTree;
 
-	static string Folder(string name)
-	{
-		string dir = Path.Combine(Path.GetTempPath(), "esimilar-issue7", name);
-		if (Directory.Exists(dir)) Directory.Delete(dir, true);
-		Directory.CreateDirectory(dir);
-		return dir;
-	}
-
 	// A menu item of the main window, clicked as the user does: opening the menu brings its items up to date.
 	static void Click(string field)
 	{
 		MainWindowHost.Window.UpdateCommandState(true);
-		((ToolStripItem)typeof(Main).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MainWindowHost.Window)).PerformClick();
+		MainWindowHost.Field<ToolStripItem>(MainWindowHost.Window, field).PerformClick();
 	}
 
 	// Runs 'action', answering every dialog it shows; gives back the texts of those dialogs.
@@ -63,7 +54,7 @@ public class Issue7Tests
 			}
 			if (!path.Contains(".zip/")) image.Save(path);
 			var entry = new FileEntry3 { FullPath = path, Name = Path.GetFileName(path), Category = 2, Size = 1000, Details = folder };
-			entry.Cookie = new EntryPayload(entry, 128, 128, null, new ImageSignatureExtractor(128).ExtractFeaturesLocked(true, false, false, 0, 6, image, new ImageFeatures()));
+			entry.Cookie = new EntryPayload(entry, 128, 128, null, ImageSignatureExtractorTests.Extract(image));
 			folder.AddEntry(entry);
 			Project.ActiveSection.Entries.Track(entry, false);
 			return entry;
@@ -94,7 +85,7 @@ public class Issue7Tests
 	// A project with results, saved in a folder of its own (as Save writes it, without the dialog); gives the file's path.
 	static string SavedProject(string name)
 	{
-		string dir = Folder(name), path = Path.Combine(dir, name + ".esim");
+		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", name), path = Path.Combine(dir, name + ".esim");
 		NewProjectWithResults(dir);
 		Assert.True(MainWindowHost.Window.SaveFile(path));
 		Project.Modified = false;
@@ -127,7 +118,7 @@ public class Issue7Tests
 	[Fact]
 	public void SaveAndOpenFromTheRecentFilesGiveTheSameFoldersEntriesMatchesAndOptions()
 	{
-		string dir = Folder("save"), path = Path.Combine(dir, "results.esim");
+		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", "save"), path = Path.Combine(dir, "results.esim");
 		MainWindowHost.Run(() => {
 			NewProjectWithResults(dir);
 			string saved = Describe();
@@ -153,7 +144,7 @@ public class Issue7Tests
 			string path = SavedProject("drop");
 			Project.cym(true);
 			var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainWindowHost.Window, new object[] { drop });
+			MainWindowHost.Invoke(MainWindowHost.Window, "OnDragDrop", drop);
 			Assert.Equal(path, Project.cxg);
 			Assert.Equal(2, Project.ActiveSection.Root.Nodes.Count);
 		});
@@ -173,7 +164,7 @@ public class Issue7Tests
 	[Fact]
 	public void NewAsksToSaveAModifiedProjectAndCancelKeepsIt()
 	{
-		string dir = Folder("new");
+		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", "new");
 		MainWindowHost.Run(() => {
 			NewProjectWithResults(dir);
 			List<string> asked = Answering(DialogResult.Cancel, () => Click("MenuItem04"));
@@ -198,7 +189,7 @@ public class Issue7Tests
 	[Fact]
 	public void AProjectReopensTheZipFileItsEntriesLiveIn()
 	{
-		string dir = Folder("zip"), path = Path.Combine(dir, "zip.esim"), archive = Path.Combine(dir, "pictures.zip");
+		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", "zip"), path = Path.Combine(dir, "zip.esim"), archive = Path.Combine(dir, "pictures.zip");
 		using (var zip = new Ionic.Zip.ZipFile())
 		{
 			zip.AddEntry("inside/a.png", new byte[] { 1, 2, 3 });
@@ -265,7 +256,7 @@ public class Issue7Tests
 	[Fact]
 	public void ARecentFileThatIsGoneIsOfferedForRemoval()
 	{
-		string gone = Path.Combine(Folder("gone"), "gone.esim");
+		string gone = Path.Combine(MainWindowHost.EmptyFolder("esimilar-issue7", "gone"), "gone.esim");
 		MainWindowHost.Run(() => {
 			Main.Options.UpdateRecentItem(gone, true);
 			MainWindowHost.Window.RebuildRecentMenu();

@@ -3,24 +3,19 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static MainWindowHost;
 
 // Result lists (issue 8): the groups list after a search, its sort and its select-by-rule, as the main window runs them.
 [Collection("MainWindow")]
 public class Issue8Tests
 {
-    private static readonly BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
     // A folder of pictures: two designs, each as PNG and JPEG (two file sizes), and a lone one.
     private static string MakePictures()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "i8tests", "pictures");
-        if (Directory.Exists(folder))
-            Directory.Delete(folder, true);
-        Directory.CreateDirectory(folder);
+        string folder = EmptyFolder("i8tests", "pictures");
         Color[] backs = { Color.Navy, Color.DarkRed, Color.Yellow };
         ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Jpeg };
         for (int design = 0; design < backs.Length; design++)
@@ -44,27 +39,12 @@ public class Issue8Tests
         }
     }
 
-    private static void Invoke(object target, string method, params object[] args)
-    {
-        target.GetType().GetMethod(method, Any).Invoke(target, args);
-    }
-
     // New project, the folder dropped on the target list, Search: the list then shows the root's groups.
     private static ListView Search(string folder)
     {
-        Drop(folder);
-        Invoke(MainWindowHost.Window, "OnRefreshClick", null, EventArgs.Empty);
+        NewProjectAndSearch(folder);
         eSIMILAR.eSIMILAR.FileList2.SetActiveButton(eSIMILAR.eSIMILAR.FileList2.PictureButton);
         return eSIMILAR.eSIMILAR.FileList2.FileList;
-    }
-
-    // New project, the folder dropped on the target list.
-    private static void Drop(string folder)
-    {
-        eSIMILAR.eSIMILAR.FolderTree.Modified = false;
-        Invoke(MainWindowHost.Window, "OnResetClick", null, EventArgs.Empty);
-        DataObject data = new DataObject(DataFormats.FileDrop, new string[] { folder });
-        Invoke(eSIMILAR.eSIMILAR.FileList, "OnFileListDragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
     }
 
     private static bool IsHead(ListViewItem item)
@@ -105,8 +85,8 @@ public class Issue8Tests
         {
             ListView list = Search(folder);
             FileListForm2 form = eSIMILAR.eSIMILAR.FileList2;
-            ((ToolStripMenuItem)form.GetType().GetField("CheckModeItem", Any).GetValue(form)).Checked = false;
-            object larger = form.GetType().GetField("SizeLargerItem", Any).GetValue(form);
+            Field<ToolStripMenuItem>(form, "CheckModeItem").Checked = false;
+            object larger = Field<object>(form, "SizeLargerItem");
             Invoke(form, "FilterItem_Click", larger, EventArgs.Empty);
             // "Size: larger" keeps the largest file of each group (the first on a tie) and selects all the others.
             List<List<ListViewItem>> groups = new List<List<ListViewItem>>();
@@ -129,7 +109,7 @@ public class Issue8Tests
             }
             Assert.NotEqual(0, selected);
 
-            Invoke(form, "SelectGroupItem_Click", form.GetType().GetField("SelectGroupFirstItem", Any).GetValue(form), EventArgs.Empty);
+            Invoke(form, "SelectGroupItem_Click", Field<object>(form, "SelectGroupFirstItem"), EventArgs.Empty);
             foreach (ListViewItem item in list.Items)
                 Assert.Equal(IsHead(item), item.Selected);
         });
@@ -209,11 +189,11 @@ public class Issue8Tests
             ListView list = Search(eSIMILAR.eSIMILAR.Options.OutputTemplate = folder);
             eSIMILAR.eSIMILAR.Options.OutputTemplate = saved;
             Environment.CurrentDirectory = Path.GetDirectoryName(saved);
-            ((ToolStripMenuItem)eSIMILAR.eSIMILAR.FileList2.GetType().GetField("CheckModeItem", Any).GetValue(eSIMILAR.eSIMILAR.FileList2)).Checked = false;
+            Field<ToolStripMenuItem>(eSIMILAR.eSIMILAR.FileList2, "CheckModeItem").Checked = false;
             List<string> first = CustomFilter(list, dialog =>
             {
-                ((CheckBox)typeof(FilterDialog).GetField("fileSizeCheck", Any).GetValue(dialog)).Checked = true;
-                ((RadioButton)typeof(FilterDialog).GetField("sizeLargerRadio", Any).GetValue(dialog)).Checked = true;
+                Field<CheckBox>(dialog, "fileSizeCheck").Checked = true;
+                Field<RadioButton>(dialog, "sizeLargerRadio").Checked = true;
                 AnswerFileDialog(dialog, "SaveButton_Click");
             });
             Assert.True(File.Exists(saved));
@@ -233,7 +213,7 @@ public class Issue8Tests
         MainWindowHost.Run(() =>
         {
             FileListForm2 form = eSIMILAR.eSIMILAR.FileList2;
-            object item = form.GetType().GetField("FolderColumnItem", Any).GetValue(form);
+            object item = Field<object>(form, "FolderColumnItem");
             form.FolderColumn.Width = 77;
             Invoke(form, "ColumnMenuItem_Click", item, EventArgs.Empty);
             Assert.Equal(0, form.FolderColumn.Width);
@@ -251,7 +231,7 @@ public class Issue8Tests
         string folder = MakePictures();
         MainWindowHost.Run(() =>
         {
-            Drop(folder);
+            NewProject(folder);
             Assert.Equal(new[] { folder }, eSIMILAR.eSIMILAR.FileList.FileList.Items.Cast<ListViewItem>().Select(item => item.SubItems[6].Text));
             Assert.Equal(new[] { folder }, eSIMILAR.eSIMILAR.FolderTree.FolderTreeView.Nodes[0].Nodes.Cast<TreeNode>().Select(node => ((FolderNode)node.Tag).FullPath));
         });
@@ -289,10 +269,7 @@ public class Issue8Tests
     // Two groups in one folder: k.png (2020) with mlong.png (the same picture smaller, 2021); nnnnnn.png (2019) with o.png (a copy, 2018).
     private static string MakeRulePictures()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "i8tests", "rules");
-        if (Directory.Exists(folder))
-            Directory.Delete(folder, true);
-        Directory.CreateDirectory(folder);
+        string folder = EmptyFolder("i8tests", "rules");
         string[] names = { "k.png", "mlong.png", "nnnnnn.png", "o.png" };
         int[] years = { 2020, 2021, 2019, 2018 };
         for (int i = 0; i < names.Length; i++)
@@ -317,7 +294,7 @@ public class Issue8Tests
         {
             ListView list = Search(folder);
             FileListForm2 form = eSIMILAR.eSIMILAR.FileList2;
-            ToolStripMenuItem checkMode = (ToolStripMenuItem)form.GetType().GetField("CheckModeItem", Any).GetValue(form);
+            ToolStripMenuItem checkMode = Field<ToolStripMenuItem>(form, "CheckModeItem");
             checkMode.Checked = false;
             Assert.Equal("k.png mlong.png nnnnnn.png o.png", Rows(list, item => true));
             string[,] rules = {
@@ -329,14 +306,14 @@ public class Issue8Tests
                 { "PictureSizeNotEqualItem", "mlong.png nnnnnn.png" } };
             for (int i = 0; i < rules.GetLength(0); i++)
             {
-                Invoke(form, "FilterItem_Click", form.GetType().GetField(rules[i, 0], Any).GetValue(form), EventArgs.Empty);
+                Invoke(form, "FilterItem_Click", Field<object>(form, rules[i, 0]), EventArgs.Empty);
                 Assert.Equal(rules[i, 0] + ": " + rules[i, 1], rules[i, 0] + ": " + Rows(list, item => item.Selected));
             }
 
             // In check mode the rule checks those rows instead.
             checkMode.Checked = true;
             list.SelectedItems.Clear();
-            Invoke(form, "FilterItem_Click", form.GetType().GetField("PictureSizeEqualItem", Any).GetValue(form), EventArgs.Empty);
+            Invoke(form, "FilterItem_Click", Field<object>(form, "PictureSizeEqualItem"), EventArgs.Empty);
             Assert.Equal("k.png o.png", Rows(list, item => ((ListEntry)item.Tag).Source.IsEncrypted));
             Assert.Empty(list.SelectedItems);
         });
@@ -344,7 +321,7 @@ public class Issue8Tests
 
     private static ToolStripMenuItem MenuItem(string name)
     {
-        return (ToolStripMenuItem)typeof(eSIMILAR.eSIMILAR).GetField(name, Any).GetValue(MainWindowHost.Window);
+        return Field<ToolStripMenuItem>(Window, name);
     }
 
     // Selects (only) the row of 'entry' in 'list' and focuses the list, as a click does.

@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static MainWindowHost;
 
 // File operations (issue 9): rows dropped on a tree folder (copy here / move here), delete and recycle, through
 // StartScan and CopyForm as the main window runs them, with the project entries they leave.
@@ -30,26 +30,15 @@ public class Issue9Tests
         }
     }
 
-    private static void Click(string handler)
-    {
-        typeof(eSIMILAR.eSIMILAR).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainWindowHost.Window, new object[] { null, EventArgs.Empty });
-    }
-
     // A project of <root>/src (a.png, b.png) and <root>/dst (a.png, "old"), searched; logs go to <root>/logs.
     private static string NewProject(string name)
     {
-        string root = Path.Combine(Path.GetTempPath(), "i9tests", name);
-        if (Directory.Exists(root))
-            Directory.Delete(root, true);
+        string root = EmptyFolder("i9tests", name);
         SavePicture(Path.Combine(Folder(name, "src"), "a.png"), Color.Navy);
         SavePicture(Path.Combine(Folder(name, "src"), "b.png"), Color.Navy);
         File.WriteAllText(Path.Combine(Folder(name, "dst"), "a.png"), "old");
         eSIMILAR.eSIMILAR.Options.FilterPattern = Folder(name, "logs");
-        eSIMILAR.eSIMILAR.FolderTree.Modified = false;
-        Click("OnResetClick");
-        DataObject data = new DataObject(DataFormats.FileDrop, new string[] { root });
-        typeof(FileListForm).GetMethod("OnFileListDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(eSIMILAR.eSIMILAR.FileList, new object[] { null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
-        Click("OnRefreshClick");
+        NewProjectAndSearch(root);
         return root;
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -67,5 +68,56 @@ public sealed class MainWindowHost
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Window && f.Modal).ToList())
                 form.DialogResult = result;
         });
+    }
+
+    public const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+    // A member the program keeps private (a handler, a control), reached as the program itself reaches it.
+    public static void Invoke(object target, string method, params object[] args)
+    {
+        target.GetType().GetMethod(method, Any).Invoke(target, args);
+    }
+
+    public static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+    }
+
+    // A menu item's handler of the main window, as its Click runs it.
+    public static void Click(string handler)
+    {
+        Invoke(Window, handler, null, EventArgs.Empty);
+    }
+
+    // The docked panes of the main window.
+    public static BaseForm[] Panes()
+    {
+        return new BaseForm[] { eSIMILAR.eSIMILAR.FolderTree, eSIMILAR.eSIMILAR.FileList, eSIMILAR.eSIMILAR.FileList2, eSIMILAR.eSIMILAR.ClassBrowser,
+            eSIMILAR.eSIMILAR.GroupPanels[0], eSIMILAR.eSIMILAR.GroupPanels[1], eSIMILAR.eSIMILAR.GroupPanels[2], eSIMILAR.eSIMILAR.LeftPreview, eSIMILAR.eSIMILAR.RightPreview };
+    }
+
+    // A folder of the temporary folder, emptied.
+    public static string EmptyFolder(params string[] names)
+    {
+        string folder = Path.Combine(new[] { Path.GetTempPath() }.Concat(names).ToArray());
+        if (Directory.Exists(folder))
+            Directory.Delete(folder, true);
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
+
+    // New project (nothing to save) and the folder dropped on the search targets list.
+    public static void NewProject(string folder)
+    {
+        eSIMILAR.eSIMILAR.FolderTree.Modified = false;
+        Click("OnResetClick");
+        DataObject data = new DataObject(DataFormats.FileDrop, new string[] { folder });
+        Invoke(eSIMILAR.eSIMILAR.FileList, "OnFileListDragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+    }
+
+    public static void NewProjectAndSearch(string folder)
+    {
+        NewProject(folder);
+        Click("OnRefreshClick");
     }
 }

@@ -13,9 +13,7 @@ public class StartTests
             var window = MainWindowHost.Window;
             Assert.True(window.Visible);
             Assert.True(window.MainMenuStrip.Items.Count > 0);
-            BaseForm[] panes = { eSIMILAR.eSIMILAR.FolderTree, eSIMILAR.eSIMILAR.FileList, eSIMILAR.eSIMILAR.FileList2, eSIMILAR.eSIMILAR.ClassBrowser,
-                eSIMILAR.eSIMILAR.GroupPanels[0], eSIMILAR.eSIMILAR.GroupPanels[1], eSIMILAR.eSIMILAR.GroupPanels[2], eSIMILAR.eSIMILAR.LeftPreview, eSIMILAR.eSIMILAR.RightPreview };
-            foreach (BaseForm pane in panes)
+            foreach (BaseForm pane in MainWindowHost.Panes())
             {
                 Assert.True(pane.IsPaneOpen(), pane.PanelKey + " is not open");
                 Assert.Same(window, pane.GetHostControl().FindForm());
