@@ -15,7 +15,7 @@ public sealed partial class ScanSession {
 	private Dictionary<FileEntry3, string> Checksums = new Dictionary<FileEntry3, string>();
 	private Dictionary<string, ulong> Classes = new Dictionary<string, ulong>();
 	private int ReportTime;
-	private System.Collections.Hashtable Copies = new System.Collections.Hashtable();
+	private Dictionary<object, FileEntry3> Copies = new Dictionary<object, FileEntry3>();
 	private static int[][] Bitrates = new int[][] {
 		new int[] { 0, 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 },
 		new int[] { 0, 32, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320, 384 },
@@ -450,10 +450,10 @@ public sealed partial class ScanSession {
 			if (key != null && !this.Copies.ContainsKey(key)) {
 				this.Copies[key] = entry;
 			}
-			first = (key == null) ? null : (FileEntry3)this.Copies[key];
+			first = (key == null) ? null : this.Copies[key];
 			this.Copies[entry] = (first == entry || first != null && this.SameBytes(entry, first)) ? first : null;
 		}
-		return (FileEntry3)this.Copies[entry];
+		return this.Copies[entry];
 	}
 
 	private bool SameBytes(FileEntry3 entry, FileEntry3 other) {
