@@ -510,9 +510,8 @@ namespace eSIMILAR
         {
             InitializeComponent();
             Instance = this;
-            // Mono leaves a shared drop-down's OwnerItem at the last item it was given to, and SyncMenuTags reads it.
             foreach (ToolStripMenuItem item in new ToolStripMenuItem[] { HideMenu, MenuItem104, DetailsMenu, ArchiveMenu, MarkSelectedMenu, CheckNodesMenu, CheckFolderMenu, MenuItem71 })
-                item.DropDownOpening += delegate (object obj, System.EventArgs e) { ((ToolStripMenuItem)obj).DropDown.OwnerItem = (ToolStripMenuItem)obj; };
+                item.DropDownOpening += new System.EventHandler(SetDropDownOwner);
 
             try
             {
@@ -670,6 +669,13 @@ namespace eSIMILAR
 
             ToolStripProfessionalRenderer renderer = new ToolStripProfessionalRenderer { RoundedEdges = false };
             MainToolStrip.Renderer = renderer;
+        }
+
+        // Mono leaves a shared drop-down's OwnerItem at the last item it was given to; its Opening handlers (SyncMenuTags,
+        // FileListForm2's ModeMenu) read the item that opens it.
+        public static void SetDropDownOwner(object obj, System.EventArgs e)
+        {
+            ((ToolStripDropDownItem)obj).DropDown.OwnerItem = (ToolStripItem)obj;
         }
     }
 }

@@ -3688,12 +3688,6 @@ public sealed class FileListForm2 : BaseForm
         this.SetActiveButton(sender);
     }
 
-    // The four buttons share ModeMenu: Mono sets its OwnerItem only when DropDown is assigned (to the last button), so set it on opening.
-    private void ModeButton_DropDownOpening(object sender, EventArgs e)
-    {
-        this.ModeMenu.OwnerItem = (ToolStripItem)sender;
-    }
-
     private void ModeMenu_Opening(object sender, CancelEventArgs e)
     {
         ContextMenuStrip menu = (ContextMenuStrip)sender;
@@ -4726,7 +4720,7 @@ public sealed class FileListForm2 : BaseForm
         this.FolderButton.Text = StringTable.aij(272690094);
         this.FolderButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.FolderButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
-        this.FolderButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
+        this.FolderButton.DropDownOpening += new System.EventHandler(eSIMILAR.eSIMILAR.SetDropDownOwner);
         // 
         // ModeMenu
         // 
@@ -4965,7 +4959,7 @@ public sealed class FileListForm2 : BaseForm
         this.FileButton.Text = StringTable.aij(272690137);
         this.FileButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.FileButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
-        this.FileButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
+        this.FileButton.DropDownOpening += new System.EventHandler(eSIMILAR.eSIMILAR.SetDropDownOwner);
         // 
         // PictureButton
         // 
@@ -4981,7 +4975,7 @@ public sealed class FileListForm2 : BaseForm
         this.PictureButton.Text = StringTable.aij(272742996);
         this.PictureButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.PictureButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
-        this.PictureButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
+        this.PictureButton.DropDownOpening += new System.EventHandler(eSIMILAR.eSIMILAR.SetDropDownOwner);
         // 
         // MusicButton
         // 
@@ -4997,7 +4991,7 @@ public sealed class FileListForm2 : BaseForm
         this.MusicButton.Text = StringTable.aij(272742979);
         this.MusicButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
         this.MusicButton.ButtonClick += new System.EventHandler(this.ModeButton_ButtonClick);
-        this.MusicButton.DropDownOpening += new System.EventHandler(this.ModeButton_DropDownOpening);
+        this.MusicButton.DropDownOpening += new System.EventHandler(eSIMILAR.eSIMILAR.SetDropDownOwner);
         // 
         // ToolSeparator2
         // 
