@@ -122,14 +122,16 @@ public sealed class CopyForm : Form
                             File.Move(source, destination);
                         }
                         else
-                            File.Copy(source, destination, true);
-                        if (this.PreserveDates)
                         {
-                            File.SetCreationTime(destination, File.GetCreationTime(this.Overwrite ? destination : source));
-                            File.SetLastWriteTime(destination, File.GetLastWriteTime(this.Overwrite ? destination : source));
+                            File.Copy(source, destination, true);
+                            if (this.PreserveDates)
+                            {
+                                File.SetCreationTime(destination, File.GetCreationTime(source));
+                                File.SetLastWriteTime(destination, File.GetLastWriteTime(source));
+                            }
+                            if (this.PreserveAttributes)
+                                File.SetAttributes(destination, File.GetAttributes(source));
                         }
-                        if (this.PreserveAttributes)
-                            File.SetAttributes(destination, File.GetAttributes(this.Overwrite ? destination : source));
                     }
                 }
                 if (accepted)

@@ -137,11 +137,7 @@ public static class FormatHelper {
 	// Deletes a file for good, or sends it to the Recycle Bin.
 	public static bool oo(bool permanent, string path) {
 		try {
-			if (permanent) {
-				File.Delete(path);
-			} else {
-				Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(path, Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
-			}
+			Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(path, Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, permanent ? Microsoft.VisualBasic.FileIO.RecycleOption.DeletePermanently : Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
 			return true;
 		} catch {
 			return false;

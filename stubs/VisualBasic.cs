@@ -1,7 +1,7 @@
 // Stand-in for the members of Microsoft.VisualBasic.dll that the program calls, which this Mono lacks (Debian ships
 // no Visual Basic runtime): Conversions.ToString(char) and FileSystem.DeleteFile. Sending a file to the Recycle Bin
 // moves it into the freedesktop.org trash ($XDG_DATA_HOME/Trash, else ~/.local/share/Trash) with its .trashinfo, where a
-// Linux desktop's trash can restore it. These types take the place of the referenced assembly's (warning CS0436).
+// Linux desktop's trash can restore it. The program references no Microsoft.VisualBasic.dll: these types stand in for it.
 using System;
 using System.IO;
 
@@ -15,7 +15,7 @@ namespace Microsoft.VisualBasic.CompilerServices
 
 namespace Microsoft.VisualBasic.FileIO
 {
-    public enum UIOption { OnlyErrorDialogs = 2, AllDialogs = 3 }
+    public enum UIOption { OnlyErrorDialogs = 2 }
 
     public enum RecycleOption { DeletePermanently = 2, SendToRecycleBin = 3 }
 
