@@ -87,7 +87,8 @@ public sealed class CopyForm : Form
     // Copies, moves (Overwrite: the source goes), deletes or recycles (DeleteMode, SendToRecycleBin; FormatHelper.oo) the file of each
     // item (its Tag is a ListEntry); the handlers learn what became of each item. A name that is taken is given a
     // sequence number or the template (UseAnyMatch / UseCustomName), else skipped (SkipExisting) or asked about
-    // (AskOverwrite). Done files go to copy.log, failed ones to error.log in the log folder (startupPath's first part).
+    // (AskOverwrite). Done files go to copy.log (LookaheadFirst), failed ones to error.log (LookaheadSecond) in the log
+    // folder (startupPath's first part): Options' "Write logs".
     public void RunTransfer(Form owner, object target, List<ListViewItem> items, int firstColumn, int secondColumn, int thirdColumn, int fourthColumn, int fifthColumn)
     {
         int number = this.StartNumber;
@@ -134,7 +135,7 @@ public sealed class CopyForm : Form
                         }
                     }
                 }
-                if (accepted)
+                if (accepted && this.LookaheadFirst)
                     FormatHelper.WriteFile(logFolder + StringTable.aij(272664275), source + "\t" + destination + Environment.NewLine, true);
             }
             catch (Exception exception)
@@ -143,7 +144,8 @@ public sealed class CopyForm : Form
                     throw;
                 accepted = false;
                 errors.Append(source + "\t" + exception.Message + Environment.NewLine);
-                FormatHelper.WriteFile(logFolder + StringTable.aij(272664262), source + "\t" + destination + "\t" + exception.Message + Environment.NewLine, true);
+                if (this.LookaheadSecond)
+                    FormatHelper.WriteFile(logFolder + StringTable.aij(272664262), source + "\t" + destination + "\t" + exception.Message + Environment.NewLine, true);
             }
             CopyForm.ListItemEventArgs e = new CopyForm.ListItemEventArgs(accepted, item, (FolderNode)target, source, destination, this.DeleteMode, this.Overwrite && !this.DeleteMode);
             foreach (CopyForm.ListItemHandler handler in this.itemHandlers)

@@ -199,6 +199,7 @@ public sealed partial class ScanSession : BaseForm {
 		folder.ParentNode.dpi(folder);
 		folder.Node.Remove();
 		this.Modified = true;
+		this.RebuildClassBrowser();
 		return this.cwt;
 	}
 
@@ -208,6 +209,14 @@ public sealed partial class ScanSession : BaseForm {
 		folder.Nodes.Clear();
 		foreach (TreeNode node in parent.Nodes) {
 			folder.Nodes.Add((FolderNode)node.Tag);
+		}
+		this.RebuildClassBrowser();
+	}
+
+	// The class browser follows this pane's folders when both trees show the same section.
+	public void RebuildClassBrowser() {
+		if (this.FolderSection == this.ActiveSection) {
+			this.RebuildTree(101, eSIMILAR.eSIMILAR.ClassBrowser.itemTree, this.FolderSection, null);
 		}
 	}
 

@@ -728,6 +728,7 @@ namespace eSIMILAR{
 						node.Remove();
 						FolderTree.Modified = true;
 					}
+					FolderTree.RebuildClassBrowser();
 				}
 				if(FolderTree.FolderTreeView.Nodes[0].Nodes.Count == 0 && FolderTree.cwt){
 					MessageDialog emptyDialog = new MessageDialog(StringTable.aij(272673942), string.Empty, StringTable.aij(272674015), this.Font, SystemIcons.Information, 3, DialogResult.None, DialogResult.None, DialogResult.OK);

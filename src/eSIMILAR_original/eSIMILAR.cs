@@ -353,6 +353,14 @@ public partial class eSIMILAR :Form {
         Uri uri;
         return Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
     }
+    // Opens a page in the browser; under Mono, whose start of an address throws, through xdg-open as the Open command does.
+    private static void OpenWebPage(string url) {
+        try {
+            Process.Start(url);
+        } catch {
+            Process.Start("xdg-open", "\"" + url + "\"");
+        }
+    }
     public bool CheckLatestVersion(string url, bool showDialog) {
         bool result = true;
         WebClient webClient = new WebClient();
@@ -385,7 +393,7 @@ public partial class eSIMILAR :Form {
                     DialogResult dialogResult = dialog.ShowDialog();
                     dialog.Dispose();
                     if (dialogResult == DialogResult.Yes && IsWebUrl(text3)) {
-                        Process.Start(text3);
+                        OpenWebPage(text3);
                     }
                 } else if (showDialog) {
                     MessageDialog dialog2 = new MessageDialog(StringTable.aij( 272678024 ), string.Empty, AppTitle + StringTable.aij( 272677743 ), Font, SystemIcons.Information, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
@@ -421,7 +429,7 @@ public partial class eSIMILAR :Form {
                     }
                 }
                 if (text2 != string.Empty && IsWebUrl(text2)) {
-                    Process.Start(text2);
+                    OpenWebPage(text2);
                 }
             } catch {
                 result = false;

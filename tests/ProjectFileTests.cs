@@ -8,9 +8,9 @@ using System.Windows.Forms;
 using Xunit;
 using Main = eSIMILAR.eSIMILAR;
 
-// Project files (issue 7): save, open (recent files, drop, command line), new, project information, archives, refused files.
+// Project files: save, open (recent files, drop, command line), new, project information, archives, refused files.
 [Collection("MainWindow")]
-public class Issue7Tests
+public class ProjectFileTests
 {
 	static ScanSession Project => Main.FolderTree;
 
@@ -85,7 +85,7 @@ public class Issue7Tests
 	// A project with results, saved in a folder of its own (as Save writes it, without the dialog); gives the file's path.
 	static string SavedProject(string name)
 	{
-		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", name), path = Path.Combine(dir, name + ".esim");
+		string dir = MainWindowHost.EmptyFolder("esimilar-projectfiles", name), path = Path.Combine(dir, name + ".esim");
 		NewProjectWithResults(dir);
 		Assert.True(MainWindowHost.Window.SaveFile(path));
 		Project.Modified = false;
@@ -118,7 +118,7 @@ public class Issue7Tests
 	[Fact]
 	public void SaveAndOpenFromTheRecentFilesGiveTheSameFoldersEntriesMatchesAndOptions()
 	{
-		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", "save"), path = Path.Combine(dir, "results.esim");
+		string dir = MainWindowHost.EmptyFolder("esimilar-projectfiles", "save"), path = Path.Combine(dir, "results.esim");
 		MainWindowHost.Run(() => {
 			NewProjectWithResults(dir);
 			string saved = Describe();
@@ -164,7 +164,7 @@ public class Issue7Tests
 	[Fact]
 	public void NewAsksToSaveAModifiedProjectAndCancelKeepsIt()
 	{
-		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", "new");
+		string dir = MainWindowHost.EmptyFolder("esimilar-projectfiles", "new");
 		MainWindowHost.Run(() => {
 			NewProjectWithResults(dir);
 			List<string> asked = Answering(DialogResult.Cancel, () => Click("MenuItem04"));
@@ -189,7 +189,7 @@ public class Issue7Tests
 	[Fact]
 	public void AProjectReopensTheZipFileItsEntriesLiveIn()
 	{
-		string dir = MainWindowHost.EmptyFolder("esimilar-issue7", "zip"), path = Path.Combine(dir, "zip.esim"), archive = Path.Combine(dir, "pictures.zip");
+		string dir = MainWindowHost.EmptyFolder("esimilar-projectfiles", "zip"), path = Path.Combine(dir, "zip.esim"), archive = Path.Combine(dir, "pictures.zip");
 		using (var zip = new Ionic.Zip.ZipFile())
 		{
 			zip.AddEntry("inside/a.png", new byte[] { 1, 2, 3 });
@@ -256,7 +256,7 @@ public class Issue7Tests
 	[Fact]
 	public void ARecentFileThatIsGoneIsOfferedForRemoval()
 	{
-		string gone = Path.Combine(MainWindowHost.EmptyFolder("esimilar-issue7", "gone"), "gone.esim");
+		string gone = Path.Combine(MainWindowHost.EmptyFolder("esimilar-projectfiles", "gone"), "gone.esim");
 		MainWindowHost.Run(() => {
 			Main.Options.UpdateRecentItem(gone, true);
 			MainWindowHost.Window.RebuildRecentMenu();

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using Xunit;
 using static MainWindowHost;
 
-// Scan and compare (issue 6): new project, search targets, the search and its signature cache, as the main window runs them.
+// Scan and compare: new project, search targets, the search and its signature cache, as the main window runs them.
 [Collection("MainWindow")]
-public class Issue6Tests
+public class ScanTests
 {
     // A picture: a gradient with two shapes; 'shift' moves the second shape.
     private static void SavePicture(string path, Color background, int shift, ImageFormat format)
@@ -38,7 +38,7 @@ public class Issue6Tests
     [Fact]
     public void SearchGroupsTheNearPicturesAndNotTheOthers()
     {
-        string folder = EmptyFolder("i6tests", "pictures");
+        string folder = EmptyFolder("scantests", "pictures");
         SavePicture(Path.Combine(folder, "first.png"), Color.Navy, 0, ImageFormat.Png);
         SavePicture(Path.Combine(folder, "second.jpg"), Color.Navy, 0, ImageFormat.Jpeg);
         SavePicture(Path.Combine(folder, "other.png"), Color.DarkRed, -150, ImageFormat.Png);
@@ -65,13 +65,13 @@ public class Issue6Tests
     [Fact]
     public void ASearchInANewProjectTakesTheSignaturesTheCacheKeptOnDisk()
     {
-        string folder = EmptyFolder("i6tests", "cached");
+        string folder = EmptyFolder("scantests", "cached");
         SavePicture(Path.Combine(folder, "first.png"), Color.Navy, 0, ImageFormat.Png);
         SavePicture(Path.Combine(folder, "second.jpg"), Color.Navy, 0, ImageFormat.Jpeg);
         MainWindowHost.Run(() =>
         {
             OptionsForm2 options = eSIMILAR.eSIMILAR.Options;
-            options.ExtraPath = EmptyFolder("i6tests", "cache");
+            options.ExtraPath = EmptyFolder("scantests", "cache");
             MainWindowHost.Window.VerifyDevice(true, false);
             NewProjectAndSearch(folder);
             Assert.True(options.CacheConfig.RunRoundRobin(options.ExtraPath, false, true, false));
@@ -90,7 +90,7 @@ public class Issue6Tests
     [Fact]
     public void EscCancelsTheSearch()
     {
-        string folder = EmptyFolder("i6tests", "many");
+        string folder = EmptyFolder("scantests", "many");
         for (int i = 0; i < 40; i++)
             SavePicture(Path.Combine(folder, "picture" + i + ".png"), Color.FromArgb(i * 5, 0, 100), i, ImageFormat.Png);
         MainWindowHost.Run(() =>
@@ -109,7 +109,7 @@ public class Issue6Tests
     [Fact]
     public void TheFolderAndFileNamesTheOptionsExcludeAreNotSearched()
     {
-        string folder = EmptyFolder("i6tests", "excluded");
+        string folder = EmptyFolder("scantests", "excluded");
         Directory.CreateDirectory(Path.Combine(folder, "$RECYCLE.BIN"));
         Directory.CreateDirectory(Path.Combine(folder, "kept"));
         File.WriteAllText(Path.Combine(folder, "$RECYCLE.BIN", "gone.txt"), "gone");
@@ -146,7 +146,7 @@ public class Issue6Tests
     [Fact]
     public void SoundsOfNearlyTheSameLengthAreLinked()
     {
-        string folder = EmptyFolder("i6tests", "sounds");
+        string folder = EmptyFolder("scantests", "sounds");
         SaveSound(Path.Combine(folder, "song.mp3"), 300);
         SaveSound(Path.Combine(folder, "song again.mp3"), 303);
         SaveSound(Path.Combine(folder, "short.mp3"), 150);
@@ -165,7 +165,7 @@ public class Issue6Tests
     [Fact]
     public void ClearResultsUnchecksEveryFile()
     {
-        string folder = EmptyFolder("i6tests", "checks");
+        string folder = EmptyFolder("scantests", "checks");
         File.WriteAllText(Path.Combine(folder, "one.txt"), "same");
         File.WriteAllText(Path.Combine(folder, "one.log"), "same");
         MainWindowHost.Run(() =>
@@ -183,7 +183,7 @@ public class Issue6Tests
     [Fact]
     public void MarkedFilesAreListedInTheDeleteAndKeepPanels()
     {
-        string folder = EmptyFolder("i6tests", "marks");
+        string folder = EmptyFolder("scantests", "marks");
         File.WriteAllText(Path.Combine(folder, "delete.txt"), "one");
         File.WriteAllText(Path.Combine(folder, "keep.txt"), "two");
         MainWindowHost.Run(() =>

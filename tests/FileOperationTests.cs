@@ -8,14 +8,14 @@ using System.Windows.Forms;
 using Xunit;
 using static MainWindowHost;
 
-// File operations (issue 9): rows dropped on a tree folder (copy here / move here), delete and recycle, through
+// File operations: rows dropped on a tree folder (copy here / move here), delete and recycle, through
 // StartScan and CopyForm as the main window runs them, with the project entries they leave.
 [Collection("MainWindow")]
-public class Issue9Tests
+public class FileOperationTests
 {
     private static string Folder(params string[] names)
     {
-        string folder = Path.Combine(new string[] { Path.GetTempPath(), "i9tests" }.Concat(names).ToArray());
+        string folder = Path.Combine(new string[] { Path.GetTempPath(), "fileoperationtests" }.Concat(names).ToArray());
         Directory.CreateDirectory(folder);
         return folder;
     }
@@ -33,7 +33,7 @@ public class Issue9Tests
     // A project of <root>/src (a.png, b.png) and <root>/dst (a.png, "old"), searched; logs go to <root>/logs.
     private static string NewProject(string name)
     {
-        string root = EmptyFolder("i9tests", name);
+        string root = EmptyFolder("fileoperationtests", name);
         SavePicture(Path.Combine(Folder(name, "src"), "a.png"), Color.Navy);
         SavePicture(Path.Combine(Folder(name, "src"), "b.png"), Color.Navy);
         File.WriteAllText(Path.Combine(Folder(name, "dst"), "a.png"), "old");
@@ -72,6 +72,7 @@ public class Issue9Tests
             string root = NewProject("copy");
             options.UseAnyMatch = true;
             options.CloseToTray = false;
+            options.PatternLimitValue = 5;
             Drop(root, "CreateSiblingFolder");
             string src = Path.Combine(root, "src"), dst = Path.Combine(root, "dst");
             Assert.Equal("old", File.ReadAllText(Path.Combine(dst, "a.png")));
@@ -183,6 +184,20 @@ public class Issue9Tests
             viewer.Dispose();
         });
     }
+    [Fact]
+    public void ACopyWithWriteLogsOffWritesNoCopyLog()
+    {
+        MainWindowHost.Run(() =>
+        {
+            string root = NewProject("nolog");
+            eSIMILAR.eSIMILAR.Options.LookaheadEnabled = false;
+            Drop(root, "CreateSiblingFolder");
+            eSIMILAR.eSIMILAR.Options.LookaheadEnabled = true;
+            Assert.True(File.Exists(Path.Combine(root, "dst", "b.png")));
+            Assert.False(File.Exists(Path.Combine(root, "logs", "copy.log")));
+        });
+    }
+
     [Fact]
     public void OpenHandsTheFileToXdgOpen()
     {

@@ -8,14 +8,14 @@ using System.Windows.Forms;
 using Xunit;
 using static MainWindowHost;
 
-// Result lists (issue 8): the groups list after a search, its sort and its select-by-rule, as the main window runs them.
+// Result lists: the groups list after a search, its sort and its select-by-rule, as the main window runs them.
 [Collection("MainWindow")]
-public class Issue8Tests
+public class ResultListTests
 {
     // A folder of pictures: two designs, each as PNG and JPEG (two file sizes), and a lone one.
     private static string MakePictures()
     {
-        string folder = EmptyFolder("i8tests", "pictures");
+        string folder = EmptyFolder("resultlisttests", "pictures");
         Color[] backs = { Color.Navy, Color.DarkRed, Color.Yellow };
         ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Jpeg };
         for (int design = 0; design < backs.Length; design++)
@@ -181,7 +181,7 @@ public class Issue8Tests
     public void AFilterSavedToAFileAndLoadedBackSelectsTheSameRows()
     {
         string folder = MakePictures();
-        string saved = Path.Combine(Path.GetTempPath(), "i8tests", "larger.flt");
+        string saved = Path.Combine(Path.GetTempPath(), "resultlisttests", "larger.flt");
         File.Delete(saved);
         string current = Environment.CurrentDirectory;
         MainWindowHost.Run(() =>
@@ -241,7 +241,7 @@ public class Issue8Tests
     [Fact]
     public void AModeButtonsLowerThresholdListsAPairItsDefaultDoesNot()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "i8tests", "threshold");
+        string folder = Path.Combine(Path.GetTempPath(), "resultlisttests", "threshold");
         Directory.CreateDirectory(folder);
         for (int i = 0; i < 2; i++)
             using (Bitmap image = new Bitmap(200, 150))
@@ -269,7 +269,7 @@ public class Issue8Tests
     // Two groups in one folder: k.png (2020) with mlong.png (the same picture smaller, 2021); nnnnnn.png (2019) with o.png (a copy, 2018).
     private static string MakeRulePictures()
     {
-        string folder = EmptyFolder("i8tests", "rules");
+        string folder = EmptyFolder("resultlisttests", "rules");
         string[] names = { "k.png", "mlong.png", "nnnnnn.png", "o.png" };
         int[] years = { 2020, 2021, 2019, 2018 };
         for (int i = 0; i < names.Length; i++)

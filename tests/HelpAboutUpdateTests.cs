@@ -11,11 +11,11 @@ using Xunit;
 // Help, About and the update check on the real main window. The maker's update server is the stand-in
 // stubs/update-server.py, the program's proxy for its own (https) addresses, as the README starts it.
 [Collection("MainWindow")]
-public class Issue12Tests : IClassFixture<Issue12Tests.UpdateServer>
+public class HelpAboutUpdateTests : IClassFixture<HelpAboutUpdateTests.UpdateServer>
 {
     readonly UpdateServer server;
 
-    public Issue12Tests(UpdateServer server) { this.server = server; }
+    public HelpAboutUpdateTests(UpdateServer server) { this.server = server; }
 
     [Fact]
     public void HelpContentsLooksForTheHelpFileNextToTheProgram()
@@ -134,7 +134,7 @@ public class Issue12Tests : IClassFixture<Issue12Tests.UpdateServer>
     // stubs/update-server.py on a free port, as the process's proxy; its certificate store is the one this process reads.
     public sealed class UpdateServer : IDisposable
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "eSIMILAR-Issue12Tests");
+        readonly string folder = Path.Combine(Path.GetTempPath(), "eSIMILAR-HelpAboutUpdateTests");
         readonly Process process;
         readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 

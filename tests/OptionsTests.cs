@@ -8,10 +8,10 @@ using System.Windows.Forms;
 using Xunit;
 using static MainWindowHost;
 
-// Issue 11: the options window (Tools > Options, MenuItem55 → OnOptionsClick) and the settings it keeps:
+// The options window (Tools > Options, MenuItem55 → OnOptionsClick) and the settings it keeps:
 // OK and Cancel, each tab, the file written at exit (LoadAndValidate) and read at the next start (LoadConfiguration).
 [Collection("MainWindow")]
-public class Issue11Tests
+public class OptionsTests
 {
     static OptionsForm2 Options => eSIMILAR.eSIMILAR.Options;
 
@@ -64,7 +64,7 @@ public class Issue11Tests
     {
         MainWindowHost.Run(() =>
         {
-            string folder = Path.Combine(Path.GetTempPath(), "i11-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "optionstests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string oldFolder = eSIMILAR.eSIMILAR.LabelText07, oldName = eSIMILAR.eSIMILAR.LabelText04, oldPath = Options.ConfigPath, oldLog = Options.LogPath;
             eSIMILAR.eSIMILAR.LabelText07 = folder;
@@ -191,7 +191,7 @@ public class Issue11Tests
             Assert.Equal(included, Options.IncludeCombo.Items.Cast<string>());
             Assert.Equal(order, Options.PluginOrder);
             Assert.Equal(order, Field<ListView>(Options, "pluginListView").Items.Cast<ListViewItem>().Select(item => item.Text));
-            Assert.Equal(color, Field<Button>(Options, "ThemeSwatch1").BackColor);
+            Assert.Equal(color.ToArgb(), Field<Button>(Options, "ThemeSwatch1").BackColor.ToArgb());
         });
     }
 

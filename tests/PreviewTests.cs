@@ -6,11 +6,11 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
-// Preview (issue 10): the image viewers, a pair side by side, archives, Susie plug-ins and sound, as the main window joins them.
+// Preview: the image viewers, a pair side by side, archives, Susie plug-ins and sound, as the main window joins them.
 [Collection("MainWindow")]
-public class Issue10Tests
+public class PreviewTests
 {
-    private static string Temp(string name) { return Path.Combine(Path.GetTempPath(), "eSIMILAR-Issue10-" + name); }
+    private static string Temp(string name) { return Path.Combine(Path.GetTempPath(), "eSIMILAR-preview-" + name); }
 
     private static FileEntry3 Entry(string path, int category, int width)
     {
@@ -228,7 +228,7 @@ public class Issue10Tests
             Assert.Equal(eSIMILAR.eSIMILAR.Options.FooterValue + StringTable.aij(272675463), window.ComparisonState.CurrentFile);
             Assert.Equal(StringTable.aij(272674285), window.ComparisonState.GetStatus());
             Assert.True(window.NextButton.Enabled && window.PlaybackTimer.Enabled);
-            Assert.Equal("eSIMILAR-Issue10-tone.wav", window.PathStatusLabel.Text);
+            Assert.Equal("eSIMILAR-preview-tone.wav", window.PathStatusLabel.Text);
             window.NextButton.PerformClick();
             Assert.Equal(StringTable.aij(272734033), window.ComparisonState.GetStatus());
             window.NextButton.PerformClick();
