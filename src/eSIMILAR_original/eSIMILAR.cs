@@ -353,12 +353,12 @@ public partial class eSIMILAR :Form {
         Uri uri;
         return Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
     }
-    // Opens a page in the browser; under Mono, whose start of an address throws, through xdg-open as the Open command does.
-    private static void OpenWebPage(string url) {
+    // Opens a file or a web page with the desktop's program; under Mono, which cannot start either itself, through xdg-open.
+    public static void OpenWithDesktop(string path) {
         try {
-            Process.Start(url);
+            Process.Start(path);
         } catch {
-            Process.Start("xdg-open", "\"" + url + "\"");
+            Process.Start(StringTable.aij( 272673997 ), "\"" + path + "\"");
         }
     }
     public bool CheckLatestVersion(string url, bool showDialog) {
@@ -393,7 +393,7 @@ public partial class eSIMILAR :Form {
                     DialogResult dialogResult = dialog.ShowDialog();
                     dialog.Dispose();
                     if (dialogResult == DialogResult.Yes && IsWebUrl(text3)) {
-                        OpenWebPage(text3);
+                        OpenWithDesktop(text3);
                     }
                 } else if (showDialog) {
                     MessageDialog dialog2 = new MessageDialog(StringTable.aij( 272678024 ), string.Empty, AppTitle + StringTable.aij( 272677743 ), Font, SystemIcons.Information, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
@@ -429,7 +429,7 @@ public partial class eSIMILAR :Form {
                     }
                 }
                 if (text2 != string.Empty && IsWebUrl(text2)) {
-                    OpenWebPage(text2);
+                    OpenWithDesktop(text2);
                 }
             } catch {
                 result = false;

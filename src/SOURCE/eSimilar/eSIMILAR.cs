@@ -241,23 +241,13 @@ namespace eSIMILAR
                     p.Dispose();
                     return;
                 }
-                Process process = new Process();
-                process.StartInfo.FileName = gy2.FullPath;
                 try
                 {
-                    process.Start();
+                    OpenWithDesktop(gy2.FullPath);
                     return;
                 }
                 catch
                 {
-                    try
-                    {
-                        Process.Start("xdg-open", "\"" + gy2.FullPath + "\"");
-                        return;
-                    }
-                    catch
-                    {
-                    }
                     MessageDialog p2 = new MessageDialog(Path.GetFileName(gy2.FullPath) + StringTable.Get(272673872), string.Empty, StringTable.Get(272673849), this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
                     p2.ShowInTaskbar = false;
                     p2.ShowDialog();

@@ -30,7 +30,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 		this.AddSetting(StringTable.aij(272751460), ((this.ShowTrayIcon == true)        ? StringTable.aij(272683755) : StringTable.aij(272683747)));
 		this.AddSetting(StringTable.aij(272751746), ((this.ConfirmOnExit == true)       ? StringTable.aij(272683755) : StringTable.aij(272683747)));
 		this.AddSetting(StringTable.aij(272751798), ((this.EnableThumbs == true)        ? StringTable.aij(272683755) : StringTable.aij(272683747)));
-		this.AddSetting("EnableIcons",              ((this.EnableIcons == true)         ? StringTable.aij(272683755) : StringTable.aij(272683747)));
+		this.AddSetting(StringTable.aij(272751795), ((this.EnableIcons == true)         ? StringTable.aij(272683755) : StringTable.aij(272683747)));
 		this.AddSetting(StringTable.aij(272751791), ((this.EnableTooltips == true)      ? StringTable.aij(272683755) : StringTable.aij(272683747)));
 		this.AddSetting(StringTable.aij(272751813), ((this.CompactView == true)         ? StringTable.aij(272683755) : StringTable.aij(272683747)));
 		this.AddSetting(StringTable.aij(272751843), ((this.ConfirmExit == true)         ? StringTable.aij(272683755) : StringTable.aij(272683747)));

@@ -30,7 +30,7 @@ public sealed partial class OptionsForm2 : Form
         ShowTrayIcon = GetBoolSetting(StringTable.aij(272751460), ShowTrayIcon);
         ConfirmOnExit = GetBoolSetting(StringTable.aij(272751746), ConfirmOnExit);
         EnableThumbs = GetBoolSetting(StringTable.aij(272751798), EnableThumbs);
-        EnableIcons = GetBoolSetting("EnableIcons", EnableIcons);
+        EnableIcons = GetBoolSetting(StringTable.aij(272751795), EnableIcons);
         EnableTooltips = GetBoolSetting(StringTable.aij(272751791), EnableTooltips);
         CompactView = GetBoolSetting(StringTable.aij(272751813), CompactView);
         ConfirmExit = GetBoolSetting(StringTable.aij(272751843), ConfirmExit);
