@@ -29,6 +29,8 @@ public sealed class AudioPlayerForm : Form
 
     private void AudioPlayerForm_Load(object sender, EventArgs e)
     {
+        this.positionTimer.Interval = 0x3e8;
+        this.positionTimer.Start();
     }
 
     public bool OpenFile(string filename)
