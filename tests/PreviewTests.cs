@@ -124,6 +124,8 @@ public class PreviewTests
             Assert.Equal((int)Math.Round(200 * viewer.zoomSteps[index + 1] / 100), viewer.imageBox.Height);
             ((ToolStripSplitButton)viewer.toolStrip.Items[2]).PerformButtonClick();
             Assert.Equal(index, viewer.zoomIndex);
+            MainWindowHost.Invoke(viewer, "viewPanel_MouseWheel", viewer.viewPanel, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -10));
+            Assert.Equal(index - 1, viewer.zoomIndex);
             FitAndUpright(viewer);
         });
     }

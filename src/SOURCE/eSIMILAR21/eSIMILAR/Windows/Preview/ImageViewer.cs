@@ -656,7 +656,7 @@ public sealed class ImageViewer : BaseForm
         if (!this.FitToWindow) {
             this.StepZoom(e.Delta                          *
                           SystemInformation.MouseWheelScrollLines /
-                          120                                     <
+                          120d                                    <
                           0
                               ? true
                               : false,
@@ -665,7 +665,7 @@ public sealed class ImageViewer : BaseForm
         } else {
             this.StepFitZoom(e.Delta                          *
                              SystemInformation.MouseWheelScrollLines /
-                             120                                     <
+                             120d                                    <
                              0
                                  ? true
                                  : false,
@@ -1047,7 +1047,7 @@ public sealed class ImageViewer : BaseForm
         this.Deactivate += this.ImageViewer_Deactivate;
         this.Load += this.ImageViewer_Load;
         this.Enter += this.ImageViewer_Activated;
-        this.Leave += this.ImageViewer_Activated;
+        this.Leave += this.ImageViewer_Deactivate;
         this.viewPanel.ResumeLayout(false);
         this.contextMenu.ResumeLayout(false);
         this.rotateMenu.ResumeLayout(false);
