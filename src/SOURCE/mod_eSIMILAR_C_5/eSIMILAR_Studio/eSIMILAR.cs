@@ -787,6 +787,7 @@ namespace eSIMILAR {
             for (int i = 0; i < count; i++) {
                 ExtractStats section = new ExtractStats();
                 if (!this.ReadProjectSection(reader, section, FolderTree.cwv)) return false;
+                sections.Add(section);
             }
             return true;
         }
