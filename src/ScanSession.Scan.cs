@@ -275,7 +275,7 @@ public sealed partial class ScanSession {
 	// A sound format the options list (Options > Sources) and enable.
 	private bool IsSound(string extension) {
 		foreach (FormatHelper.FormatHandler handler in eSIMILAR.eSIMILAR.Options.sourceEntries.Values) {
-			if (handler.ehw && (handler.ehy + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))) {
+			if (handler.ehw && extension != string.Empty && (handler.ehy + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))) {
 				return true;
 			}
 		}

@@ -150,9 +150,11 @@ public class ScanTests
         SaveSound(Path.Combine(folder, "song.mp3"), 300);
         SaveSound(Path.Combine(folder, "song again.mp3"), 303);
         SaveSound(Path.Combine(folder, "short.mp3"), 150);
+        File.WriteAllText(Path.Combine(folder, "README"), "no extension");
         MainWindowHost.Run(() =>
         {
             NewProjectAndSearch(folder);
+            Assert.Equal(1, Entry(folder, "README").Category);
             FileEntry3 song = Entry(folder, "song.mp3"), again = Entry(folder, "song again.mp3"), shorter = Entry(folder, "short.mp3");
             SearchHit hit = (SearchHit)song.Cookie;
             Assert.Equal(new[] { 128000, 44100, 7818 }, new[] { hit.Width, hit.Height, hit.Mode });
