@@ -142,7 +142,7 @@ public partial class eSIMILAR : Form
     {
         foreach (ListViewItem item in items)
         {
-            if ((((ListEntry)item.Tag).Source.Category & 15) != 0 && (((ListEntry)item.Tag).Source.Flags & 51) == 0 && string.Compare(((ListEntry)item.Tag).Source.FullPath, Path.GetDirectoryName(((FolderNode)select.Tag).FullPath), true) != 0 && (!checked_ || (((ListEntry)item.Tag).Source.CombineFlags(16384) & 16384) == 0))
+            if ((((ListEntry)item.Tag).Source.Category & 15) != 0 && (((ListEntry)item.Tag).Source.Flags & 51) == 0 && string.Compare(Path.GetDirectoryName(((ListEntry)item.Tag).Source.FullPath), ((FolderNode)select.Tag).FullPath, true) != 0 && (!checked_ || (((ListEntry)item.Tag).Source.CombineFlags(16384) & 16384) == 0))
                 return true;
         }
         return false;
