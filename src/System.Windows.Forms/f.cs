@@ -237,7 +237,7 @@ public sealed class RenameFileDialog : System.Windows.Forms.Form
 
 	private void SkipRadio_CheckedChanged(object sender, System.EventArgs e)
 	{
-		RememberChoice.Enabled = !(NewNameTextBox.Enabled = ((RadioButton)sender).Checked && FullPath == NewFullPath);
+		RememberChoice.Enabled = !(NewNameTextBox.Enabled = ((RadioButton)sender).Checked);
 	}
 
 	private void OnActivated(object sender, EventArgs e)
