@@ -102,6 +102,8 @@ public sealed class ClassSelectionForm : Form
 			classControl.CollectTreeNodes(eSIMILAR.eSIMILAR.FolderTree, 3, 0, SecondaryNodes, SelectedIds);
 			classControl.CollectTreeNodes(eSIMILAR.eSIMILAR.FolderTree, 4, 0, TertiaryNodes, SelectedIds);
 			eSIMILAR.eSIMILAR.Options.ClassFilter = classControl.NewNodeCounter;
+			OptionChecked = optionCheckBox.Checked;
+			FirstRadioChecked = firstRadioButton.Checked;
 			DialogResult = DialogResult.OK;
 		}
 		else
