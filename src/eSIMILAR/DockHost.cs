@@ -132,6 +132,7 @@ public sealed class DockHost : DockBand {
 				g.DrawString( b.Tool.GetText( ), this.Font, SystemBrushes.ControlDarkDark, x + 18, 3 );
 				Icon i = new Icon( b.Tool.Icon, 16, 16 );       //Requires the <using System.Drawing;> dependency
 				g.DrawIcon( i, new Rectangle( x + 3, 2, 16, 16 ) );   //Draw Tool icon.
+				i.Dispose( );
 				g.DrawLine( SystemPens.ControlDark, x, 0, x, (19 - 2) );
 				g.DrawLine( SystemPens.ControlDark, x, (19 - 2), x + 2, 19 );
 				g.DrawLine( SystemPens.ControlDark, x + 2, 19, hotspotXEnd - 2, 19 );
@@ -157,6 +158,7 @@ public sealed class DockHost : DockBand {
 				g.DrawString( b.Tool.GetText( ), this.Font, SystemBrushes.ControlDarkDark, x + 18, y - 3 - tsS.Height );
 				Icon i = new Icon( b.Tool.Icon, 16, 16 );       //Requires the <using System.Drawing;> dependency
 				g.DrawIcon( i, new Rectangle( x + 3, this.Height - BottomHeight + 5, 16, 16 ) );   //Draw Tool icon.
+				i.Dispose( );
 				g.DrawLine( SystemPens.ControlDark, x, y, x, (y - 19 + 2) );
 				g.DrawLine( SystemPens.ControlDark, x, (y - 19 + 2), x + 2, (y - 19) );
 				g.DrawLine( SystemPens.ControlDark, x + 2, (y - 19), hotspotXEnd - 2, (y - 19) );
@@ -181,6 +183,7 @@ public sealed class DockHost : DockBand {
 				g.DrawString( b.Tool.GetText( ), this.Font, SystemBrushes.ControlDarkDark, x + 18, -tS.Height );
 				Icon i = new Icon( b.Tool.Icon, 16, 16 );       //Requires the <using System.Drawing;> dependency
 				g.DrawIcon( i, new Rectangle( 2, x + 3, 16, 16 ) );   //Draw Tool icon.
+				i.Dispose( );
 				g.DrawLine( SystemPens.ControlDark, x, 0, x, (-19 + 2) );
 				g.DrawLine( SystemPens.ControlDark, x, (-19 + 2), x + 2, (-19) );
 				g.DrawLine( SystemPens.ControlDark, x + 2, (-19), hotspotXEnd - 2, (-19) );
@@ -205,6 +208,7 @@ public sealed class DockHost : DockBand {
 				g.DrawString( b.Tool.GetText( ), this.Font, SystemBrushes.ControlDarkDark, x + 18, y + 3 );
 				Icon i = new Icon( b.Tool.Icon, 16, 16 );       //Requires the <using System.Drawing;> dependency
 				g.DrawIcon( i, new Rectangle( this.Width - RightWidth + 5, x + 3, 16, 16 ) );   //Draw Tool icon.
+				i.Dispose( );
 				g.DrawLine( SystemPens.ControlDark, x, y, x, (y + 19 - 2) );
 				g.DrawLine( SystemPens.ControlDark, x, (y + 19 - 2), x + 2, (y + 19) );
 				g.DrawLine( SystemPens.ControlDark, x + 2, (y + 19), hotspotXEnd - 2, (y + 19) );
