@@ -2414,8 +2414,7 @@ public sealed class FileListForm2 : BaseForm
                     {
                         if (delete)
                         {
-                            FormatHelper.oo(transfer, overwrite, entry.FullPath, target);
-                            failed = !(done = FormatHelper.oo(delete, entry.FullPath));
+                            failed = !FormatHelper.oo(transfer, overwrite, entry.FullPath, target) || !(done = FormatHelper.oo(delete, entry.FullPath));
                         }
                         else
                         {
