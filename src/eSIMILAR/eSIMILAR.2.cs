@@ -80,6 +80,7 @@ namespace eSIMILAR
 			bool archived = false;
 			bool anyRegular = false;
 			bool allSpecial = false;
+			bool canDelete = true;
 			bool listHidden = !FileList.FileList.Focused;
 			MenuItem62.Visible = (ListMenu.Visible = listHidden);
 			LastMenu.Visible = listHidden;
@@ -119,7 +120,7 @@ namespace eSIMILAR
 							folderChecked = (folder.Flags & 0x1000) != 0;
 							nodesChecked = (folder.Flags & 0x2000) != 0;
 							canAdd = FolderTree.FolderTreeView.Focused && isRoot && (folder.doq == StringTable.aij(272670765) || folder.doq == StringTable.aij(272670814) || folder.doq == StringTable.aij(272670789));
-							DeleteMenu.Enabled = !isRoot && folder.doy.Depth == 0;
+							canDelete = !isRoot && folder.doy.Depth == 0;
 							canChoose = (canInclude = (!isExcluded && !isRoot && (folder.Flags & 2) == 0));
 							included = (folder.Flags & 0x4000) != 0;
 							hasChildNodes = node.Nodes.Count != 0;
@@ -140,7 +141,7 @@ namespace eSIMILAR
 								canReview = isRoot ? CanPasteIntoFolder(node) : (FilterItemsOutsideFolder(node, FilteredListItems, false, true).Count != 0);
 								parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).FullPath == StringTable.aij(272675740);
 								canAdd = isRoot && (folder.doq == StringTable.aij(272670765) || folder.doq == StringTable.aij(272670814) || folder.doq == StringTable.aij(272670789));
-								DeleteMenu.Enabled = !isRoot && folder.doy.Depth == 0;
+								canDelete = !isRoot && folder.doy.Depth == 0;
 							}
 							navigable = false;
 							hasChildNodes = node.Nodes.Count != 0;
@@ -306,7 +307,7 @@ namespace eSIMILAR
 								else if (selectedCount > 1)
 								{
 									DetailsMenu.DropDown = ContextMenu05;
-									allArchived = (allFlagged = (allLinked = (allFolders = (allSpecial = true))));
+									allHidden = (allArchived = (allFlagged = (allLinked = (allFolders = (allSpecial = true)))));
 									foreach (ListViewItem item in panel.itemList.SelectedItems)
 									{
 										ListEntry entry = (ListEntry)item.Tag;
@@ -436,7 +437,7 @@ namespace eSIMILAR
 			MenuItem91.Enabled = !IsBusy2;
 			MarkSelectedMenu.Visible = (MarkSelectedMenu.Enabled = canMark);
 			LockMenu.Visible = (LockMenu.Enabled = canLock);
-			DeleteMenu.Enabled = canChoose;
+			DeleteMenu.Enabled = canChoose && canDelete;
 			ClearMenu.Visible = !showClearFlags;
 			ClearMenu.Enabled = (ClearButton.Enabled = canClear);
 			MenuItem58.Visible = (MenuItem58.Enabled = showClearFlags);
