@@ -178,7 +178,7 @@ public class ResultListTests
     }
 
     [Fact]
-    public void AFilterSavedToAFileAndLoadedBackSelectsTheSameRows()
+    public void AFilterSavedToAFileAndLoadedBackSelectsTheSameRowsAndAFileThatIsNoFilterChangesNothing()
     {
         string folder = MakePictures();
         string saved = Path.Combine(Path.GetTempPath(), "resultlisttests", "larger.flt");
@@ -202,6 +202,21 @@ public class ResultListTests
             eSIMILAR.eSIMILAR.Options.Filter = new eSIMILAR.ViewFilter();
             list.SelectedItems.Clear();
             List<string> loaded = CustomFilter(list, dialog => AnswerFileDialog(dialog, "LoadButton_Click"));
+            Assert.Equal(first, loaded);
+
+            File.WriteAllText(saved, "not a filter");
+            Timer error = new Timer { Interval = 50 };
+            error.Tick += delegate
+            {
+                foreach (MessageDialog message in Application.OpenForms.OfType<MessageDialog>().ToList())
+                {
+                    error.Stop();
+                    message.DialogResult = DialogResult.OK;
+                }
+            };
+            error.Start();
+            list.SelectedItems.Clear();
+            loaded = CustomFilter(list, dialog => AnswerFileDialog(dialog, "LoadButton_Click"));
             Environment.CurrentDirectory = current;
             Assert.Equal(first, loaded);
         });

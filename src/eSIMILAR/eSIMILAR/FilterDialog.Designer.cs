@@ -427,7 +427,7 @@ public sealed class FilterDialog : Form
 		int changed = 0;
 		bool value;
 		changed |= ((!object.Equals(filter.FileName = (value = this.fileNameCheck.Checked), previous.FileName)) ? 1 : 0);
-		changed |= ((!object.Equals(filter.NameMode = (this.nameIncludeRadio.Checked ? TextMode.Normal : TextMode.Regular), previous.NameMode)) ? 1 : 0);
+		changed |= ((!object.Equals(filter.NameMode = (this.nameNormalRadio.Checked ? TextMode.Normal : (this.nameRegularRadio.Checked ? TextMode.Regular : (this.nameIncludeRadio.Checked ? TextMode.Include : (this.nameExcludeRadio.Checked ? TextMode.Exclude : filter.NameMode)))), previous.NameMode)) ? 1 : 0);
 		if (this.nameNormalRadio.Checked)
 		{
 			filter.NameMode = TextMode.Normal;
@@ -811,10 +811,23 @@ public sealed class FilterDialog : Form
 			this.FilePathBox.Text = (this.FilePath = this.openFileDialog.FileName);
 			ViewFilter loaded = new ViewFilter(this.openFileDialog.FileName);
 			System.IO.FileStream stream = new System.IO.FileStream(this.openFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-			BinaryFormatter formatter = new BinaryFormatter();
-			formatter.Binder = new FilterFileBinder();
-			loaded = (ViewFilter)formatter.Deserialize(stream);
-			stream.Close();
+			try
+			{
+				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new FilterFileBinder();
+				loaded = (ViewFilter)formatter.Deserialize(stream);
+			}
+			catch (Exception ex)
+			{
+				MessageDialog dialog = new MessageDialog(ex.Message, string.Empty, this.Text, this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
+				dialog.ShowDialog();
+				dialog.Dispose();
+				return;
+			}
+			finally
+			{
+				stream.Close();
+			}
 			loaded.FilterVersion = 100;
 			loaded.FilterName = System.IO.Path.GetFileName(this.FilePath);
 			this.SavedFilter = loaded;
