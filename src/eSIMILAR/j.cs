@@ -12,6 +12,10 @@ public sealed class MessageDialog : Form
     public MessageDialog(bool playSound, string message, string caption, Icon icon, int defaultButton, string firstText, DialogResult firstResult, string secondText, DialogResult secondResult, string thirdText, DialogResult thirdResult, string secondCheckText, string secondCheckToolTip, string thirdCheckText, string thirdCheckToolTip)
     {
         this.InitializeComponent();
+        this.detailsLabel.Text = string.Empty;
+        this.firstCheckBox.Visible = false;
+        this.radioButton1.Visible = this.radioButton2.Visible = this.radioButton3.Visible = this.radioButton4.Visible = this.radioButton5.Visible = false;
+        this.comboBox1.Visible = this.comboBox2.Visible = this.comboBox3.Visible = this.comboBox4.Visible = this.comboBox5.Visible = false;
         PlaySoundOnShow = playSound;
         this.messageLabel.Text = message;
         this.Text = caption;
@@ -268,7 +272,7 @@ public sealed class MessageDialog : Form
         this.radioButton1.Visible = this.radioButton1.Enabled = radio1Text != string.Empty;
         this.radioButton1.Text = radio1Text;
         this.radioButton1.Checked = SelectedRadioIndex == 1;
-        this.radioButton1.Location = new Point(this.detailsLabel.Location.X + this.detailsLabel.Size.Width, this.radioButton1.Location.Y);
+        this.radioButton1.Location = new Point(this.detailsLabel.Location.X + this.detailsLabel.PreferredWidth, this.radioButton1.Location.Y);
 
         this.radioButton2.Visible = this.radioButton2.Enabled = radio2Text != string.Empty;
         this.radioButton2.Text = radio2Text;
