@@ -647,6 +647,7 @@ public partial class eSIMILAR :Form {
                         num = image2.Height / maxHeight;
                     }
                     image = new Bitmap(image2, image2.Width / num, image2.Height / num);
+                    image2.Dispose();
                 } catch {
                     image = null;
                     MessageDialog dialog = new MessageDialog(FormatHelper.os(filePath) + StringTable.aij( 272678306 ), string.Empty, StringTable.aij( 272678369 ), Instance.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
@@ -670,6 +671,7 @@ public partial class eSIMILAR :Form {
                             num2 = bitmap.Height / maxHeight;
                         }
                         image = new Bitmap(bitmap, bitmap.Width / num2, bitmap.Height / num2);
+                        bitmap.Dispose();
                     }
                 } catch {
                     image = null;
