@@ -296,8 +296,12 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 		if(File.Exists(szPath)==true)
 		{
 			FileStream cFStream = new FileStream(szPath, FileMode.Open,   FileAccess.Read);
-			XmlSerializer cSerealizer = new XmlSerializer(typeof(string));
-			SettingsTable = (Hashtable)cSerealizer.Deserialize(cFStream);
+			XmlSerializer cSerealizer = new XmlSerializer(typeof(DictionaryEntry[]));
+			DictionaryEntry[] aEntries = (DictionaryEntry[])cSerealizer.Deserialize(cFStream);
+			Hashtable cTable = new Hashtable();
+			foreach(DictionaryEntry cEntry in aEntries)
+				cTable[cEntry.Key] = cEntry.Value;
+			SettingsTable = cTable;
 			cFStream.Close();
 			return true;
 		}
@@ -308,9 +312,11 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 	/// <summary>環境設定リストを出力します。</summary>
 	public void SaveSettingsToXml()
 	{
+		XmlSerializer cSerealizer = new XmlSerializer(typeof(DictionaryEntry[]));
+		DictionaryEntry[] aEntries = new DictionaryEntry[this.SettingsTable.Count];
+		this.SettingsTable.CopyTo(aEntries, 0);
 		FileStream cFStream = new FileStream(GetSettingsFilePath(), FileMode.Create, FileAccess.Write);
-		XmlSerializer cSerealizer = new XmlSerializer(typeof(string));
-		cSerealizer.Serialize(cFStream, this.SettingsTable);
+		cSerealizer.Serialize(cFStream, aEntries);
 		cFStream.Close();
 	}
 
