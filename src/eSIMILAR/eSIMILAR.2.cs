@@ -360,7 +360,7 @@ namespace eSIMILAR
 							}
 						}
 					}
-					if (singleFile && !allFolders && (Options.FindEntryByName(extension) != null || (CurrentFilePath + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))))
+					if (singleFile && !allFolders && (Options.FindEntryByName(extension) != null || extension != string.Empty && (CurrentFilePath + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))))
 					{
 						canShow = true;
 					}
