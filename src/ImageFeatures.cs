@@ -1,4 +1,4 @@
-// Signature of one image, filled by ImageSignatureExtractor (DIP1.cs) and kept in EntryPayload.Features.
+// Signature of one image, filled by ImageSignatureExtractor and kept in EntryPayload.Features.
 public sealed class ImageFeatures
 {
 	public double[] auc;                 // std-dev of each wavelet detail sub-band, 3 per level
