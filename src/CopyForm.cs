@@ -84,7 +84,7 @@ public sealed class CopyForm : Form
         this.itemHandlers.Add(handler);
     }
 
-    // Copies, moves (Overwrite: the source goes), deletes or recycles (DeleteMode, SendToRecycleBin; FormatHelper.oo) the file of each
+    // Copies, moves (Overwrite: the source goes), deletes or recycles (DeleteMode, SendToRecycleBin; FormatHelper.DeleteFile) the file of each
     // item (its Tag is a ListEntry); the handlers learn what became of each item. A name that is taken is given a
     // sequence number or the template (UseAnyMatch / UseCustomName), else skipped (SkipExisting) or asked about
     // (AskOverwrite). Done files go to copy.log (LookaheadFirst), failed ones to error.log (LookaheadSecond) in the log
@@ -104,7 +104,7 @@ public sealed class CopyForm : Form
             {
                 if (this.DeleteMode)
                 {
-                    if (!(accepted = FormatHelper.oo(!this.SendToRecycleBin, source)))
+                    if (!(accepted = FormatHelper.DeleteFile(!this.SendToRecycleBin, source)))
                         throw new IOException(source);
                 }
                 else

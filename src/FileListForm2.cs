@@ -1290,9 +1290,9 @@ public sealed class FileListForm2 : BaseForm
                                     try
                                     {
                                         Image source;
-                                        if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message)) != null)
+                                        if ((source = FormatHelper.ReadPicture(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message)) != null)
                                         {
-                                            image = FormatHelper.oo(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.BorderColor);
+                                            image = FormatHelper.Thumbnail(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.BorderColor);
                                             if (eSIMILAR.eSIMILAR.Options.DefaultSortIndex != 0)
                                             {
                                                 ((ListEntry)e.Item.Tag).Image = image;
@@ -1352,9 +1352,9 @@ public sealed class FileListForm2 : BaseForm
                                         try
                                         {
                                             Image source;
-                                            if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, group.FullPath, (Ionic.Zip.ZipEntry)group.Handle, ref message)) != null)
+                                            if ((source = FormatHelper.ReadPicture(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, group.FullPath, (Ionic.Zip.ZipEntry)group.Handle, ref message)) != null)
                                             {
-                                                groupImage = FormatHelper.oo(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.BorderColor);
+                                                groupImage = FormatHelper.Thumbnail(source, thumbWidth - 20, thumbWidth - 20, eSIMILAR.eSIMILAR.Options.BorderColor);
                                                 if (eSIMILAR.eSIMILAR.Options.DefaultSortIndex != 0)
                                                 {
                                                     ((ListEntry)e.Item.Tag).Thumbnail = groupImage;
@@ -1665,9 +1665,9 @@ public sealed class FileListForm2 : BaseForm
                                         try
                                         {
                                             Image source;
-                                            if ((source = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message)) != null)
+                                            if ((source = FormatHelper.ReadPicture(eSIMILAR.eSIMILAR.PluginHost, cacheEntry, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message)) != null)
                                             {
-                                                image = (((ListEntry)e.Item.Tag).Image = FormatHelper.oo(source, 32, 32, Color.FromArgb(0, 0, 0, 0)));
+                                                image = (((ListEntry)e.Item.Tag).Image = FormatHelper.Thumbnail(source, 32, 32, Color.FromArgb(0, 0, 0, 0)));
                                                 source.Dispose();
                                             }
                                             else
@@ -2414,21 +2414,21 @@ public sealed class FileListForm2 : BaseForm
                     {
                         if (delete)
                         {
-                            failed = !FormatHelper.oo(transfer, overwrite, entry.FullPath, target) || !(done = FormatHelper.oo(delete, entry.FullPath));
+                            failed = !FormatHelper.TransferFile(transfer, overwrite, entry.FullPath, target) || !(done = FormatHelper.DeleteFile(delete, entry.FullPath));
                         }
                         else
                         {
-                            failed = !(done = FormatHelper.oo(move, overwrite, entry.FullPath, target));
+                            failed = !(done = FormatHelper.TransferFile(move, overwrite, entry.FullPath, target));
                         }
                     }
                     else
                     {
-                        failed = !FormatHelper.oo(transfer, overwrite, entry.FullPath, target);
+                        failed = !FormatHelper.TransferFile(transfer, overwrite, entry.FullPath, target);
                     }
                 }
                 else
                 {
-                    failed = !(done = FormatHelper.oo(delete, entry.FullPath));
+                    failed = !(done = FormatHelper.DeleteFile(delete, entry.FullPath));
                 }
                 if (failed)
                 {

@@ -9,41 +9,41 @@ using Ionic.Zip;
 public static class FormatHelper {
 	// An image format of the options: built in (GDI+) or served by a Susie plug-in.
 	public sealed class CacheEntry {
-		public SUSIE_CONTOL.SusiePlugin ejd;
-		public bool ejb;
-		public string eiy;
+		public SUSIE_CONTOL.SusiePlugin Plugin;
+		public bool BuiltIn;
+		public string Name;
 		public string Keys;
-		public string eja;
+		public string Description;
 		public bool IsEnabled;
 
 		public CacheEntry(SUSIE_CONTOL.SusiePlugin plugin, bool builtIn, string name, string keys, string description, bool enabled, object tag) {
-			this.ejd = plugin;
-			this.ejb = builtIn;
-			this.eiy = name;
+			this.Plugin = plugin;
+			this.BuiltIn = builtIn;
+			this.Name = name;
 			this.Keys = keys;
-			this.eja = description;
+			this.Description = description;
 			this.IsEnabled = enabled;
 		}
 	}
 
 	// A sound format of the options.
 	public sealed class FormatHandler {
-		public bool ehw;
-		public string ehx;
-		public string ehy;
-		public string ehz;
+		public bool IsEnabled;
+		public string Name;
+		public string Keys;
+		public string Description;
 
 		public FormatHandler(bool builtIn, string name, string keys, string description, bool enabled) {
-			this.ehx = name;
-			this.ehy = keys;
-			this.ehz = description;
-			this.ehw = enabled;
+			this.Name = name;
+			this.Keys = keys;
+			this.Description = description;
+			this.IsEnabled = enabled;
 		}
 	}
 
-	public static class jg {
+	public static class MessageBoxes {
 		// Shows a message box over the main window.
-		public static void eim(eSIMILAR.eSIMILAR owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) {
+		public static void Show(eSIMILAR.eSIMILAR owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) {
 			MessageBox.Show(owner, text, caption, buttons, icon);
 		}
 	}
@@ -93,25 +93,25 @@ public static class FormatHelper {
 	}
 
 	// A path as a message shows it: the file's name.
-	public static string os(string path) {
+	public static string FileNameOf(string path) {
 		return Path.GetFileName(path);
 	}
 
 	// The path of a member inside its (innermost) archive: what follows the last archive name.
-	public static string ov(string path) {
+	public static string MemberPath(string path) {
 		string archive = StringTable.aij(272683823) + StringTable.aij(272685231);
 		int index = path.ToLower().LastIndexOf(archive);
 		return path.Substring(index + archive.Length).Replace(StringTable.aij(272685231), "/");
 	}
 
 	// The last part of a separated path.
-	public static string oo(string path, string separator) {
+	public static string LastPart(string path, string separator) {
 		int index = path.LastIndexOf(separator);
 		return (index < 0) ? path : path.Substring(index + separator.Length);
 	}
 
 	// The encoding a text starts with a byte-order mark for, else null.
-	public static Encoding oo(byte[] buffer) {
+	public static Encoding ByteOrderMarkEncoding(byte[] buffer) {
 		if (buffer[0] == 0xEF && buffer[1] == 0xBB && buffer[2] == 0xBF) {
 			return Encoding.UTF8;
 		}
@@ -125,7 +125,7 @@ public static class FormatHelper {
 	}
 
 	// A text without byte-order mark: UTF-8 when it reads as such, else Shift-JIS.
-	public static Encoding op(byte[] buffer) {
+	public static Encoding GuessEncoding(byte[] buffer) {
 		try {
 			new UTF8Encoding(false, true).GetString(buffer);
 			return Encoding.UTF8;
@@ -135,7 +135,7 @@ public static class FormatHelper {
 	}
 
 	// Deletes a file for good, or sends it to the Recycle Bin.
-	public static bool oo(bool permanent, string path) {
+	public static bool DeleteFile(bool permanent, string path) {
 		try {
 			Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(path, Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, permanent ? Microsoft.VisualBasic.FileIO.RecycleOption.DeletePermanently : Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
 			return true;
@@ -145,7 +145,7 @@ public static class FormatHelper {
 	}
 
 	// Copies or moves a file into a folder.
-	public static bool oo(bool move, bool overwrite, string path, string target) {
+	public static bool TransferFile(bool move, bool overwrite, string path, string target) {
 		string destination = Path.Combine(target, Path.GetFileName(path));
 		try {
 			if (move) {
@@ -163,7 +163,7 @@ public static class FormatHelper {
 	}
 
 	// A width x height thumbnail: the picture scaled to fit, centred on the background colour.
-	public static Image oo(Image image, int width, int height, Color background) {
+	public static Image Thumbnail(Image image, int width, int height, Color background) {
 		double scale = Math.Min(Math.Min((double)width / image.Width, (double)height / image.Height), 1.0);
 		int w = Math.Max(1, (int)(image.Width * scale));
 		int h = Math.Max(1, (int)(image.Height * scale));
@@ -177,7 +177,7 @@ public static class FormatHelper {
 	}
 
 	// Reads a picture with its format's reader (GDI+ or a Susie plug-in), from the file or from its archive member.
-	public static Image oo(SUSIE_CONTOL.SusieMain host, CacheEntry format, string path, ZipEntry member, ref string message) {
+	public static Image ReadPicture(SUSIE_CONTOL.SusieMain host, CacheEntry format, string path, ZipEntry member, ref string message) {
 		try {
 			Stream stream = (member == null) ? (Stream)new FileStream(path, FileMode.Open, FileAccess.Read) : new MemoryStream();
 			using (stream) {
@@ -185,8 +185,8 @@ public static class FormatHelper {
 					member.Extract(stream);
 					stream.Position = 0;
 				}
-				if (!format.ejb) {
-					return (member == null) ? host.fnv(format.ejd, path) : host.fnv(format.ejd, stream);
+				if (!format.BuiltIn) {
+					return (member == null) ? host.fnv(format.Plugin, path) : host.fnv(format.Plugin, stream);
 				}
 				using (Image image = Image.FromStream(stream)) {
 					return new Bitmap(image);

@@ -546,8 +546,8 @@ public sealed class ImageViewer : BaseForm
                             try {
                                 stream.Read(buffer, 0, 4096);
                                 Encoding	encoding;
-                                if ((encoding = FormatHelper.oo(buffer)) == null)
-                                    if ((encoding = FormatHelper.op(buffer)) == null) {
+                                if ((encoding = FormatHelper.ByteOrderMarkEncoding(buffer)) == null)
+                                    if ((encoding = FormatHelper.GuessEncoding(buffer)) == null) {
                                         encoding = Encoding.UTF7;
                                     }
 

@@ -175,15 +175,15 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 		this.AddSetting(StringTable.aij(272748200),   this.PluginOrder.Count.ToString());
 		for(int ff=0; ff<this.PluginOrder.Count; ff++)
 		{
-			this.AddSetting(StringTable.aij(272748248) + ff.ToString().PadLeft(3, '0') , this.pluginEntries[this.PluginOrder[ff]].eiy);
+			this.AddSetting(StringTable.aij(272748248) + ff.ToString().PadLeft(3, '0') , this.pluginEntries[this.PluginOrder[ff]].Name);
 			this.AddSetting(StringTable.aij(272748233) + ff.ToString().PadLeft(3, '0') , this.pluginEntries[this.PluginOrder[ff]].IsEnabled==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
 		}
 
 		this.AddSetting(StringTable.aij(272748287),   this.SourceOrder.Count.ToString());
 		for(int ff=0; ff<this.SourceOrder.Count; ff++)
 		{
-			this.AddSetting(StringTable.aij(272748271) + ff.ToString().PadLeft(3, '0') , this.sourceEntries[this.SourceOrder[ff]].ehx);
-			this.AddSetting(StringTable.aij(272748060) + ff.ToString().PadLeft(3, '0') , this.sourceEntries[this.SourceOrder[ff]].ehw==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
+			this.AddSetting(StringTable.aij(272748271) + ff.ToString().PadLeft(3, '0') , this.sourceEntries[this.SourceOrder[ff]].Name);
+			this.AddSetting(StringTable.aij(272748060) + ff.ToString().PadLeft(3, '0') , this.sourceEntries[this.SourceOrder[ff]].IsEnabled==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
 		}
 
 		this.AddSetting(StringTable.aij(272746934), eSIMILAR.eSIMILAR.ExtractDialog.firstModeRadio.Checked==true ? StringTable.aij(272683755) : StringTable.aij(272683747));
@@ -422,7 +422,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
 				{
 					if(this.SourceOrder.Contains(szSimilar)==false)
 						this.SourceOrder.Add(szSimilar);
-					this.sourceEntries[szSimilar].ehw = boSimilar;
+					this.sourceEntries[szSimilar].IsEnabled = boSimilar;
 				}
 			}
 		}

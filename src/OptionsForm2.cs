@@ -529,7 +529,7 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
             for (System.Int32 i = 0; i < this.sourceListView.Items.Count; ++i)
             {
                 this.SourceOrder.Add(this.sourceListView.Items[i].Text);
-                this.sourceEntries[this.sourceListView.Items[i].Text].ehw = this.sourceListView.Items[i].Checked;
+                this.sourceEntries[this.sourceListView.Items[i].Text].IsEnabled = this.sourceListView.Items[i].Checked;
             }
             this.ConfirmExit2 = this.ShowStatusBarCheck.Checked;
             this.ExpandNodes = this.ExpandNodesCheck.Checked;
@@ -583,11 +583,11 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
             }
             this.pluginEntries.Clear();
             FormatHelper.CacheEntry entry = new FormatHelper.CacheEntry(null, true, StringTable.aij(272750882), StringTable.aij(272665524), StringTable.aij(272750933), true, null);
-            this.pluginEntries.Add(entry.eiy, entry);
+            this.pluginEntries.Add(entry.Name, entry);
             entry = new FormatHelper.CacheEntry(null, true, StringTable.aij(272750921), StringTable.aij(272750950), StringTable.aij(272751258), true, null);
-            this.pluginEntries.Add(entry.eiy, entry);
+            this.pluginEntries.Add(entry.Name, entry);
             entry = new FormatHelper.CacheEntry(null, true, StringTable.aij(272751285), StringTable.aij(272637214), StringTable.aij(272751276), true, null);
-            this.pluginEntries.Add(entry.eiy, entry);
+            this.pluginEntries.Add(entry.Name, entry);
             eSIMILAR.eSIMILAR.PluginHost.fnt.ForEach(delegate(SUSIE_CONTOL.SusiePlugin plugin)
             {
                 if ((from System.String key in this.pluginEntries.Keys
@@ -595,17 +595,17 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
                 select key).FirstOrDefault() == null)
                 {
                     entry = new FormatHelper.CacheEntry(plugin, false, plugin.bpg, plugin.efh, plugin.efi, true, null);
-                    this.pluginEntries.Add(entry.eiy, entry);
+                    this.pluginEntries.Add(entry.Name, entry);
                 }
             });
             this.LoadSelectedKeys();
             this.pluginListView.Items.Clear();
             foreach (System.String item in this.PluginOrder)
             {
-                System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem(this.pluginEntries[item].eiy);
+                System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem(this.pluginEntries[item].Name);
                 lvi.Checked = this.pluginEntries[item].IsEnabled;
                 lvi.SubItems.Add(this.pluginEntries[item].Keys);
-                lvi.SubItems.Add(this.pluginEntries[item].eja);
+                lvi.SubItems.Add(this.pluginEntries[item].Description);
                 this.pluginListView.Items.Add(lvi);
             }
         }
@@ -626,20 +626,20 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
         {
             this.sourceEntries.Clear();
             FormatHelper.FormatHandler handler = new FormatHelper.FormatHandler(true, StringTable.aij(272751325), StringTable.aij(272664879), StringTable.aij(272751354), true);
-            this.sourceEntries.Add(handler.ehx, handler);
+            this.sourceEntries.Add(handler.Name, handler);
             if (this.IncludeExtras = includeExtras)
             {
                 handler = new FormatHelper.FormatHandler(true, StringTable.aij(272751336), StringTable.aij(272665050), StringTable.aij(272751107), true);
-                this.sourceEntries.Add(handler.ehx, handler);
+                this.sourceEntries.Add(handler.Name, handler);
             }
             this.LoadSecondaryKeys();
             this.sourceListView.Items.Clear();
             foreach (System.String item in this.SourceOrder)
             {
-                System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem(this.sourceEntries[item].ehx);
-                lvi.Checked = this.sourceEntries[item].ehw;
-                lvi.SubItems.Add(this.sourceEntries[item].ehy);
-                lvi.SubItems.Add(this.sourceEntries[item].ehz);
+                System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem(this.sourceEntries[item].Name);
+                lvi.Checked = this.sourceEntries[item].IsEnabled;
+                lvi.SubItems.Add(this.sourceEntries[item].Keys);
+                lvi.SubItems.Add(this.sourceEntries[item].Description);
                 this.sourceListView.Items.Add(lvi);
             }
         }

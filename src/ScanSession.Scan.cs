@@ -262,7 +262,7 @@ public sealed partial class ScanSession {
 	// Reads a picture with its format's reader (GDI+ or a Susie plug-in) and takes its signature at 128 x 128.
 	private EntryPayload ReadPicture(FileEntry3 entry, FormatHelper.CacheEntry format) {
 		string message = string.Empty;
-		Image image = FormatHelper.oo(eSIMILAR.eSIMILAR.PluginHost, format, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message);
+		Image image = FormatHelper.ReadPicture(eSIMILAR.eSIMILAR.PluginHost, format, entry.FullPath, (Ionic.Zip.ZipEntry)entry.Handle, ref message);
 		if (image == null) {
 			return null;
 		}
@@ -275,7 +275,7 @@ public sealed partial class ScanSession {
 	// A sound format the options list (Options > Sources) and enable.
 	private bool IsSound(string extension) {
 		foreach (FormatHelper.FormatHandler handler in eSIMILAR.eSIMILAR.Options.sourceEntries.Values) {
-			if (handler.ehw && extension != string.Empty && (handler.ehy + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))) {
+			if (handler.IsEnabled && extension != string.Empty && (handler.Keys + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))) {
 				return true;
 			}
 		}

@@ -404,7 +404,7 @@ public sealed partial class ScanSession : BaseForm {
 
 	// A thumbnail of at most width x height.
 	public Image cyn(Image image, int width, int height) {
-		return FormatHelper.oo(image, width, height, Color.Transparent);
+		return FormatHelper.Thumbnail(image, width, height, Color.Transparent);
 	}
 
 	public FileEntry3 GetSelectedEntry() {

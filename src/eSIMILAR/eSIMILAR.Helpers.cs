@@ -632,7 +632,7 @@ public partial class eSIMILAR :Form {
         }
         FormatHelper.CacheEntry extInfo;
         if ((extInfo = Options.FindEntryByName(Path.GetExtension(filePath).ToLower())) != null) {
-            if (extInfo.ejb) {
+            if (extInfo.BuiltIn) {
                 int num = 1;
                 try {
                     System.Drawing.Image image2;
@@ -650,7 +650,7 @@ public partial class eSIMILAR :Form {
                     image2.Dispose();
                 } catch {
                     image = null;
-                    MessageDialog dialog = new MessageDialog(FormatHelper.os(filePath) + StringTable.aij( 272678306 ), string.Empty, StringTable.aij( 272678369 ), Instance.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
+                    MessageDialog dialog = new MessageDialog(FormatHelper.FileNameOf(filePath) + StringTable.aij( 272678306 ), string.Empty, StringTable.aij( 272678369 ), Instance.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
                     dialog.ShowInTaskbar = false;
                     dialog.ShowDialog();
                     dialog.Dispose();
@@ -659,9 +659,9 @@ public partial class eSIMILAR :Form {
             } else {
                 try {
                     var bitmap = 
-                            imageStream == null ? PluginHost.fnv(extInfo.ejd, filePath) :
-                            stream ? PluginHost.fnv(extInfo.ejd, (FileStream)imageStream) :
-                            PluginHost.fnv(extInfo.ejd, (MemoryStream)imageStream);
+                            imageStream == null ? PluginHost.fnv(extInfo.Plugin, filePath) :
+                            stream ? PluginHost.fnv(extInfo.Plugin, (FileStream)imageStream) :
+                            PluginHost.fnv(extInfo.Plugin, (MemoryStream)imageStream);
 
                     if (bitmap == null) {
                         image = null;
@@ -677,7 +677,7 @@ public partial class eSIMILAR :Form {
                     image = null;
                 }
                 if (image == null) {
-                    MessageDialog dialog2 = new MessageDialog(FormatHelper.os(filePath) + StringTable.aij( 272678144 ), string.Empty, StringTable.aij( 272678369 ), Instance.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
+                    MessageDialog dialog2 = new MessageDialog(FormatHelper.FileNameOf(filePath) + StringTable.aij( 272678144 ), string.Empty, StringTable.aij( 272678369 ), Instance.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
                     dialog2.ShowInTaskbar = false;
                     dialog2.ShowDialog();
                     dialog2.Dispose();

@@ -153,7 +153,7 @@ namespace eSIMILAR {
                 index.Add(node.classData.code, new List<CLASS_CONTROL.ClassControl.ClassNode>());
                 index[node.classData.code].Add(node);
             }
-            node = new CLASS_CONTROL.ClassControl.ClassNode(4, path + StringTable.aij(272685231) + FormatHelper.oo(index[code][0].path, StringTable.aij(272685231)), false, 0, index[code][0].classData.code, false, index[code][0].classData.exts);
+            node = new CLASS_CONTROL.ClassControl.ClassNode(4, path + StringTable.aij(272685231) + FormatHelper.LastPart(index[code][0].path, StringTable.aij(272685231)), false, 0, index[code][0].classData.code, false, index[code][0].classData.exts);
             FolderTree.cxm.Insert(position, node);
             index[code][0] = node;
             return 2;                //　ステータスを２にしてＴＲＥＥ－ＮＯＤＥ追加する列挙へ
@@ -677,7 +677,7 @@ namespace eSIMILAR {
                                 break;
                             case 1:
                                 archive = null;
-                                string innerPath = FormatHelper.ov(entry.FullPath);
+                                string innerPath = FormatHelper.MemberPath(entry.FullPath);
                                 if (entry.Category == 256) {
                                     if (!archives.ContainsKey(entry.Name)) {
                                         entry.Flags |= 2;

@@ -622,7 +622,7 @@ namespace eSIMILAR{
 					filesB = string.Empty;
 				}
 			}
-			FormatHelper.jg.eim(this, fileName + StringTable.aij(272673062) + format + StringTable.aij(272673069) + filesA + StringTable.aij(272673062) + filesB, fileName + StringTable.aij(272673147), MessageBoxButtons.OK, MessageBoxIcon.Information);
+			FormatHelper.MessageBoxes.Show(this, fileName + StringTable.aij(272673062) + format + StringTable.aij(272673069) + filesA + StringTable.aij(272673062) + filesB, fileName + StringTable.aij(272673147), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 		private void OnRecentItemClick(object sender, EventArgs e){
 			string path = string.Empty;
