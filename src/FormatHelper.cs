@@ -186,7 +186,7 @@ public static class FormatHelper {
 					stream.Position = 0;
 				}
 				if (!format.BuiltIn) {
-					return (member == null) ? host.fnv(format.Plugin, path) : host.fnv(format.Plugin, stream);
+					return (member == null) ? host.ReadPicture(format.Plugin, path) : host.ReadPicture(format.Plugin, stream);
 				}
 				using (Image image = Image.FromStream(stream)) {
 					return new Bitmap(image);

@@ -588,13 +588,13 @@ public sealed partial class OptionsForm2 : System.Windows.Forms.Form
             this.pluginEntries.Add(entry.Name, entry);
             entry = new FormatHelper.CacheEntry(null, true, StringTable.aij(272751285), StringTable.aij(272637214), StringTable.aij(272751276), true, null);
             this.pluginEntries.Add(entry.Name, entry);
-            eSIMILAR.eSIMILAR.PluginHost.fnt.ForEach(delegate(SUSIE_CONTOL.SusiePlugin plugin)
+            eSIMILAR.eSIMILAR.PluginHost.Plugins.ForEach(delegate(SUSIE_CONTOL.SusiePlugin plugin)
             {
                 if ((from System.String key in this.pluginEntries.Keys
-                where key.Equals(plugin.bpg)
+                where key.Equals(plugin.FileName)
                 select key).FirstOrDefault() == null)
                 {
-                    entry = new FormatHelper.CacheEntry(plugin, false, plugin.bpg, plugin.efh, plugin.efi, true, null);
+                    entry = new FormatHelper.CacheEntry(plugin, false, plugin.FileName, plugin.Extensions, plugin.Description, true, null);
                     this.pluginEntries.Add(entry.Name, entry);
                 }
             });

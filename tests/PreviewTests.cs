@@ -199,11 +199,11 @@ public class PreviewTests
     {
         using (var host = new SUSIE_CONTOL.SusieMain(AppDomain.CurrentDomain.BaseDirectory))
         {
-            SUSIE_CONTOL.SusiePlugin plugin = host.fnt.Find(p => p.efh == ".pgm");
+            SUSIE_CONTOL.SusiePlugin plugin = host.Plugins.Find(p => p.Extensions == ".pgm");
             byte[] whole = Pgm(40, 40, (x, y) => 7);
-            Assert.Null(host.fnv(plugin, new MemoryStream(Encoding.ASCII.GetBytes("not a picture"))));
-            Assert.Null(host.fnv(plugin, new MemoryStream(whole, 0, whole.Length - 40)));
-            Assert.Equal(40, host.fnv(plugin, new MemoryStream(whole)).Height);
+            Assert.Null(host.ReadPicture(plugin, new MemoryStream(Encoding.ASCII.GetBytes("not a picture"))));
+            Assert.Null(host.ReadPicture(plugin, new MemoryStream(whole, 0, whole.Length - 40)));
+            Assert.Equal(40, host.ReadPicture(plugin, new MemoryStream(whole)).Height);
         }
     }
 

@@ -12,7 +12,7 @@ namespace SUSIE_CONTOL
 {
     public class SusieMain : IDisposable
     {
-        public List<SusiePlugin> fnt = new List<SusiePlugin>();
+        public List<SusiePlugin> Plugins = new List<SusiePlugin>();
 
         public SusieMain(string folder)
         {
@@ -21,18 +21,18 @@ namespace SUSIE_CONTOL
                 {
                     SusiePlugin plugin = new SusiePlugin(file);
                     if (plugin.Module != IntPtr.Zero)
-                        fnt.Add(plugin);
+                        Plugins.Add(plugin);
                 }
         }
 
-        public Bitmap fnv(SusiePlugin plugin, string path)
+        public Bitmap ReadPicture(SusiePlugin plugin, string path)
         {
             using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
-                return fnv(plugin, stream);
+                return ReadPicture(plugin, stream);
         }
 
         // Decodes the stream's data from memory (GetPicture flag 1); null when the plug-in does not read it.
-        public Bitmap fnv(SusiePlugin plugin, Stream stream)
+        public Bitmap ReadPicture(SusiePlugin plugin, Stream stream)
         {
             MemoryStream copy = new MemoryStream();
             stream.CopyTo(copy);
@@ -85,9 +85,9 @@ namespace SUSIE_CONTOL
 
         public void Dispose()
         {
-            foreach (SusiePlugin plugin in fnt)
+            foreach (SusiePlugin plugin in Plugins)
                 Win32.FreeLibrary(plugin.Module);
-            fnt.Clear();
+            Plugins.Clear();
         }
     }
 }

@@ -18,9 +18,9 @@ namespace SUSIE_CONTOL
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
         public delegate int GetPicture(IntPtr buf, int len, uint flag, out IntPtr pHBInfo, out IntPtr pHBm, IntPtr lpPrgressCallback, int lData);
 
-        public string bpg;
-        public string efh = string.Empty;
-        public string efi = string.Empty;
+        public string FileName;
+        public string Extensions = string.Empty;
+        public string Description = string.Empty;
         public IntPtr Module;
         public IsSupported Supports;
         public GetPicture Decode;
@@ -28,7 +28,7 @@ namespace SUSIE_CONTOL
         // Loads the plug-in; Module stays zero for a file that is no image plug-in ("00IN") or lacks an entry point.
         public SusiePlugin(string path)
         {
-            bpg = Path.GetFileName(path);
+            FileName = Path.GetFileName(path);
             IntPtr module = Win32.LoadLibrary(path), info, supported, picture;
             if (module == IntPtr.Zero)
                 return;
@@ -45,10 +45,10 @@ namespace SUSIE_CONTOL
                 return;
             }
             if (getInfo(1, text, text.Capacity) > 0)
-                efi = text.ToString();
+                Description = text.ToString();
             for (int index = 2; getInfo(index, text, text.Capacity) > 0; index += 2)
                 foreach (string pattern in text.ToString().Split(';'))
-                    efh += Path.GetExtension(pattern).ToLower();
+                    Extensions += Path.GetExtension(pattern).ToLower();
             Module = module;
             Supports = (IsSupported)Marshal.GetDelegateForFunctionPointer(supported, typeof(IsSupported));
             Decode = (GetPicture)Marshal.GetDelegateForFunctionPointer(picture, typeof(GetPicture));

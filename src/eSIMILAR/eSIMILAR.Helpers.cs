@@ -659,9 +659,9 @@ public partial class eSIMILAR :Form {
             } else {
                 try {
                     var bitmap = 
-                            imageStream == null ? PluginHost.fnv(extInfo.Plugin, filePath) :
-                            stream ? PluginHost.fnv(extInfo.Plugin, (FileStream)imageStream) :
-                            PluginHost.fnv(extInfo.Plugin, (MemoryStream)imageStream);
+                            imageStream == null ? PluginHost.ReadPicture(extInfo.Plugin, filePath) :
+                            stream ? PluginHost.ReadPicture(extInfo.Plugin, (FileStream)imageStream) :
+                            PluginHost.ReadPicture(extInfo.Plugin, (MemoryStream)imageStream);
 
                     if (bitmap == null) {
                         image = null;
