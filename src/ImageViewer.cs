@@ -403,7 +403,7 @@ public sealed class ImageViewer : BaseForm
                                            AnchorStyles.Left     |
                                            AnchorStyles.Right;
                     this.imageBox.Location           = new Point(0, 0);
-                    this.imageBox.eev = this.CalculateFitScale(false);
+                    this.imageBox.DisplayScale = this.CalculateFitScale(false);
                     return;
                 }
             }
@@ -423,10 +423,10 @@ public sealed class ImageViewer : BaseForm
             double			panelRelX = (double)(x - offsetX) / this.viewPanel.Width;
             double			panelRelY = (double)(y - offsetY) / this.viewPanel.Height;
             double			imageRelX = ((double)x - this.imageBox.Location.X) /
-                                        this.imageBox.eev      /
+                                        this.imageBox.DisplayScale      /
                                         this.ImageWidth;
             double			imageRelY = ((double)y - this.imageBox.Location.Y) /
-                                        this.imageBox.eev      /
+                                        this.imageBox.DisplayScale      /
                                         this.ImageHeight;
             int				scrollX = (int)Math.Round(imageRelX * width - panelRelX * this.viewPanel.Width);
             int				scrollY = (int)Math.Round(imageRelY * height - panelRelY * this.viewPanel.Height);
@@ -446,7 +446,7 @@ public sealed class ImageViewer : BaseForm
             this.imageBox.Height = height;
             AnchorStyles	anchor = AnchorStyles.Top | AnchorStyles.Left;
             this.imageBox.Anchor           = anchor;
-            this.imageBox.eev = scale;
+            this.imageBox.DisplayScale = scale;
             Point			location;
 
             location = new Point();
@@ -808,7 +808,7 @@ public sealed class ImageViewer : BaseForm
         this.rotate180MenuItem = new ToolStripMenuItem();
         this.rotate270MenuItem = new ToolStripMenuItem();
         this.helpMenuItem = new ToolStripMenuItem();
-        this.imageBox = new hy();
+        this.imageBox = new ScaledPictureBox();
         this.messageLabel = new Label();
         this.zoomOutButton = new ToolStripSplitButton();
         this.rotateButton = new ToolStripSplitButton();
@@ -1136,7 +1136,7 @@ public sealed class ImageViewer : BaseForm
 
     private ToolStripButton helpButton;
 
-    public hy imageBox;
+    public ScaledPictureBox imageBox;
 
     public string[] rotationLabels = new[]
         {
