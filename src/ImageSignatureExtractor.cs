@@ -45,19 +45,19 @@ public sealed class ImageSignatureExtractor
 			-1.3264203E-05
 		};
 
-		features.auc = new double[22];
+		features.DetailDeviations = new double[22];
 
 		//set memory pointer
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
 		System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-		features.auf = features.aug = 0;
+		features.MeanRY = features.MeanBY = 0;
 		totalSum = 0;
 
 		if (computeSpectrum | computeLogSpectrum)
 		{
-			features.aud = new double[64];
-			features.aue = new double[180];
+			features.RingProfile = new double[64];
+			features.WedgeProfile = new double[180];
 			real = new double[width, height];
 			imaginary = new double[width, height];
 		}
@@ -79,8 +79,8 @@ public sealed class ImageSignatureExtractor
 				pixel += 3;
 
 				luminance = 0.299 * red + 0.587 * green + 0.114 * blue;
-				features.auf += red - luminance;
-				features.aug += blue - luminance;
+				features.MeanRY += red - luminance;
+				features.MeanBY += blue - luminance;
 				waveletData[x, y] = luminance - 127.0;
 
 				if ((computeSpectrum | computeLogSpectrum))
@@ -97,14 +97,14 @@ public sealed class ImageSignatureExtractor
 
 		bitmap.UnlockBits(data);
 
-		features.auf /= (double) (width * height);
-		features.aug /= (double) (width * height);
-		features.auj = totalSum / (width * height);
+		features.MeanRY /= (double) (width * height);
+		features.MeanBY /= (double) (width * height);
+		features.MeanRGB = totalSum / (width * height);
 
 		WaveletDecompose(waveletData, width, height, reserved, levels, coefficients);
 		ComputeWaveletEnergies(waveletData, levels, width, height, features);
 		// 1 Sum each 16x16 block
-		features.auk = blocks;
+		features.BlockSums = blocks;
 
 		if (computeLogSpectrum)
 		{
@@ -212,19 +212,19 @@ public sealed class ImageSignatureExtractor
 			-1.3264203E-05
 		};
 
-		features.auc = new double[22];
+		features.DetailDeviations = new double[22];
 
 		//set memory pointer
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
 		System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-		features.auf = features.aug = 0;
+		features.MeanRY = features.MeanBY = 0;
 		totalSum = 0;
 
 		if ((computeSpectrum | computeLogSpectrum))
 		{
-			features.aud = new double[64];
-			features.aue = new double[180];
+			features.RingProfile = new double[64];
+			features.WedgeProfile = new double[180];
 			real = new double[width, height];
 			imaginary = new double[width, height];
 		}
@@ -244,8 +244,8 @@ public sealed class ImageSignatureExtractor
 				totalSum += pixelSum = bytes[index + 2] + bytes[index + 1] + bytes[index];
 				luminance = 0.299 * red + 0.587 * green + 0.114 * blue;
 
-				features.auf += red - luminance;
-				features.aug += blue - luminance;
+				features.MeanRY += red - luminance;
+				features.MeanBY += blue - luminance;
 				waveletData[x, y] = luminance - 127.0;
 
 				if ((computeSpectrum | computeLogSpectrum))
@@ -262,14 +262,14 @@ public sealed class ImageSignatureExtractor
 
 		bitmap.UnlockBits(data);
 
-		features.auf /= (width * height);
-		features.aug /= (width * height);
-		features.auj = totalSum / (width * height);
+		features.MeanRY /= (width * height);
+		features.MeanBY /= (width * height);
+		features.MeanRGB = totalSum / (width * height);
 
 		WaveletDecompose(waveletData, width, height, reserved, levels, coefficients);
 		ComputeWaveletEnergies(waveletData, levels, width, height, features);
 		// 1 Sum each 16x16 block
-		features.auk = blocks;
+		features.BlockSums = blocks;
 
 		if (computeLogSpectrum)
 		{
@@ -371,13 +371,13 @@ public sealed class ImageSignatureExtractor
 			-1.3264203E-05
 		};
 
-		features.auc = new double[22];
+		features.DetailDeviations = new double[22];
 
 		//set memory pointer
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
 		System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-		features.auf = features.aug = 0;
+		features.MeanRY = features.MeanBY = 0;
 		totalSum = 0;
 
 		byte[] bytes = new byte[bitmap.Width * bitmap.Height * 3];
@@ -395,8 +395,8 @@ public sealed class ImageSignatureExtractor
 				totalSum += pixelSum = bytes[index + 2] + bytes[index + 1] + bytes[index];
 				luminance = 0.299 * red + 0.587 * green + 0.114 * blue;
 
-				features.auf += red - luminance;
-				features.aug += blue - luminance;
+				features.MeanRY += red - luminance;
+				features.MeanBY += blue - luminance;
 				waveletData[x, y] = luminance - 127.0;
 
 				ref int block = ref blocks[x / 16, y / 16];
@@ -407,14 +407,14 @@ public sealed class ImageSignatureExtractor
 
 		bitmap.UnlockBits(data);
 
-		features.auf /= (width * height);
-		features.aug /= (width * height);
-		features.auj = totalSum / (width * height);
+		features.MeanRY /= (width * height);
+		features.MeanBY /= (width * height);
+		features.MeanRGB = totalSum / (width * height);
 
 		WaveletDecompose(waveletData, width, height, reserved, levels, coefficients);
 		ComputeWaveletEnergies(waveletData, levels, width, height, features);
 		// 1 Sum each 16x16 block
-		features.auk = blocks;
+		features.BlockSums = blocks;
 		return features;
 	}
 
@@ -454,17 +454,17 @@ public sealed class ImageSignatureExtractor
 			-1.3264203E-05
 		};
 
-		features.auc = new double[22];
+		features.DetailDeviations = new double[22];
 
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
 
-		features.auf = features.aug = 0;
+		features.MeanRY = features.MeanBY = 0;
 		totalSum = 0;
 
 		if ((computeSpectrum | computeLogSpectrum))
 		{
-			features.aud = new double[64];
-			features.aue = new double[180];
+			features.RingProfile = new double[64];
+			features.WedgeProfile = new double[180];
 			real = new double[width, height];
 			imaginary = new double[width, height];
 		}
@@ -486,8 +486,8 @@ public sealed class ImageSignatureExtractor
 				totalSum += pixelSum = color.R + color.G + color.B;
 				luminance = 0.299 * red + 0.587 * green + 0.114 * blue;
 
-				features.auf += red - luminance;
-				features.aug += blue - luminance;
+				features.MeanRY += red - luminance;
+				features.MeanBY += blue - luminance;
 				waveletData[x, y] = luminance - 127.0;
 
 				if ((computeSpectrum | computeLogSpectrum))
@@ -505,14 +505,14 @@ public sealed class ImageSignatureExtractor
 			}
 		}
 
-		features.auf /= (width * height);
-		features.aug /= (width * height);
-		features.auj = totalSum / (width * height);
+		features.MeanRY /= (width * height);
+		features.MeanBY /= (width * height);
+		features.MeanRGB = totalSum / (width * height);
 
 		WaveletDecompose(waveletData, width, height, reserved, levels, coefficients);
 		ComputeWaveletEnergies(waveletData, levels, width, height, features);
 		// 1 Sum each 16x16 block
-		features.auk = blocks;
+		features.BlockSums = blocks;
 
 		if (computeLogSpectrum)
 		{
@@ -581,7 +581,7 @@ public sealed class ImageSignatureExtractor
 		// Image
 		if (keepColors)
 		{
-			features.aui = colors;
+			features.ColorThumbnail = colors;
 		}
 		return features;
 	}
@@ -623,11 +623,11 @@ public sealed class ImageSignatureExtractor
 			-1.3264203E-05
 		};
 
-		features.auc = new double[22];
+		features.DetailDeviations = new double[22];
 
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
 
-		features.auf = features.aug = 0;
+		features.MeanRY = features.MeanBY = 0;
 
 		totalSum = 0;
 
@@ -643,8 +643,8 @@ public sealed class ImageSignatureExtractor
 				totalSum += pixelSum = color.R + color.G + color.B;
 				luminance = 0.299 * red + 0.587 * green + 0.114 * blue;
 
-				features.auf += red - luminance;
-				features.aug += blue - luminance;
+				features.MeanRY += red - luminance;
+				features.MeanBY += blue - luminance;
 				waveletData[x, y] = luminance - 127.0;
 
 				if ((computeSpectrum))
@@ -661,19 +661,19 @@ public sealed class ImageSignatureExtractor
 			}
 		}
 
-		features.auf /= width * height;
-		features.aug /= width * height;
-		features.auj = totalSum / (width * height);
+		features.MeanRY /= width * height;
+		features.MeanBY /= width * height;
+		features.MeanRGB = totalSum / (width * height);
 
 		WaveletDecompose(waveletData, width, height, reserved, levels, coefficients);
 		ComputeWaveletEnergies(waveletData, levels, width, height, features);
 		// 1 Sum each 16x16 block
-		features.auk = blocks;
+		features.BlockSums = blocks;
 
 		if ((computeSpectrum))
 		{
-			features.aud = new double[64];
-			features.aue = new double[180];
+			features.RingProfile = new double[64];
+			features.WedgeProfile = new double[180];
 
 			ComputePowerSpectrum(real, imaginary, width, height, features);
 			ComputeRingWedgeSignature(real, imaginary, width, height, features);
@@ -682,14 +682,14 @@ public sealed class ImageSignatureExtractor
 		// Image
 		if ((keepColors))
 		{
-			features.aui = colors;
+			features.ColorThumbnail = colors;
 		}
 		return features;
 	}
 
 	public void ComputeWaveletSignature(int width, int height, int reserved, int levels, ref ImageFeatures features)
 	{
-		if (features.aum)
+		if (features.WaveletDone)
 		{
 			return;
 		}
@@ -717,9 +717,9 @@ public sealed class ImageSignatureExtractor
 			-1.3264203E-05
 		};
 
-		WaveletDecompose(features.aul, width, height, reserved, levels, coefficients);
-		ComputeWaveletEnergies(features.aul, levels, width, height, features);
-		features.aum = true;
+		WaveletDecompose(features.Luminance, width, height, reserved, levels, coefficients);
+		ComputeWaveletEnergies(features.Luminance, levels, width, height, features);
+		features.WaveletDone = true;
 	}
 
 
@@ -752,13 +752,13 @@ public sealed class ImageSignatureExtractor
 		int i;
 		for (i = 0; i <= 64 - 1; i++)
 		{
-			radial += System.Math.Abs(first.aud[i] - second.aud[i]);
+			radial += System.Math.Abs(first.RingProfile[i] - second.RingProfile[i]);
 		}
 
 		int j;
 		for (j = 0; j <= 180 - 1; j++)
 		{
-			angular += System.Math.Abs(first.aue[j] - second.aue[j]);
+			angular += System.Math.Abs(first.WedgeProfile[j] - second.WedgeProfile[j]);
 		}
 		return angular;
 	}
@@ -770,7 +770,7 @@ public sealed class ImageSignatureExtractor
 		int i;
 		for (i = 0; i <= 3 * levels - 1; i++)
 		{
-			distance += System.Math.Abs(second.auc[i] - first.auc[i]);
+			distance += System.Math.Abs(second.DetailDeviations[i] - first.DetailDeviations[i]);
 		}
 		distance = System.Math.Sqrt(distance);
 		return distance;
@@ -785,16 +785,16 @@ public sealed class ImageSignatureExtractor
 		int i;
 		for (i = 0; i <= 64 - 1; i++)
 		{
-			a = first.aud[i];
-			b = second.aud[i];
+			a = first.RingProfile[i];
+			b = second.RingProfile[i];
 			radial += System.Math.Abs(a - b);
 		}
 
 		int j;
 		for (j = 0; j <= 180 - 1; j++)
 		{
-			a = first.aue[j];
-			b = second.aue[j];
+			a = first.WedgeProfile[j];
+			b = second.WedgeProfile[j];
 			angular += System.Math.Abs(a - b);
 		}
 
@@ -818,7 +818,7 @@ public sealed class ImageSignatureExtractor
 		{
 			count = (right - left) * (bottom - top);
 			means[band] = 0;
-			features.auc[band] = 0;
+			features.DetailDeviations[band] = 0;
 			for (y = top; y <= bottom - 1; y++)
 			{
 				for (x = left; x <= right - 1; x++)
@@ -831,10 +831,10 @@ public sealed class ImageSignatureExtractor
 			{
 				for (x = left; x <= right - 1; x++)
 				{
-					features.auc[band] += (data[x, y] - means[band]) * (data[x, y] - means[band]);
+					features.DetailDeviations[band] += (data[x, y] - means[band]) * (data[x, y] - means[band]);
 				}
 			}
-			features.auc[band] = System.Math.Sqrt(features.auc[band] / count);
+			features.DetailDeviations[band] = System.Math.Sqrt(features.DetailDeviations[band] / count);
 			right = left;
 			bottom = top;
 			left /= 2;
@@ -853,7 +853,7 @@ public sealed class ImageSignatureExtractor
 		{
 			count = (right - left) * (bottom - top);
 			means[band] = 0;
-			features.auc[band] = 0;
+			features.DetailDeviations[band] = 0;
 			for (y = top; y <= bottom - 1; y++)
 			{
 				for (x = left; x <= right - 1; x++)
@@ -866,10 +866,10 @@ public sealed class ImageSignatureExtractor
 			{
 				for (x = left; x <= right - 1; x++)
 				{
-					features.auc[band] += (data[x, y] - means[band]) * (data[x, y] - means[band]);
+					features.DetailDeviations[band] += (data[x, y] - means[band]) * (data[x, y] - means[band]);
 				}
 			}
-			features.auc[band] = System.Math.Sqrt(features.auc[band] / count);
+			features.DetailDeviations[band] = System.Math.Sqrt(features.DetailDeviations[band] / count);
 			right /= 2;
 			bottom = top;
 			left = 0;
@@ -888,7 +888,7 @@ public sealed class ImageSignatureExtractor
 		{
 			count = (right - left) * (bottom - top);
 			means[band] = 0;
-			features.auc[band] = 0;
+			features.DetailDeviations[band] = 0;
 			for (y = top; y <= bottom - 1; y++)
 			{
 				for (x = left; x <= right - 1; x++)
@@ -901,10 +901,10 @@ public sealed class ImageSignatureExtractor
 			{
 				for (x = left; x <= right - 1; x++)
 				{
-					features.auc[band] += (data[x, y] - means[band]) * (data[x, y] - means[band]);
+					features.DetailDeviations[band] += (data[x, y] - means[band]) * (data[x, y] - means[band]);
 				}
 			}
-			features.auc[band] = System.Math.Sqrt(features.auc[band] / count);
+			features.DetailDeviations[band] = System.Math.Sqrt(features.DetailDeviations[band] / count);
 			right = left;
 			bottom /= 2;
 			left = right / 2;
@@ -1098,43 +1098,43 @@ public sealed class ImageSignatureExtractor
 			}
 		}
 
-		features.aud[0] = (rings[0] + rings[1]) / 2;
-		features.aue[0] = (wedges[0] + wedges[1]) / 2;
-		features.aud[63] = (rings[62] + rings[63]) / 2;
-		features.aue[179] = (wedges[178] + wedges[179]) / 2;
+		features.RingProfile[0] = (rings[0] + rings[1]) / 2;
+		features.WedgeProfile[0] = (wedges[0] + wedges[1]) / 2;
+		features.RingProfile[63] = (rings[62] + rings[63]) / 2;
+		features.WedgeProfile[179] = (wedges[178] + wedges[179]) / 2;
 		for (x = 1; x <= 63 - 1; x++)
 		{
-			features.aud[x] = (rings[x - 1] + rings[x] + rings[x + 1]) / 3;
+			features.RingProfile[x] = (rings[x - 1] + rings[x] + rings[x + 1]) / 3;
 		}
 		for (x = 1; x <= 179 - 1; x++)
 		{
-			features.aue[x] = (wedges[x - 1] + wedges[x] + wedges[x + 1]) / 3;
+			features.WedgeProfile[x] = (wedges[x - 1] + wedges[x] + wedges[x + 1]) / 3;
 		}
 		double max = 0;
 
 		for (x = 0; x <= 64 - 1; x++)
 		{
-			if (features.aud[x] > max)
+			if (features.RingProfile[x] > max)
 			{
-				max = features.aud[x];
+				max = features.RingProfile[x];
 			}
 		}
 		for (x = 0; x <= 64 - 1; x++)
 		{
-			features.aud[x] /= max;
+			features.RingProfile[x] /= max;
 		}
 
 		max = 0;
 		for (x = 0; x <= 180 - 1; x++)
 		{
-			if (features.aue[x] > max)
+			if (features.WedgeProfile[x] > max)
 			{
-				max = features.aue[x];
+				max = features.WedgeProfile[x];
 			}
 		}
 		for (x = 0; x <= 180 - 1; x++)
 		{
-			features.aue[x] /= max;
+			features.WedgeProfile[x] /= max;
 		}
 	}
 

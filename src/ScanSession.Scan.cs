@@ -484,8 +484,8 @@ public sealed partial class ScanSession {
 	// The similarity of two picture signatures: 10000 when they are the same, less 400 for each unit of the
 	// wavelet distance, of the block distance / 1000 and of the colour distance / 20.
 	private int ComparePictures(ImageFeatures first, ImageFeatures second) {
-		double distance = this.Extractor.WaveletDistance(6, first, second) + this.Extractor.BlockDistance(first.auj, first.auk, second.auj, second.auk, 1, 1) / 1000.0 + (Math.Abs(first.auf - second.auf) + Math.Abs(first.aug - second.aug)) / 20.0;
-		if (distance == 0 && first.auj == second.auj) {
+		double distance = this.Extractor.WaveletDistance(6, first, second) + this.Extractor.BlockDistance(first.MeanRGB, first.BlockSums, second.MeanRGB, second.BlockSums, 1, 1) / 1000.0 + (Math.Abs(first.MeanRY - second.MeanRY) + Math.Abs(first.MeanBY - second.MeanBY)) / 20.0;
+		if (distance == 0 && first.MeanRGB == second.MeanRGB) {
 			return 10000;
 		}
 		return Math.Max(0, Math.Min(9999, 10000 - (int)(400 * distance)));

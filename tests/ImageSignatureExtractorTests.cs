@@ -34,12 +34,12 @@ public class ImageSignatureExtractorTests
 
             Assert.Equal(0.0, extractor.WaveletDistance(6, first, second));
             Assert.Equal(0.0, extractor.ProjectionDistance(first, second));
-            Assert.Equal(first.auk, second.auk);
-            Assert.Equal(first.auj, second.auj);
+            Assert.Equal(first.BlockSums, second.BlockSums);
+            Assert.Equal(first.MeanRGB, second.MeanRGB);
 
             Assert.True(extractor.WaveletDistance(6, first, third) > 0.0);
             Assert.True(extractor.ProjectionDistance(first, third) > 0.0);
-            Assert.NotEqual(first.auk, third.auk);
+            Assert.NotEqual(first.BlockSums, third.BlockSums);
         }
     }
 }

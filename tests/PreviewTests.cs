@@ -93,7 +93,7 @@ public class PreviewTests
             Assert.Contains("member.png", right.Text);
             double scale = left.CalculateFitScale(false);
             Assert.True(scale > 0 && scale < 1);
-            Assert.Equal(scale, right.imageBox.eev, 3);
+            Assert.Equal(scale, right.imageBox.DisplayScale, 3);
             Assert.Equal((int)Math.Round(400 * scale), right.imageBox.Width);
             Assert.True(right.imageBox.Width < left.imageBox.Width);
             foreach (ImageViewer viewer in new[] { left, right })

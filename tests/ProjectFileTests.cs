@@ -106,7 +106,7 @@ public class ProjectFileTests
 		foreach (FileEntry3 entry in folder.Entries)
 		{
 			EntryPayload payload = (EntryPayload)entry.Cookie;
-			text.Append(indent + "  " + entry.FullPath + " " + payload.Width + " " + payload.Features.auj + " " + string.Join(",", payload.Features.auc.Take(18)));
+			text.Append(indent + "  " + entry.FullPath + " " + payload.Width + " " + payload.Features.MeanRGB + " " + string.Join(",", payload.Features.DetailDeviations.Take(18)));
 			foreach (KeyValuePair<FileEntry3, EntryState> link in entry.Index?.Entries ?? new Dictionary<FileEntry3, EntryState>())
 				text.Append(" -> " + link.Key.Name + " " + link.Value.IsSet + " " + link.Value.Level + " " + link.Value.StateBits + " " + link.Value.Flags);
 			text.Append("\n");

@@ -493,13 +493,13 @@ namespace eSIMILAR {
                     ((EntryPayload)data).Entry = entry;
                     ((EntryPayload)data).Width = reader.ReadInt32();
                     ((EntryPayload)data).Height = reader.ReadInt32();
-                    ((EntryPayload)data).Features = new ImageFeatures() { auf = reader.ReadDouble(), aug = reader.ReadDouble(), auc = new double[22] };
-                    for (int i = 0; i < 18; i++) ((EntryPayload)data).Features.auc[i] = reader.ReadDouble();
-                    ((EntryPayload)data).Features.auj = reader.ReadInt32();
-                    ((EntryPayload)data).Features.auk = new int[8, 8];
+                    ((EntryPayload)data).Features = new ImageFeatures() { MeanRY = reader.ReadDouble(), MeanBY = reader.ReadDouble(), DetailDeviations = new double[22] };
+                    for (int i = 0; i < 18; i++) ((EntryPayload)data).Features.DetailDeviations[i] = reader.ReadDouble();
+                    ((EntryPayload)data).Features.MeanRGB = reader.ReadInt32();
+                    ((EntryPayload)data).Features.BlockSums = new int[8, 8];
                     for (int y = 0; y < 8; y++) {
                         for (int x = 0; x < 8; x++) {
-                            ((EntryPayload)data).Features.auk[x, y] = reader.ReadInt32();
+                            ((EntryPayload)data).Features.BlockSums[x, y] = reader.ReadInt32();
                         }
                     }
                     int length = reader.ReadInt32();
@@ -596,12 +596,12 @@ namespace eSIMILAR {
                 if ((entry.Category & 2) != 0) {
                     writer.Write(((EntryPayload)entry.Cookie).Width);
                     writer.Write(((EntryPayload)entry.Cookie).Height);
-                    writer.Write(((EntryPayload)entry.Cookie).Features.auf);
-                    writer.Write(((EntryPayload)entry.Cookie).Features.aug);
-                    for (int i = 0; i < 18; i++) writer.Write(((EntryPayload)entry.Cookie).Features.auc[i]);
-                    writer.Write(((EntryPayload)entry.Cookie).Features.auj);
+                    writer.Write(((EntryPayload)entry.Cookie).Features.MeanRY);
+                    writer.Write(((EntryPayload)entry.Cookie).Features.MeanBY);
+                    for (int i = 0; i < 18; i++) writer.Write(((EntryPayload)entry.Cookie).Features.DetailDeviations[i]);
+                    writer.Write(((EntryPayload)entry.Cookie).Features.MeanRGB);
                     for (int y = 0; y < 8; y++) {
-                        for (int x = 0; x < 8; x++) writer.Write(((EntryPayload)entry.Cookie).Features.auk[x, y]);
+                        for (int x = 0; x < 8; x++) writer.Write(((EntryPayload)entry.Cookie).Features.BlockSums[x, y]);
                     }
                     int length = 0;
                     if (((EntryPayload)entry.Cookie).Data != null) length = ((EntryPayload)entry.Cookie).Data.Length;
