@@ -4,7 +4,7 @@ using Microsoft.Win32;
 public class SearchOptions
 {
     // Whether Windows Media Player is installed: its player control is registered.
-    public bool asf()
+    public bool IsMediaPlayerInstalled()
     {
         using (RegistryKey key = Registry.ClassesRoot.OpenSubKey("WMPlayer.OCX"))
             return key != null;

@@ -16,7 +16,7 @@ namespace eSIMILAR
             }
 
             // Starts watching the Esc key: while it is down the callback is told to cancel the running job.
-            public void fhi()
+            public void Start()
             {
                 this.worker = new Thread(new ThreadStart(this.Watch));
                 this.worker.IsBackground = true;
@@ -24,7 +24,7 @@ namespace eSIMILAR
             }
 
             // Stops watching.
-            public void fhj()
+            public void Stop()
             {
                 this.worker = null;
             }

@@ -44,7 +44,7 @@ public partial class eSIMILAR :Form {
             Options.CacheRootPath = LabelText07;
         }
         Options.LoadPlugins(Options.CacheRootPath);
-        Options.LoadSources(Navigator.asf());
+        Options.LoadSources(Navigator.IsMediaPlayerInstalled());
 
         if (!Directory.Exists(Options.FilterPattern)) {
             MessageDialog dialog4 = new MessageDialog(StringTable.aij( 272676915 ) + Options.FilterPattern + StringTable.aij( 272676896 ), string.Empty, StringTable.aij( 272677303 ), Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
@@ -235,7 +235,7 @@ public partial class eSIMILAR :Form {
     }
     private void HandleFormLoad(object sender, EventArgs e) {
         ValidateFolders();
-        if (!Navigator.asf()) {
+        if (!Navigator.IsMediaPlayerInstalled()) {
             ConfirmPendingChanges();
         }
         if (LabelText08 != "") {
@@ -486,13 +486,13 @@ public partial class eSIMILAR :Form {
             Cursor.Current = Cursors.WaitCursor;
             if (showOverlay) {
                 MainMenu.Enabled = (MainToolStrip.Enabled = false);
-                Overlay.fhi();
+                Overlay.Start();
             }
         } else {
             Cursor.Current = Cursors.Default;
             if (showOverlay) {
                 MainMenu.Enabled = (MainToolStrip.Enabled = true);
-                Overlay.fhj();
+                Overlay.Stop();
             }
         }
     }
