@@ -14,7 +14,7 @@ using System.Security.Cryptography;
 
 using System.CodeDom;
 using System.CodeDom.Compiler;
-using VBIntrinsics = Microsoft.VisualBasic.CompilerServices.Conversions;
+using Microsoft.VisualBasic.CompilerServices;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
@@ -249,7 +249,7 @@ public partial class eSIMILAR : Form
         {
             if (local)
             {
-                MessageDialog dialog = new MessageDialog(pathName + "p", string.Empty, "An error occurred while attempting to load it for reading:" + VBIntrinsics.ToString('\n') + 'á' + VBIntrinsics.ToString('\n') + 'à', eSIMILAR.Instance.Font, SystemIcons.Warning, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
+                MessageDialog dialog = new MessageDialog(pathName + "p", string.Empty, "An error occurred while attempting to load it for reading:" + Conversions.ToString('\n') + 'á' + Conversions.ToString('\n') + 'à', eSIMILAR.Instance.Font, SystemIcons.Warning, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
                 dialog.ShowInTaskbar = false;
                 dialog.ShowDialog();
                 dialog.Dispose();
@@ -513,7 +513,7 @@ public partial class eSIMILAR : Form
                         FileEntry3 file = eSIMILAR.FolderTree.ActiveSection.Entries.Items[index];
                         if ((file.Flags & 1) == 0 && file.Category == 256 && file.FullPath.ToLower() == path.ToLower())
                         {
-                            using (MessageDialog dialog = new MessageDialog("A " + path + " has already been created at this location." + VBIntrinsics.ToString('\n') + VBIntrinsics.ToString('\n') + "Continue?", "Confirm folder name duplication", "&Create a duplicate", this.Font, SystemIcons.Question, 2, DialogResult.None, DialogResult.Yes, DialogResult.No)
+                            using (MessageDialog dialog = new MessageDialog("A " + path + " has already been created at this location." + Conversions.ToString('\n') + Conversions.ToString('\n') + "Continue?", "Confirm folder name duplication", "&Create a duplicate", this.Font, SystemIcons.Question, 2, DialogResult.None, DialogResult.Yes, DialogResult.No)
                             {
                                 ShowInTaskbar = false
                             })
