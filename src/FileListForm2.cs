@@ -1274,7 +1274,7 @@ public sealed class FileListForm2 : BaseForm
                     }
                     if (exists)
                     {
-                        if ((entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.atb)
+                        if ((entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
                         {
                             if (((ListEntry)e.Item.Tag).Image != null && ((ListEntry)e.Item.Tag).Image.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
                             {
@@ -1336,7 +1336,7 @@ public sealed class FileListForm2 : BaseForm
                         }
                         if (groupExists)
                         {
-                            if ((group.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.atb)
+                            if ((group.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
                             {
                                 if (((ListEntry)e.Item.Tag).Thumbnail != null && ((ListEntry)e.Item.Tag).Thumbnail.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
                                 {
@@ -1650,7 +1650,7 @@ public sealed class FileListForm2 : BaseForm
                         }
                         if (exists)
                         {
-                            if (large && (entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.atb)
+                            if (large && (entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
                             {
                                 if (((ListEntry)e.Item.Tag).Image != null && ((ListEntry)e.Item.Tag).Image.Width != 32)
                                 {
@@ -2189,13 +2189,13 @@ public sealed class FileListForm2 : BaseForm
         switch (kind)
         {
             case 2:
-                if (eSIMILAR.eSIMILAR.FolderTree.cwv.atb)
+                if (eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
                 {
                     return this.PictureButton;
                 }
                 return this.FileButton;
             case 4:
-                if (eSIMILAR.eSIMILAR.FolderTree.cwv.atl)
+                if (eSIMILAR.eSIMILAR.FolderTree.cwv.SearchSounds)
                 {
                     return this.MusicButton;
                 }
@@ -2203,7 +2203,7 @@ public sealed class FileListForm2 : BaseForm
         }
         if (kind == 256)
         {
-            if (eSIMILAR.eSIMILAR.FolderTree.cwv.asr)
+            if (eSIMILAR.eSIMILAR.FolderTree.cwv.SearchFolders)
             {
                 return this.FolderButton;
             }
@@ -3661,10 +3661,10 @@ public sealed class FileListForm2 : BaseForm
         this.OptionFlag64Item.Checked = ((flags & 64) != 0);
         this.OptionFlag128Item.Checked = ((flags & 128) != 0);
         this.OptionFlag131072Item.Checked = ((flags & 131072) != 0);
-        this.OptionFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.atb;
-        this.OptionFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.atl;
-        this.OptionFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.asp;
-        this.OptionFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.asq;
+        this.OptionFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures;
+        this.OptionFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchSounds;
+        this.OptionFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareChecksums;
+        this.OptionFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareContents;
         this.ActiveModeButton = (ToolStripSplitButton)((ContextMenuStrip)sender).OwnerItem;
     }
 
@@ -3724,10 +3724,10 @@ public sealed class FileListForm2 : BaseForm
         this.ModeFlag8Item.Visible = notFolder;
         this.ModeFlag32Item.Visible = notFolder;
         this.ModeFlag4Item.Visible = notFolder;
-        this.ModeFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.atb;
-        this.ModeFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.atl;
-        this.ModeFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.asp;
-        this.ModeFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.asq;
+        this.ModeFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures;
+        this.ModeFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchSounds;
+        this.ModeFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareChecksums;
+        this.ModeFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareContents;
         this.ModeFlag1Item.Checked = ((flags & 1) != 0);
         this.ModeFlag2Item.Checked = ((flags & 2) != 0);
         this.ModeFlag4Item.Checked = ((flags & 4) != 0);

@@ -166,7 +166,7 @@ public sealed partial class ScanSession {
 					this.AddFile(section, folder, new FileEntry3 { FullPath = path + StringTable.aij(272685231) + member.FileName, Name = path, Size = member.UncompressedSize, Attributes = member.Attributes, Created = member.LastModified, Modified = member.CreationTime, Category = 1, Depth = 1, Handle = member }, previous, found);
 				}
 			}
-			this.cwv.ass = true;
+			this.cwv.HasArchives = true;
 		} catch {
 		}
 	}
@@ -211,12 +211,12 @@ public sealed partial class ScanSession {
 			if (!this.Report(entry.FullPath)) {
 				return false;
 			}
-			if (this.cwv.atb && (format = eSIMILAR.eSIMILAR.Options.FindEntryByName(extension)) != null) {
+			if (this.cwv.SearchPictures && (format = eSIMILAR.eSIMILAR.Options.FindEntryByName(extension)) != null) {
 				entry.Category = 3;
 				if ((entry.Cookie = this.FromCache(entry) as EntryPayload) == null && (entry.Cookie = this.ReadPicture(entry, format)) != null) {
 					eSIMILAR.eSIMILAR.Options.CacheConfig.ProcessItem(entry);
 				}
-			} else if (this.cwv.atl && this.IsSound(extension)) {
+			} else if (this.cwv.SearchSounds && this.IsSound(extension)) {
 				entry.Category = 5;
 				if ((entry.Cookie = this.FromCache(entry) as SearchHit) == null) {
 					entry.Cookie = this.ReadSound(entry);
@@ -400,10 +400,10 @@ public sealed partial class ScanSession {
 		bits |= (entry.Created == other.Created ? 8 : 0) | (extension == otherExtension ? 16 : 0) | (entry.Modified == other.Modified ? 32 : 0);
 		if (entry.Size == other.Size) {
 			bits |= 4;
-			if (this.cwv.asp && this.Checksum(entry) != null && this.Checksum(entry) == this.Checksum(other)) {
+			if (this.cwv.CompareChecksums && this.Checksum(entry) != null && this.Checksum(entry) == this.Checksum(other)) {
 				bits |= 64;
 			}
-			if (this.cwv.asq && (!this.cwv.asp || (bits & 64) != 0) && this.SameContents(entry, other)) {
+			if (this.cwv.CompareContents && (!this.cwv.CompareChecksums || (bits & 64) != 0) && this.SameContents(entry, other)) {
 				bits |= 128;
 			}
 		}

@@ -112,7 +112,7 @@ public sealed partial class ScanSession : BaseForm {
 	public void cym(bool reset) {
 		this.ActiveSection = this.FolderSection = this.NewSection();
 		this.ResultSet = this.NewSection();
-		this.cwv = new ClassOptions { asp = true, asq = true, asr = true, atb = true, atl = true };
+		this.cwv = new ClassOptions { CompareChecksums = true, CompareContents = true, SearchFolders = true, SearchPictures = true, SearchSounds = true };
 		this.cxj = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRoots);
 		this.cxk = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRootsAlt);
 		this.cxl = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesPrimary);

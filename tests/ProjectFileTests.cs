@@ -208,7 +208,7 @@ public class ProjectFileTests
 				entry.Name = archive;
 				entry.Depth = 1;
 			}
-			Project.cwv.ass = true;
+			Project.cwv.HasArchives = true;
 			Assert.True(MainWindowHost.Window.SaveFile(path));
 			Assert.True(MainWindowHost.Window.OpenProjectFile(path, false));
 			List<FileEntry3> entries = Project.ActiveSection.Root.Nodes[0].Entries;

@@ -21,9 +21,9 @@ namespace eSIMILAR
 			MenuItem32.Enabled = (RenameButton.Enabled = (FolderTree.ActiveSection.Root.dph.Count != 0));
 			CopyDuplicatesMenu.Enabled = (CheckMenu.Enabled = FolderTree.cxf);
 			FileList2.FileList.Enabled = (FileList2.MainToolStrip.Enabled = FolderTree.cwt);
-			FileList2.FolderButton.Enabled = FolderTree.cwv.asr;
-			FileList2.PictureButton.Enabled = FolderTree.cwv.atb;
-			FileList2.MusicButton.Enabled = FolderTree.cwv.atl;
+			FileList2.FolderButton.Enabled = FolderTree.cwv.SearchFolders;
+			FileList2.PictureButton.Enabled = FolderTree.cwv.SearchPictures;
+			FileList2.MusicButton.Enabled = FolderTree.cwv.SearchSounds;
 			bool playerReady = ComparisonState.GetStatus() != StringTable.aij(272674275);
 			PathLabel.Enabled = (PathStatusLabel.Enabled = playerReady);
 			NextButton.Enabled = playerReady;

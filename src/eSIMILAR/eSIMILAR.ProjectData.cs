@@ -653,7 +653,7 @@ namespace eSIMILAR {
                                     if (Options.ExpandNodes) {
                                         if (File.Exists(entry.FullPath)) {
                                             entry.Flags = entry.Flags & ~2;
-                                            if (options.ass) {
+                                            if (options.HasArchives) {
                                                 archive = null;
                                                 if (System.IO.Path.GetExtension(entry.FullPath).ToLower() == StringTable.aij(272683823)) {
                                                     Ionic.Zip.ReadOptions settings = new Ionic.Zip.ReadOptions();
@@ -688,7 +688,7 @@ namespace eSIMILAR {
                                         entry.Handle = archives[entry.Name][innerPath];
                                         entry.Flags = entry.Flags & ~2;
                                         if (entry.Category != 256) {
-                                            if ((options.ast) & System.IO.Path.GetExtension(entry.FullPath).ToLower() == StringTable.aij(272683823)) {
+                                            if ((options.HasNestedArchives) & System.IO.Path.GetExtension(entry.FullPath).ToLower() == StringTable.aij(272683823)) {
                                                 MemoryStream buffer = new MemoryStream();
                                                 try {
                                                     if (!((Ionic.Zip.ZipEntry)entry.Handle).IsDirectory) {

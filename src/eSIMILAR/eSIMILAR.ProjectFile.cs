@@ -20,11 +20,11 @@ namespace eSIMILAR{
 				options.asl = reader.ReadBoolean();
 				options.asm = reader.ReadBoolean();
 				options.asn = reader.ReadBoolean();
-				options.asp = reader.ReadBoolean();
-				options.asq = reader.ReadBoolean();
-				options.asr = reader.ReadBoolean();
-				options.ass = reader.ReadBoolean();
-				options.ast = reader.ReadBoolean();
+				options.CompareChecksums = reader.ReadBoolean();
+				options.CompareContents = reader.ReadBoolean();
+				options.SearchFolders = reader.ReadBoolean();
+				options.HasArchives = reader.ReadBoolean();
+				options.HasNestedArchives = reader.ReadBoolean();
 				options.asu = reader.ReadBoolean();
 				options.asw = reader.ReadString();
 				int count = reader.ReadInt32();
@@ -35,7 +35,7 @@ namespace eSIMILAR{
 						}
 					}
 				}
-				options.atb = reader.ReadBoolean();
+				options.SearchPictures = reader.ReadBoolean();
 				options.atc = reader.ReadBoolean();
 				options.atd = reader.ReadBoolean();
 				options.ate = reader.ReadBoolean();
@@ -46,7 +46,7 @@ namespace eSIMILAR{
 					options.ati = reader.ReadInt32();
 				}
 				options.atk = reader.ReadString();
-				options.atl = reader.ReadBoolean();
+				options.SearchSounds = reader.ReadBoolean();
 				options.atm = reader.ReadBoolean();
 				options.atn = reader.ReadDecimal();
 				options.atp = reader.ReadString();
@@ -68,18 +68,18 @@ namespace eSIMILAR{
 				writer.Write(options.asl);
 				writer.Write(options.asm);
 				writer.Write(options.asn);
-				writer.Write(options.asp);
-				writer.Write(options.asq);
-				writer.Write(options.asr);
-				writer.Write(options.ass);
-				writer.Write(options.ast);
+				writer.Write(options.CompareChecksums);
+				writer.Write(options.CompareContents);
+				writer.Write(options.SearchFolders);
+				writer.Write(options.HasArchives);
+				writer.Write(options.HasNestedArchives);
 				writer.Write(options.asu);
 				writer.Write(options.asw);
 				writer.Write(options.asv.Count);
 				foreach(ulong code in options.asv){
 					writer.Write(code);
 				}
-				writer.Write(options.atb);
+				writer.Write(options.SearchPictures);
 				writer.Write(options.atc);
 				writer.Write(options.atd);
 				writer.Write(options.ate);
@@ -88,7 +88,7 @@ namespace eSIMILAR{
 				writer.Write(options.ath);
 				writer.Write(options.ati);
 				writer.Write(options.atk);
-				writer.Write(options.atl);
+				writer.Write(options.SearchSounds);
 				writer.Write(options.atm);
 				writer.Write(options.atn);
 				writer.Write(options.atp);
