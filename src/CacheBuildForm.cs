@@ -213,7 +213,7 @@ public sealed class CacheBuildForm : Form
                     {
                         if (!matchPath || entry.FullPath.ToLower() == candidate.FullPath.ToLower())
                         {
-                            if (!matchDetails || (candidate.Details != null && entry.Details.doq == candidate.Details.doq))
+                            if (!matchDetails || (candidate.Details != null && entry.Details.Caption == candidate.Details.Caption))
                             {
                                 found = candidate;
                                 break;
@@ -266,7 +266,7 @@ public sealed class CacheBuildForm : Form
                         {
                             if (!matchPath || String.Compare(entry.FullPath, candidate.FullPath, true) == 0)
                             {
-                                if (!matchDetails || candidate.Details != null && (entry.Details.doq == candidate.Details.doq))
+                                if (!matchDetails || candidate.Details != null && (entry.Details.Caption == candidate.Details.Caption))
                                 {
                                     return candidate;
                                 }
@@ -297,7 +297,7 @@ public sealed class CacheBuildForm : Form
                     {
                         if (!matchPath || String.Compare(entry.FullPath, candidate.FullPath, true) == 0)
                         {
-                            if (!matchDetails || candidate.Details != null && (entry.Details.doq == candidate.Details.doq))
+                            if (!matchDetails || candidate.Details != null && (entry.Details.Caption == candidate.Details.Caption))
                             {
                                 result.Add(candidate);
                             }

@@ -4,8 +4,8 @@ public sealed class ExtractStats {
 	public string atr = string.Empty;
 	public ChangeLog Entries = new ChangeLog();
 	public FolderNode Root = new FolderNode();
-	public int atu;
-	public int atv;
-	public int atw;
-	public int atx;
+	public int FolderCount;
+	public int FileCount;
+	public int PictureCount;
+	public int MusicCount;
 }

@@ -2019,11 +2019,11 @@ public sealed class FileListForm2 : BaseForm
                         {
                             if ((child.Category & 256) != 0)
                             {
-                                ((FolderNode)child.Cookie).dpa.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101, (FolderNode)((FolderNode)child.Cookie).dpa.Tag, true);
+                                ((FolderNode)child.Cookie).BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101, (FolderNode)((FolderNode)child.Cookie).BrowserNode.Tag, true);
                             }
                             else
                             {
-                                child.Details.dpa.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101, (FolderNode)child.Details.dpa.Tag, true);
+                                child.Details.BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101, (FolderNode)child.Details.BrowserNode.Tag, true);
                             }
                             items.Add(item);
                             count++;

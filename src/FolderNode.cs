@@ -8,27 +8,27 @@ using System.Windows.Forms;
 public sealed class FolderNode {
 	public string FullPath = string.Empty;
 	public string dop = string.Empty;
-	public string doq = string.Empty;
+	public string Caption = string.Empty;
 	public string dor = string.Empty;
 	public int Flags;
 	public int TypeCategory;
 	public int TypeCode;
 	public bool don;
 	public FileAttributes ObjAttr = FileAttributes.Directory;
-	public DateTime dow = DateTime.Today;
+	public DateTime dateCreated = DateTime.Today;
 	public DateTime dateModified = DateTime.Today;
 	public int dpd;
 	public bool dom;
-	public FileEntry3 doy;
+	public FileEntry3 OwnEntry;
 	public object dpc;
 	public int CombinedKinds;
 	public int MatchCount;
 	public FolderNode ParentNode;
 	public TreeNode Node;
-	public TreeNode dpa;
+	public TreeNode BrowserNode;
 	public List<FileEntry3> Entries = new List<FileEntry3>();
 	public List<FolderNode> Nodes = new List<FolderNode>();
-	public Dictionary<FolderNode, object> dph = new Dictionary<FolderNode, object>();
+	public Dictionary<FolderNode, object> NodeSet = new Dictionary<FolderNode, object>();
 
 	public FolderNode() {
 	}
@@ -36,25 +36,25 @@ public sealed class FolderNode {
 	public FolderNode(FolderNode source) {
 		this.FullPath = source.FullPath;
 		this.dop = source.dop;
-		this.doq = source.doq;
+		this.Caption = source.Caption;
 		this.dor = source.dor;
 		this.Flags = source.Flags;
 		this.TypeCategory = source.TypeCategory;
 		this.TypeCode = source.TypeCode;
 		this.don = source.don;
 		this.ObjAttr = source.ObjAttr;
-		this.dow = source.dow;
+		this.dateCreated = source.dateCreated;
 		this.dateModified = source.dateModified;
 		this.dpd = source.dpd;
 		this.dom = source.dom;
-		this.doy = source.doy;
+		this.OwnEntry = source.OwnEntry;
 		this.dpc = source.dpc;
 		this.CombinedKinds = source.CombinedKinds;
 		this.MatchCount = source.MatchCount;
 		this.ParentNode = source.ParentNode;
 		this.Entries = new List<FileEntry3>(source.Entries);
 		this.Nodes = new List<FolderNode>(source.Nodes);
-		this.dph = new Dictionary<FolderNode, object>(source.dph);
+		this.NodeSet = new Dictionary<FolderNode, object>(source.NodeSet);
 	}
 
 	// Adds an entry to this folder.
@@ -68,23 +68,23 @@ public sealed class FolderNode {
 	}
 
 	// Adds a child folder; its own entry, when given, is the child's FileEntry3.
-	public void dpi(FolderNode child, FileEntry3 entry) {
+	public void AddChild(FolderNode child, FileEntry3 entry) {
 		child.ParentNode = this;
 		if (entry != null) {
-			child.doy = entry;
+			child.OwnEntry = entry;
 		}
 		this.Nodes.Add(child);
-		this.dph[child] = null;
+		this.NodeSet[child] = null;
 	}
 
 	// Takes a child folder out.
-	public void dpi(FolderNode child) {
+	public void RemoveChild(FolderNode child) {
 		this.Nodes.Remove(child);
-		this.dph.Remove(child);
+		this.NodeSet.Remove(child);
 	}
 
 	// Sets or clears flag bits on the entries of this folder and of its child folders (16: taken out of the project).
-	public void dpi(bool state, int flags) {
+	public void SetEntryFlags(bool state, int flags) {
 		foreach (FileEntry3 entry in this.Entries) {
 			if (state) {
 				entry.Flags |= flags;
@@ -93,7 +93,7 @@ public sealed class FolderNode {
 			}
 		}
 		foreach (FolderNode child in this.Nodes) {
-			child.dpi(state, flags);
+			child.SetEntryFlags(state, flags);
 		}
 	}
 

@@ -437,25 +437,25 @@ public sealed class ResultsForm : BaseForm
                                         {
                                             if ((childFile.Category & 256) != 0) // node
                                             {
-                                                if (tn != ((FolderNode)childFile.Cookie).dpa) continue;
+                                                if (tn != ((FolderNode)childFile.Cookie).BrowserNode) continue;
                                             }
                                             else
                                             {
-                                                if (tn != childFile.Details.dpa) continue;
+                                                if (tn != childFile.Details.BrowserNode) continue;
                                             }
                                         }
                                         else
                                         {
                                             if ((childFile.Category & 256) != 0)
-                                                ((FolderNode)childFile.Cookie).dpa.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101,
+                                                ((FolderNode)childFile.Cookie).BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101,
                                                                                                   (FolderNode)
                                                                                                    ((FolderNode)childFile.Cookie).
-                                                                                                        dpa.Tag, true)
+                                                                                                        BrowserNode.Tag, true)
                                                                                           ;
                                             else
-                                                childFile.Details.dpa.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101,
+                                                childFile.Details.BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101,
                                                                                                (FolderNode)
-                                                                                                childFile.Details.dpa.Tag,
+                                                                                                childFile.Details.BrowserNode.Tag,
                                                                                                true);
                                         }
                                         eSIMILAR.eSIMILAR.GroupPanels[0].itemList.Items.Add(temp);
@@ -464,8 +464,8 @@ public sealed class ResultsForm : BaseForm
                                         {
                                             // for nodes
                                             if ((((ListEntry)temp.Tag).Source.Category & 256) != 0)
-                                                eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((FolderNode)((ListEntry)temp.Tag).Source.Cookie).dpa;
-                                            else eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((ListEntry)temp.Tag).Source.Details.dpa;
+                                                eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((FolderNode)((ListEntry)temp.Tag).Source.Cookie).BrowserNode;
+                                            else eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((ListEntry)temp.Tag).Source.Details.BrowserNode;
                                         }
                                     }
                                 }
@@ -589,11 +589,11 @@ public sealed class ResultsForm : BaseForm
                     FileEntry3 f2 = ((ListEntry)e.Item.Tag).Source;
                     if ((f2.Category & 256) != 0)
                     {
-                        eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((FolderNode)f2.Cookie).dpa;
+                        eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = ((FolderNode)f2.Cookie).BrowserNode;
                     }
                     else
                     {
-                        eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = f2.Details.dpa;
+                        eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode = f2.Details.BrowserNode;
                     }
 
                     if (eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode != null) eSIMILAR.eSIMILAR.ClassBrowser.itemTree.SelectedNode.EnsureVisible();

@@ -86,10 +86,10 @@ public sealed partial class ScanSession {
 		}
 		section.Entries.Items.Clear();
 		section.Root.Entries.Clear();
-		section.atu = section.atv = section.atw = section.atx = 0;
+		section.FolderCount = section.FileCount = section.PictureCount = section.MusicCount = 0;
 		foreach (FolderNode folder in section.Root.Nodes) {
-			section.Root.AddEntry(folder.doy);
-			folder.doy.Details = section.Root;
+			section.Root.AddEntry(folder.OwnEntry);
+			folder.OwnEntry.Details = section.Root;
 			if (!this.ListFolder(section, folder, folder.Flags, previous, found)) {
 				return false;
 			}
@@ -107,12 +107,12 @@ public sealed partial class ScanSession {
 			children[child.FullPath.ToLower()] = child;
 		}
 		folder.Nodes.Clear();
-		folder.dph.Clear();
+		folder.NodeSet.Clear();
 		folder.Entries.Clear();
-		folder.doy.Index = null;
-		section.Entries.Track(folder.doy, true);
-		found.Add(folder.doy);
-		section.atu++;
+		folder.OwnEntry.Index = null;
+		section.Entries.Track(folder.OwnEntry, true);
+		found.Add(folder.OwnEntry);
+		section.FolderCount++;
 		if (!this.Report(folder.FullPath)) {
 			return false;
 		}
@@ -123,7 +123,7 @@ public sealed partial class ScanSession {
 		} catch {
 			folder.Flags |= 2;
 		}
-		folder.doy.Flags = (folder.doy.Flags & ~2) | (folder.Flags & 2);
+		folder.OwnEntry.Flags = (folder.OwnEntry.Flags & ~2) | (folder.Flags & 2);
 		Array.Sort(folders, StringComparer.OrdinalIgnoreCase);
 		Array.Sort(files, StringComparer.OrdinalIgnoreCase);
 		foreach (string path in files) {
@@ -142,12 +142,12 @@ public sealed partial class ScanSession {
 				continue;
 			}
 			if (children.TryGetValue(path.ToLower(), out child)) {
-				folder.dpi(child, child.doy);
+				folder.AddChild(child, child.OwnEntry);
 			} else {
 				child = this.NewFolder(section, folder, path);
 			}
-			folder.AddEntry(child.doy);
-			child.doy.Details = folder;
+			folder.AddEntry(child.OwnEntry);
+			child.OwnEntry.Details = folder;
 			if (!this.ListFolder(section, child, options, previous, found)) {
 				return false;
 			}
@@ -185,7 +185,7 @@ public sealed partial class ScanSession {
 		section.Entries.Track(entry, false);
 		this.cxb.AddEntry(entry);
 		found.Add(entry);
-		section.atv++;
+		section.FileCount++;
 	}
 
 	// A file's contents: from the disk, or extracted from its archive.
@@ -329,8 +329,8 @@ public sealed partial class ScanSession {
 			}
 		}
 		foreach (FileEntry3 entry in first) {
-			this.ActiveSection.atw += (entry.Category == 256) ? 0 : (entry.Category & 2) >> 1;
-			this.ActiveSection.atx += (entry.Category == 256) ? 0 : (entry.Category & 4) >> 2;
+			this.ActiveSection.PictureCount += (entry.Category == 256) ? 0 : (entry.Category & 2) >> 1;
+			this.ActiveSection.MusicCount += (entry.Category == 256) ? 0 : (entry.Category & 4) >> 2;
 		}
 		eSIMILAR.eSIMILAR.Instance.SetProgressMaximum(first.Count);
 		foreach (FileEntry3 entry in first) {

@@ -128,7 +128,7 @@ public sealed partial class ScanSession : BaseForm {
 	private ExtractStats NewSection() {
 		ExtractStats section = new ExtractStats();
 		section.Root.FullPath = StringTable.aij(272675740);
-		section.Root.doq = StringTable.aij(272670765);
+		section.Root.Caption = StringTable.aij(272670765);
 		section.Root.TypeCode = 100;
 		return section;
 	}
@@ -139,18 +139,18 @@ public sealed partial class ScanSession : BaseForm {
 		tree.Nodes.Clear();
 		this.AddTreeNode(kind, tree.Nodes, section.Root).Expand();
 		if (selected != null && selected.Details != null) {
-			tree.SelectedNode = (kind == 101) ? selected.Details.dpa : selected.Details.Node;
+			tree.SelectedNode = (kind == 101) ? selected.Details.BrowserNode : selected.Details.Node;
 		}
 		tree.EndUpdate();
 	}
 
 	private TreeNode AddTreeNode(int kind, TreeNodeCollection nodes, FolderNode folder) {
-		TreeNode node = nodes.Add((folder.ParentNode == null) ? folder.doq : (folder.ParentNode.ParentNode == null) ? folder.FullPath : Path.GetFileName(folder.FullPath));
+		TreeNode node = nodes.Add((folder.ParentNode == null) ? folder.Caption : (folder.ParentNode.ParentNode == null) ? folder.FullPath : Path.GetFileName(folder.FullPath));
 		node.Tag = folder;
 		node.ImageKey = node.SelectedImageKey = eSIMILAR.eSIMILAR.GetTypeLabel(folder.TypeCode, folder.TypeCategory, false, false);
 		node.ForeColor = ((folder.Flags & 3) != 0) ? SystemColors.GrayText : SystemColors.WindowText;
 		if (kind == 101) {
-			folder.dpa = node;
+			folder.BrowserNode = node;
 		} else {
 			folder.Node = node;
 		}
@@ -184,10 +184,10 @@ public sealed partial class ScanSession : BaseForm {
 		folder.TypeCode = 102;
 		if (Directory.Exists(path)) {
 			entry.Attributes = folder.ObjAttr = File.GetAttributes(path);
-			entry.Modified = folder.dow = Directory.GetCreationTime(path);
+			entry.Modified = folder.dateCreated = Directory.GetCreationTime(path);
 			entry.Created = folder.dateModified = Directory.GetLastWriteTime(path);
 		}
-		parent.dpi(folder, entry);
+		parent.AddChild(folder, entry);
 		section.Entries.Track(entry, false);
 		this.Modified = true;
 		return folder;
@@ -195,8 +195,8 @@ public sealed partial class ScanSession : BaseForm {
 
 	// Takes a folder out of the project; its files leave the results. True when results are shown and must be redrawn.
 	public bool RemoveFolder(FolderNode folder) {
-		folder.dpi(true, 16);
-		folder.ParentNode.dpi(folder);
+		folder.SetEntryFlags(true, 16);
+		folder.ParentNode.RemoveChild(folder);
 		folder.Node.Remove();
 		this.Modified = true;
 		this.RebuildClassBrowser();
@@ -312,7 +312,7 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	private void ColorFolder(int kind, FolderNode folder) {
-		TreeNode node = (kind == 101) ? folder.dpa : folder.Node;
+		TreeNode node = (kind == 101) ? folder.BrowserNode : folder.Node;
 		if (node != null) {
 			node.ForeColor = this.cym(kind, folder, false);
 		}

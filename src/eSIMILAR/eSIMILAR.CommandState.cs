@@ -18,7 +18,7 @@ namespace eSIMILAR
 			MenuItem04.Enabled = (MenuItem07.Enabled = (FolderTree.cxf | modified));
 			ChooseMenu.Text = ((!FolderTree.cwt) ? StringTable.aij(272670975) : StringTable.aij(272670736));
 			MenuItem32.Text = (RenameButton.Text = ((!FolderTree.cwt) ? StringTable.aij(272670731) : StringTable.aij(272670782)));
-			MenuItem32.Enabled = (RenameButton.Enabled = (FolderTree.ActiveSection.Root.dph.Count != 0));
+			MenuItem32.Enabled = (RenameButton.Enabled = (FolderTree.ActiveSection.Root.NodeSet.Count != 0));
 			CopyDuplicatesMenu.Enabled = (CheckMenu.Enabled = FolderTree.cxf);
 			FileList2.FileList.Enabled = (FileList2.MainToolStrip.Enabled = FolderTree.cwt);
 			FileList2.FolderButton.Enabled = FolderTree.cwv.SearchFolders;
@@ -119,8 +119,8 @@ namespace eSIMILAR
 							checkChecked = (folder.Flags & 1) == 0;
 							folderChecked = (folder.Flags & 0x1000) != 0;
 							nodesChecked = (folder.Flags & 0x2000) != 0;
-							canAdd = FolderTree.FolderTreeView.Focused && isRoot && (folder.doq == StringTable.aij(272670765) || folder.doq == StringTable.aij(272670814) || folder.doq == StringTable.aij(272670789));
-							canDelete = !isRoot && folder.doy.Depth == 0;
+							canAdd = FolderTree.FolderTreeView.Focused && isRoot && (folder.Caption == StringTable.aij(272670765) || folder.Caption == StringTable.aij(272670814) || folder.Caption == StringTable.aij(272670789));
+							canDelete = !isRoot && folder.OwnEntry.Depth == 0;
 							canChoose = (canInclude = (!isExcluded && !isRoot && (folder.Flags & 2) == 0));
 							included = (folder.Flags & 0x4000) != 0;
 							hasChildNodes = node.Nodes.Count != 0;
@@ -140,8 +140,8 @@ namespace eSIMILAR
 								bool isRoot = folder.FullPath == StringTable.aij(272675740);
 								canReview = isRoot ? CanPasteIntoFolder(node) : (FilterItemsOutsideFolder(node, FilteredListItems, false, true).Count != 0);
 								parentIsRoot = node.Parent != null && ((FolderNode)node.Parent.Tag).FullPath == StringTable.aij(272675740);
-								canAdd = isRoot && (folder.doq == StringTable.aij(272670765) || folder.doq == StringTable.aij(272670814) || folder.doq == StringTable.aij(272670789));
-								canDelete = !isRoot && folder.doy.Depth == 0;
+								canAdd = isRoot && (folder.Caption == StringTable.aij(272670765) || folder.Caption == StringTable.aij(272670814) || folder.Caption == StringTable.aij(272670789));
+								canDelete = !isRoot && folder.OwnEntry.Depth == 0;
 							}
 							navigable = false;
 							hasChildNodes = node.Nodes.Count != 0;

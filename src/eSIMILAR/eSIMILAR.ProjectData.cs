@@ -367,14 +367,14 @@ namespace eSIMILAR {
             try {
                 folder.FullPath = reader.ReadString();
                 folder.dop = reader.ReadString();
-                folder.doq = reader.ReadString();
+                folder.Caption = reader.ReadString();
                 folder.dor = reader.ReadString();
                 folder.Flags = reader.ReadInt32();
                 folder.TypeCategory = reader.ReadInt32();
                 folder.TypeCode = reader.ReadInt32();
                 folder.don = reader.ReadBoolean();
                 folder.ObjAttr = (System.IO.FileAttributes)reader.ReadInt32();
-                folder.dow = DateTime.FromBinary(reader.ReadInt64());
+                folder.dateCreated = DateTime.FromBinary(reader.ReadInt64());
                 folder.dateModified = DateTime.FromBinary(reader.ReadInt64());
                 folder.dpd = reader.ReadInt32();
                 if (folder.FullPath == StringTable.aij(272675740)) {
@@ -383,10 +383,10 @@ namespace eSIMILAR {
                 } else {
                     int index = reader.ReadInt32();
                     if (files.Items.Count != 0) {
-                        folder.doy = (FileEntry3)files.Items[index];
+                        folder.OwnEntry = (FileEntry3)files.Items[index];
                         files.Items[index].Cookie = folder;
-                        folder.dpc = folder.doy.Handle;
-                        if ((folder.dom = ((folder.doy.Flags & 2) == 0) ? true : false)) folder.Flags = folder.Flags & ~2;
+                        folder.dpc = folder.OwnEntry.Handle;
+                        if ((folder.dom = ((folder.OwnEntry.Flags & 2) == 0) ? true : false)) folder.Flags = folder.Flags & ~2;
                         else folder.Flags |= 2;
                     }
                 }
@@ -403,7 +403,7 @@ namespace eSIMILAR {
                 if (count != 0) {
                     for (int i = 0; i < count; i++) {
                         FolderNode child = new FolderNode();
-                        folder.dpi(child, (FileEntry3)null);
+                        folder.AddChild(child, (FileEntry3)null);
                         if (!(result = this.ReadFolderNode(reader, child, files))) break;
                     }
                 }
@@ -418,27 +418,27 @@ namespace eSIMILAR {
             try {
                 writer.Write(folder.FullPath);
                 writer.Write(folder.dop);
-                writer.Write(folder.doq);
+                writer.Write(folder.Caption);
                 writer.Write(folder.dor);
                 writer.Write(folder.Flags & ~0x100002);
                 writer.Write(folder.TypeCategory);
                 writer.Write(folder.TypeCode);
                 writer.Write(folder.don);
                 writer.Write(folder.ObjAttr.GetHashCode());
-                writer.Write(folder.dow.ToBinary());
+                writer.Write(folder.dateCreated.ToBinary());
                 writer.Write(folder.dateModified.ToBinary());
                 writer.Write(folder.dpd);
                 if (folder.FullPath == StringTable.aij(272675740)) {
                     writer.Write(0);
                 } else {
-                    writer.Write(folder.doy.Position);
+                    writer.Write(folder.OwnEntry.Position);
                 }
                 writer.Write(folder.Entries.Count);
                 if (folder.Entries.Count != 0) {
                     foreach (FileEntry3 entry in folder.Entries) writer.Write(entry.Position);
                 }
-                writer.Write(folder.dph.Count);
-                if (folder.dph.Count != 0) {
+                writer.Write(folder.NodeSet.Count);
+                if (folder.NodeSet.Count != 0) {
                     foreach (FolderNode child in folder.Nodes) {
                         if (!(result = this.WriteFolderNode(writer, child))) break;
                     }
@@ -464,8 +464,8 @@ namespace eSIMILAR {
         //  フォルダ内の項目数を数える
         public int CountFolderItems(int total, FolderNode folder) {
             total += folder.Entries.Count;
-            if (folder.dph.Count != 0) {
-                foreach (FolderNode child in folder.dph.Keys) total = this.CountFolderItems(total, child);
+            if (folder.NodeSet.Count != 0) {
+                foreach (FolderNode child in folder.NodeSet.Keys) total = this.CountFolderItems(total, child);
             }
             return total;
         }
@@ -752,10 +752,10 @@ namespace eSIMILAR {
                     if (Options.AutoSave) Application.DoEvents();
                     if ((result = this.ReadFolderTree(reader, stats.Root, stats.Entries, StringTable.aij(272675794))) == true) {
                         if (Options.AutoSave) Application.DoEvents();
-                        stats.atv = reader.ReadInt32();
-                        stats.atu = reader.ReadInt32();
-                        stats.atw = reader.ReadInt32();
-                        stats.atx = reader.ReadInt32();
+                        stats.FileCount = reader.ReadInt32();
+                        stats.FolderCount = reader.ReadInt32();
+                        stats.PictureCount = reader.ReadInt32();
+                        stats.MusicCount = reader.ReadInt32();
                         stats.atq = true;
                         ProgressBar.ProgressBar.Value = (int)reader.BaseStream.Position;
                     }
@@ -771,10 +771,10 @@ namespace eSIMILAR {
                 writer.Write(stats.atr);
                 if ((result = this.WriteFileList(writer, stats.Entries, StringTable.aij(272675835))) == true) {
                     if ((result = this.WriteFolderTree(writer, stats.Root, StringTable.aij(272675612))) == true) {
-                        writer.Write(stats.atv);
-                        writer.Write(stats.atu);
-                        writer.Write(stats.atw);
-                        writer.Write(stats.atx);
+                        writer.Write(stats.FileCount);
+                        writer.Write(stats.FolderCount);
+                        writer.Write(stats.PictureCount);
+                        writer.Write(stats.MusicCount);
                     }
                 }
             } catch {

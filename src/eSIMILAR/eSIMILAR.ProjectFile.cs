@@ -614,9 +614,9 @@ namespace eSIMILAR{
 			if(FolderTree.cxf){
 				format = StringTable.aij(272672811) + (FolderTree.cwt ? StringTable.aij(272672843) : StringTable.aij(272672860));
 				fileName = Path.GetFileName(FolderTree.cxg);
-				filesA = ((FolderTree.ActiveSection == FolderTree.FolderSection) ? StringTable.aij(272672865) : StringTable.aij(272672886)) + StringTable.aij(272673178) + FolderTree.ActiveSection.atu.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.ActiveSection.atv.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.ActiveSection.atw.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.ActiveSection.atx.ToString(StringTable.aij(272691902)).PadRight(7);
+				filesA = ((FolderTree.ActiveSection == FolderTree.FolderSection) ? StringTable.aij(272672865) : StringTable.aij(272672886)) + StringTable.aij(272673178) + FolderTree.ActiveSection.FolderCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.ActiveSection.FileCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.ActiveSection.PictureCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.ActiveSection.MusicCount.ToString(StringTable.aij(272691902)).PadRight(7);
 				if(FolderTree.ActiveSection != FolderTree.FolderSection){
-					filesB = StringTable.aij(272673278) + FolderTree.FolderSection.atu.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.FolderSection.atv.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.FolderSection.atw.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.FolderSection.atx.ToString(StringTable.aij(272691902)).PadRight(7);
+					filesB = StringTable.aij(272673278) + FolderTree.FolderSection.FolderCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.FolderSection.FileCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.FolderSection.PictureCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.FolderSection.MusicCount.ToString(StringTable.aij(272691902)).PadRight(7);
 				}
 				else{
 					filesB = string.Empty;
@@ -722,9 +722,9 @@ namespace eSIMILAR{
 				if(DialogResult.Yes == answer){
 					foreach(TreeNode node in nodes){
 						if(((FolderNode)node.Parent.Tag).TypeCode == 100 || ((FolderNode)node.Parent.Tag).TypeCode == 101){
-							((FolderNode)node.Tag).dpi(true, 16);
+							((FolderNode)node.Tag).SetEntryFlags(true, 16);
 						}
-						((FolderNode)node.Parent.Tag).dpi((FolderNode)node.Tag);
+						((FolderNode)node.Parent.Tag).RemoveChild((FolderNode)node.Tag);
 						node.Remove();
 						FolderTree.Modified = true;
 					}
