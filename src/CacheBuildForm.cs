@@ -108,7 +108,7 @@ public sealed class CacheBuildForm : Form
         }
         if ((entry.Category & (0x2)) != 0)
         {
-            if ((EntryPayload)entry.Cookie != null && ((EntryPayload)entry.Cookie).Width * ((EntryPayload)entry.Cookie).Height <= ScanSession.cwm[eSIMILAR.eSIMILAR.Options.PriorityIndex])
+            if ((EntryPayload)entry.Cookie != null && ((EntryPayload)entry.Cookie).Width * ((EntryPayload)entry.Cookie).Height <= ScanSession.MinPictureAreas[eSIMILAR.eSIMILAR.Options.PriorityIndex])
             {
                 return false;
             }

@@ -1274,7 +1274,7 @@ public sealed class FileListForm2 : BaseForm
                     }
                     if (exists)
                     {
-                        if ((entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
+                        if ((entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchPictures)
                         {
                             if (((ListEntry)e.Item.Tag).Image != null && ((ListEntry)e.Item.Tag).Image.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
                             {
@@ -1336,7 +1336,7 @@ public sealed class FileListForm2 : BaseForm
                         }
                         if (groupExists)
                         {
-                            if ((group.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
+                            if ((group.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchPictures)
                             {
                                 if (((ListEntry)e.Item.Tag).Thumbnail != null && ((ListEntry)e.Item.Tag).Thumbnail.Width != (list.Columns[0].Width < 256 ? list.Columns[0].Width - 20 : 236))
                                 {
@@ -1650,7 +1650,7 @@ public sealed class FileListForm2 : BaseForm
                         }
                         if (exists)
                         {
-                            if (large && (entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
+                            if (large && (entry.Category & 2) != 0 && eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchPictures)
                             {
                                 if (((ListEntry)e.Item.Tag).Image != null && ((ListEntry)e.Item.Tag).Image.Width != 32)
                                 {
@@ -1814,32 +1814,32 @@ public sealed class FileListForm2 : BaseForm
     {
         bool cancelled = false;
         this.CheckClickCount = 0;
-        this.FileList.MultiSelect = eSIMILAR.eSIMILAR.Options.AutoStartCheck.Checked | eSIMILAR.eSIMILAR.FolderTree.cwu;
+        this.FileList.MultiSelect = eSIMILAR.eSIMILAR.Options.AutoStartCheck.Checked | eSIMILAR.eSIMILAR.FolderTree.SeparateSets;
         this.SuppressEvents = true;
         eSIMILAR.eSIMILAR.GroupPanels[0].currentNode = null;
         if (reload)
         {
-            eSIMILAR.eSIMILAR.FolderTree.cym(100, 12, eSIMILAR.eSIMILAR.FolderTree.ActiveSection, (FileEntry3)null, (FileEntry3)null);
-            eSIMILAR.eSIMILAR.FolderTree.cyn(101, eSIMILAR.eSIMILAR.FolderTree.FolderSection);
+            eSIMILAR.eSIMILAR.FolderTree.UpdateMatchCounts(100, 12, eSIMILAR.eSIMILAR.FolderTree.ActiveSection, (FileEntry3)null, (FileEntry3)null);
+            eSIMILAR.eSIMILAR.FolderTree.ColorSection(101, eSIMILAR.eSIMILAR.FolderTree.FolderSection);
         }
         if (folder == null)
         {
             this.ClearListing();
-            eSIMILAR.eSIMILAR.FolderTree.cyo();
+            eSIMILAR.eSIMILAR.FolderTree.ClearMatchPanes();
             this.SuppressEvents = false;
             return false;
         }
         if (reload | force || selectKey != string.Empty || this.SelectedFolder != folder)
         {
             this.SelectedFolder = folder;
-            eSIMILAR.eSIMILAR.FolderTree.cyo();
+            eSIMILAR.eSIMILAR.FolderTree.ClearMatchPanes();
             this.ClearListing();
             if ((FolderNode)folder.Tag != null)
             {
                 Application.DoEvents();
                 this.FileList.BeginUpdate();
                 eSIMILAR.eSIMILAR.Instance.SetBusy(true, cancellable);
-                eSIMILAR.eSIMILAR.FolderTree.cyk.Enabled = false;
+                eSIMILAR.eSIMILAR.FolderTree.RefreshButton.Enabled = false;
                 eSIMILAR.eSIMILAR.FileList2.MainToolStrip.Enabled = false;
                 this.FileList.ListViewItemSorter = null;
                 int counter = 0;
@@ -1853,7 +1853,7 @@ public sealed class FileListForm2 : BaseForm
                 int toggles = this.GetToggleFlags();
                 bool aborted = false;
                 this.ItemCache.Clear();
-                eSIMILAR.eSIMILAR.Instance.ProgressBar.ProgressBar.Maximum = eSIMILAR.eSIMILAR.FolderTree.cym(folder, notRecursive);
+                eSIMILAR.eSIMILAR.Instance.ProgressBar.ProgressBar.Maximum = eSIMILAR.eSIMILAR.FolderTree.CountEntries(folder, notRecursive);
                 eSIMILAR.eSIMILAR.Instance.ProgressBar.ProgressBar.Value = (eSIMILAR.eSIMILAR.Instance.ProgressBar.ProgressBar.Minimum = 0);
                 eSIMILAR.eSIMILAR.Instance.StatusBarLabel.Text = StringTable.aij(272743972) + (cancellable ? StringTable.aij(272744029) : string.Empty);
                 eSIMILAR.eSIMILAR.Instance.StatusBar.Refresh();
@@ -1913,7 +1913,7 @@ public sealed class FileListForm2 : BaseForm
                         if (eSIMILAR.eSIMILAR.FolderTree.LastNode != this.SelectedFolder || (cancellable && (cancelled = eSIMILAR.eSIMILAR.IsBusyFlag)))
                         {
                             this.ClearListing();
-                            eSIMILAR.eSIMILAR.FolderTree.cyo();
+                            eSIMILAR.eSIMILAR.FolderTree.ClearMatchPanes();
                             selected = null;
                             aborted = true;
                             break;
@@ -1925,7 +1925,7 @@ public sealed class FileListForm2 : BaseForm
                     {
                         break;
                     }
-                    next = eSIMILAR.eSIMILAR.FolderTree.cym(start, true, notRecursive, folder);
+                    next = eSIMILAR.eSIMILAR.FolderTree.NextFolderNode(start, true, notRecursive, folder);
                     folder = next;
                 }
                 while (next != null);
@@ -1941,7 +1941,7 @@ public sealed class FileListForm2 : BaseForm
                     this.FileList.Sort();
                 }
                 eSIMILAR.eSIMILAR.FileList2.MainToolStrip.Enabled = true;
-                eSIMILAR.eSIMILAR.FolderTree.cyk.Enabled = true;
+                eSIMILAR.eSIMILAR.FolderTree.RefreshButton.Enabled = true;
                 eSIMILAR.eSIMILAR.Instance.SetBusy(false, cancellable);
                 eSIMILAR.eSIMILAR.Instance.ResetStatus();
                 this.FileList.EndUpdate();
@@ -2019,11 +2019,11 @@ public sealed class FileListForm2 : BaseForm
                         {
                             if ((child.Category & 256) != 0)
                             {
-                                ((FolderNode)child.Cookie).BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101, (FolderNode)((FolderNode)child.Cookie).BrowserNode.Tag, true);
+                                ((FolderNode)child.Cookie).BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.GetFolderColor(101, (FolderNode)((FolderNode)child.Cookie).BrowserNode.Tag, true);
                             }
                             else
                             {
-                                child.Details.BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101, (FolderNode)child.Details.BrowserNode.Tag, true);
+                                child.Details.BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.GetFolderColor(101, (FolderNode)child.Details.BrowserNode.Tag, true);
                             }
                             items.Add(item);
                             count++;
@@ -2189,13 +2189,13 @@ public sealed class FileListForm2 : BaseForm
         switch (kind)
         {
             case 2:
-                if (eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures)
+                if (eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchPictures)
                 {
                     return this.PictureButton;
                 }
                 return this.FileButton;
             case 4:
-                if (eSIMILAR.eSIMILAR.FolderTree.cwv.SearchSounds)
+                if (eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchSounds)
                 {
                     return this.MusicButton;
                 }
@@ -2203,7 +2203,7 @@ public sealed class FileListForm2 : BaseForm
         }
         if (kind == 256)
         {
-            if (eSIMILAR.eSIMILAR.FolderTree.cwv.SearchFolders)
+            if (eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchFolders)
             {
                 return this.FolderButton;
             }
@@ -2222,7 +2222,7 @@ public sealed class FileListForm2 : BaseForm
             }
             if (eSIMILAR.eSIMILAR.Options.KeepBackups)
             {
-                eSIMILAR.eSIMILAR.FolderTree.cym(eSIMILAR.eSIMILAR.FolderTree.ActiveSection.Entries, false, false);
+                eSIMILAR.eSIMILAR.FolderTree.SetEntriesChecked(eSIMILAR.eSIMILAR.FolderTree.ActiveSection.Entries, false, false);
             }
             Image image = ((ToolStripSplitButton)button == this.FolderButton) ? ImageResources.Picture96() : null;
             this.FolderButton.BackgroundImage = image;
@@ -2260,7 +2260,7 @@ public sealed class FileListForm2 : BaseForm
             {
                 this.MusicButton.Text = this.GetButtonCaption(button);
             }
-            eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+            eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         }
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
@@ -2287,7 +2287,7 @@ public sealed class FileListForm2 : BaseForm
     public string GetTitleText()
     {
         string title = StringTable.aij(272746131);
-        if (eSIMILAR.eSIMILAR.FolderTree.cwt)
+        if (eSIMILAR.eSIMILAR.FolderTree.HasResults)
         {
             if (this.PictureButton.BackgroundImage != null)
             {
@@ -2853,7 +2853,7 @@ public sealed class FileListForm2 : BaseForm
 
     private void RefreshView_Click(object sender, EventArgs e)
     {
-        eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+        eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
@@ -2861,28 +2861,28 @@ public sealed class FileListForm2 : BaseForm
     {
         this.RecursiveButton.Checked = !this.RecursiveButton.Checked;
         this.SelectButton.Enabled = !this.ShowAllButton.Checked;
-        eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+        eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
     private void SubfolderButton_Click(object sender, EventArgs e)
     {
         this.SubfolderButton.Checked = !this.SubfolderButton.Checked;
-        eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+        eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
     private void SkipButton_Click(object sender, EventArgs e)
     {
         this.SelectButton.Enabled = (!(this.SkipButton.Checked = !this.SkipButton.Checked) && this.RecursiveButton.Checked && !this.ShowAllButton.Checked);
-        eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+        eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
     private void ShowAllButton_Click(object sender, EventArgs e)
     {
         this.SelectButton.Enabled = !(this.ShowAllButton.Checked = !this.ShowAllButton.Checked);
-        eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+        eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
@@ -3661,10 +3661,10 @@ public sealed class FileListForm2 : BaseForm
         this.OptionFlag64Item.Checked = ((flags & 64) != 0);
         this.OptionFlag128Item.Checked = ((flags & 128) != 0);
         this.OptionFlag131072Item.Checked = ((flags & 131072) != 0);
-        this.OptionFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures;
-        this.OptionFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchSounds;
-        this.OptionFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareChecksums;
-        this.OptionFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareContents;
+        this.OptionFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchPictures;
+        this.OptionFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchSounds;
+        this.OptionFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.CompareChecksums;
+        this.OptionFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.CompareContents;
         this.ActiveModeButton = (ToolStripSplitButton)((ContextMenuStrip)sender).OwnerItem;
     }
 
@@ -3678,7 +3678,7 @@ public sealed class FileListForm2 : BaseForm
         {
             this.ActiveModeButton.Tag = (int)this.ActiveModeButton.Tag & ~(int)((ToolStripMenuItem)sender).Tag;
         }
-        eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+        eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
@@ -3724,10 +3724,10 @@ public sealed class FileListForm2 : BaseForm
         this.ModeFlag8Item.Visible = notFolder;
         this.ModeFlag32Item.Visible = notFolder;
         this.ModeFlag4Item.Visible = notFolder;
-        this.ModeFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchPictures;
-        this.ModeFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.SearchSounds;
-        this.ModeFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareChecksums;
-        this.ModeFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.cwv.CompareContents;
+        this.ModeFlag1024Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchPictures;
+        this.ModeFlag2048Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.SearchSounds;
+        this.ModeFlag64Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.CompareChecksums;
+        this.ModeFlag128Item.Enabled = eSIMILAR.eSIMILAR.FolderTree.ScanOptions.CompareContents;
         this.ModeFlag1Item.Checked = ((flags & 1) != 0);
         this.ModeFlag2Item.Checked = ((flags & 2) != 0);
         this.ModeFlag4Item.Checked = ((flags & 4) != 0);
@@ -3779,7 +3779,7 @@ public sealed class FileListForm2 : BaseForm
         {
             this.ActiveModeButton.Tag = (int)this.ActiveModeButton.Tag | flag;
         }
-        eSIMILAR.eSIMILAR.FolderTree.gcn(this.SelectedFolder);
+        eSIMILAR.eSIMILAR.FolderTree.ReloadFolder(this.SelectedFolder);
         eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
     }
 
@@ -3792,7 +3792,7 @@ public sealed class FileListForm2 : BaseForm
             eSIMILAR.eSIMILAR.Options.OutputTemplate = dialog.FilePath;
             if (this.CheckModeItem.Checked == true)
             {
-                eSIMILAR.eSIMILAR.FolderTree.cyq();
+                eSIMILAR.eSIMILAR.FolderTree.ClearAllChecks();
             }
             this.ApplyFilter(eSIMILAR.eSIMILAR.Options.Filter, this.InvertModeItem.Checked, this.CheckModeItem.Checked, false);
             this.SyncChecksToList();

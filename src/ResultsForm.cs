@@ -447,13 +447,13 @@ public sealed class ResultsForm : BaseForm
                                         else
                                         {
                                             if ((childFile.Category & 256) != 0)
-                                                ((FolderNode)childFile.Cookie).BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101,
+                                                ((FolderNode)childFile.Cookie).BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.GetFolderColor(101,
                                                                                                   (FolderNode)
                                                                                                    ((FolderNode)childFile.Cookie).
                                                                                                         BrowserNode.Tag, true)
                                                                                           ;
                                             else
-                                                childFile.Details.BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.cym(101,
+                                                childFile.Details.BrowserNode.ForeColor = eSIMILAR.eSIMILAR.FolderTree.GetFolderColor(101,
                                                                                                (FolderNode)
                                                                                                 childFile.Details.BrowserNode.Tag,
                                                                                                true);

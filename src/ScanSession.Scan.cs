@@ -22,18 +22,18 @@ public sealed partial class ScanSession {
 		new int[] { 0, 8, 16, 24, 32, 40, 48, 56, 64, 80, 96, 112, 128, 144, 160 } };
 
 	// Searches the whole project (start: null). False when the user cancelled (Esc): the results are then cleared.
-	public bool cym(FolderNode start) {
+	public bool Search(FolderNode start) {
 		eSIMILAR.eSIMILAR main = eSIMILAR.eSIMILAR.Instance;
 		Dictionary<string, FileEntry3> previous = new Dictionary<string, FileEntry3>();
 		List<FileEntry3> first = new List<FileEntry3>();
 		List<FileEntry3> second = first;
 		bool done;
 		main.SetBusy(true, true);
-		this.cyk.Enabled = false;
+		this.RefreshButton.Enabled = false;
 		this.Checksums.Clear();
 		this.Copies.Clear();
 		this.Classes.Clear();
-		this.cxb.ResetIndex(true);
+		this.FileIndex.ResetIndex(true);
 		main.SetProgressMaximum(1);
 		done = this.ListSection(this.ActiveSection, previous, first);
 		if (done && this.FolderSection != this.ActiveSection) {
@@ -43,16 +43,16 @@ public sealed partial class ScanSession {
 		for (int i = 0; !done && i < first.Count + second.Count; i++) {
 			((i < first.Count) ? first[i] : second[i - first.Count]).Index = null;
 		}
-		this.cwt = done;
+		this.HasResults = done;
 		this.Modified = true;
 		this.RebuildTree(100, this.FolderTreeView, this.ActiveSection, null);
 		this.RebuildTree(101, eSIMILAR.eSIMILAR.ClassBrowser.itemTree, this.FolderSection, null);
 		this.LoadGroupPanels();
 		if (!done) {
 			eSIMILAR.eSIMILAR.FileList2.ClearListing();
-			this.cyo();
+			this.ClearMatchPanes();
 		}
-		this.cyk.Enabled = true;
+		this.RefreshButton.Enabled = true;
 		main.SetBusy(false, true);
 		main.ResetStatus();
 		if (!done) {
@@ -166,7 +166,7 @@ public sealed partial class ScanSession {
 					this.AddFile(section, folder, new FileEntry3 { FullPath = path + StringTable.aij(272685231) + member.FileName, Name = path, Size = member.UncompressedSize, Attributes = member.Attributes, Created = member.LastModified, Modified = member.CreationTime, Category = 1, Depth = 1, Handle = member }, previous, found);
 				}
 			}
-			this.cwv.HasArchives = true;
+			this.ScanOptions.HasArchives = true;
 		} catch {
 		}
 	}
@@ -183,7 +183,7 @@ public sealed partial class ScanSession {
 		entry.Details = folder;
 		folder.AddEntry(entry);
 		section.Entries.Track(entry, false);
-		this.cxb.AddEntry(entry);
+		this.FileIndex.AddEntry(entry);
 		found.Add(entry);
 		section.FileCount++;
 	}
@@ -211,12 +211,12 @@ public sealed partial class ScanSession {
 			if (!this.Report(entry.FullPath)) {
 				return false;
 			}
-			if (this.cwv.SearchPictures && (format = eSIMILAR.eSIMILAR.Options.FindEntryByName(extension)) != null) {
+			if (this.ScanOptions.SearchPictures && (format = eSIMILAR.eSIMILAR.Options.FindEntryByName(extension)) != null) {
 				entry.Category = 3;
 				if ((entry.Cookie = this.FromCache(entry) as EntryPayload) == null && (entry.Cookie = this.ReadPicture(entry, format)) != null) {
 					eSIMILAR.eSIMILAR.Options.CacheConfig.ProcessItem(entry);
 				}
-			} else if (this.cwv.SearchSounds && this.IsSound(extension)) {
+			} else if (this.ScanOptions.SearchSounds && this.IsSound(extension)) {
 				entry.Category = 5;
 				if ((entry.Cookie = this.FromCache(entry) as SearchHit) == null) {
 					entry.Cookie = this.ReadSound(entry);
@@ -400,10 +400,10 @@ public sealed partial class ScanSession {
 		bits |= (entry.Created == other.Created ? 8 : 0) | (extension == otherExtension ? 16 : 0) | (entry.Modified == other.Modified ? 32 : 0);
 		if (entry.Size == other.Size) {
 			bits |= 4;
-			if (this.cwv.CompareChecksums && this.Checksum(entry) != null && this.Checksum(entry) == this.Checksum(other)) {
+			if (this.ScanOptions.CompareChecksums && this.Checksum(entry) != null && this.Checksum(entry) == this.Checksum(other)) {
 				bits |= 64;
 			}
-			if (this.cwv.CompareContents && (!this.cwv.CompareChecksums || (bits & 64) != 0) && this.SameContents(entry, other)) {
+			if (this.ScanOptions.CompareContents && (!this.ScanOptions.CompareChecksums || (bits & 64) != 0) && this.SameContents(entry, other)) {
 				bits |= 128;
 			}
 		}
@@ -414,7 +414,7 @@ public sealed partial class ScanSession {
 	private ulong ClassCode(string extension) {
 		if (!this.Classes.ContainsKey(extension)) {
 			this.Classes[extension] = 0;
-			foreach (CLASS_CONTROL.ClassControl.ClassNode node in this.cxj) {
+			foreach (CLASS_CONTROL.ClassControl.ClassNode node in this.FileTypeNodes) {
 				if (extension != string.Empty && (node.classData.exts + StringTable.aij(272685271)).Contains(extension + StringTable.aij(272685271))) {
 					this.Classes[extension] = node.classData.code;
 					break;

@@ -6,26 +6,26 @@ using System.Windows.Forms;
 using CLASS_CONTROL;
 
 // The folder-tree pane and the state of the open project: its sections, options, class trees and flags.
-// The search that fills the sections with files and links (cym(FolderNode)) is in ScanSession.Scan.cs.
+// The search that fills the sections with files and links (Search(FolderNode)) is in ScanSession.Scan.cs.
 public sealed partial class ScanSession : BaseForm {
 	// The smallest picture area (width x height) of each choice of OptionsForm2.PriorityIndex.
-	public static int[] cwm = new int[] { 0, 32 * 32, 48 * 48, 64 * 64, 96 * 96, 128 * 128, 160 * 120, 200 * 200, 320 * 240, 400 * 300, 640 * 480, 800 * 600, 1024 * 768, 1280 * 1024, 1600 * 1200, 2048 * 1536 };
+	public static int[] MinPictureAreas = new int[] { 0, 32 * 32, 48 * 48, 64 * 64, 96 * 96, 128 * 128, 160 * 120, 200 * 200, 320 * 240, 400 * 300, 640 * 480, 800 * 600, 1024 * 768, 1280 * 1024, 1600 * 1200, 2048 * 1536 };
 	public int Flags;
-	public bool cwt;
-	public bool cwu;
-	public ClassOptions cwv;
+	public bool HasResults;
+	public bool SeparateSets;
+	public ClassOptions ScanOptions;
 	public ExtractStats ActiveSection;
 	public ExtractStats FolderSection;
 	public ExtractStats ResultSet;
-	public CacheBuildForm cxb = new CacheBuildForm(0, true);
+	public CacheBuildForm FileIndex = new CacheBuildForm(0, true);
 	public bool Modified;
-	public bool cxf;
-	public string cxg;
-	public List<ClassControl.ClassNode> cxj;
+	public bool HasProjectFile;
+	public string ProjectPath;
+	public List<ClassControl.ClassNode> FileTypeNodes;
 	public List<ClassControl.ClassNode> cxk;
-	public List<ClassControl.ClassNode> cxl;
-	public List<ClassControl.ClassNode> cxm;
-	public bool cxn;
+	public List<ClassControl.ClassNode> UserClassNodes;
+	public List<ClassControl.ClassNode> OtherClassNodes;
+	public bool SkipSelectListing;
 	public int cxo;
 	public int cxp;
 	public int cxq;
@@ -40,27 +40,27 @@ public sealed partial class ScanSession : BaseForm {
 	public int FilterFlags;
 	public TreeView FolderTreeView;
 	public ToolStrip Toolbar;
-	public ToolStripItem cye;
-	public ToolStripItem cyf;
-	public ToolStripItem cyg;
-	public ToolStripItem cyh;
-	public ToolStripItem cyk;
-	public ToolTip cyl;
+	public ToolStripItem MoveUpButton;
+	public ToolStripItem MoveDownButton;
+	public ToolStripItem ExpandAllButton;
+	public ToolStripItem CollapseAllButton;
+	public ToolStripItem RefreshButton;
+	public ToolTip HoverTip;
 
 	public ScanSession(string key) {
 		this.FolderTreeView = new TreeView();
 		this.Toolbar = new ToolStrip();
-		this.cyl = new ToolTip();
-		this.cye = new ToolStripButton(StringTable.aij(272671530), null, this.OnMoveClick);
-		this.cyf = new ToolStripButton(StringTable.aij(272671595), null, this.OnMoveClick);
-		this.cyg = new ToolStripButton(StringTable.aij(272671914), ImageResources.Picture75(), this.OnExpandClick);
-		this.cyh = new ToolStripButton(StringTable.aij(272671969), ImageResources.Picture89(), this.OnExpandClick);
-		this.cyk = new ToolStripButton(StringTable.aij(272653587), null, this.OnRefreshClick);
-		this.cyg.DisplayStyle = this.cyh.DisplayStyle = ToolStripItemDisplayStyle.Image;
-		this.cye.Enabled = this.cyf.Enabled = this.cyg.Enabled = this.cyh.Enabled = false;
+		this.HoverTip = new ToolTip();
+		this.MoveUpButton = new ToolStripButton(StringTable.aij(272671530), null, this.OnMoveClick);
+		this.MoveDownButton = new ToolStripButton(StringTable.aij(272671595), null, this.OnMoveClick);
+		this.ExpandAllButton = new ToolStripButton(StringTable.aij(272671914), ImageResources.Picture75(), this.OnExpandClick);
+		this.CollapseAllButton = new ToolStripButton(StringTable.aij(272671969), ImageResources.Picture89(), this.OnExpandClick);
+		this.RefreshButton = new ToolStripButton(StringTable.aij(272653587), null, this.OnRefreshClick);
+		this.ExpandAllButton.DisplayStyle = this.CollapseAllButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		this.MoveUpButton.Enabled = this.MoveDownButton.Enabled = this.ExpandAllButton.Enabled = this.CollapseAllButton.Enabled = false;
 		this.Toolbar.GripStyle = ToolStripGripStyle.Hidden;
 		this.Toolbar.Renderer = new ToolStripProfessionalRenderer { RoundedEdges = false };
-		this.Toolbar.Items.AddRange(new ToolStripItem[] { this.cye, this.cyf, this.cyg, this.cyh, this.cyk });
+		this.Toolbar.Items.AddRange(new ToolStripItem[] { this.MoveUpButton, this.MoveDownButton, this.ExpandAllButton, this.CollapseAllButton, this.RefreshButton });
 		this.FolderTreeView.Dock = DockStyle.Fill;
 		this.FolderTreeView.HideSelection = false;
 		this.FolderTreeView.AllowDrop = true;
@@ -76,7 +76,7 @@ public sealed partial class ScanSession : BaseForm {
 		this.Text = StringTable.aij(272746227);
 		this.SetTabText(this.Text);
 		this.PanelKey = key;
-		this.cym(true);
+		this.NewProject(true);
 	}
 
 	// The tree's pictures: the small type icons of the main window, by type label.
@@ -109,19 +109,19 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Starts a new, empty project: one section for both trees, a results section, default options and class trees.
-	public void cym(bool reset) {
+	public void NewProject(bool reset) {
 		this.ActiveSection = this.FolderSection = this.NewSection();
 		this.ResultSet = this.NewSection();
-		this.cwv = new ClassOptions { CompareChecksums = true, CompareContents = true, SearchFolders = true, SearchPictures = true, SearchSounds = true };
-		this.cxj = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRoots);
+		this.ScanOptions = new ClassOptions { CompareChecksums = true, CompareContents = true, SearchFolders = true, SearchPictures = true, SearchSounds = true };
+		this.FileTypeNodes = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRoots);
 		this.cxk = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassTreeRootsAlt);
-		this.cxl = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesPrimary);
-		this.cxm = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesSecondary);
-		this.cxb.ResetIndex(true);
+		this.UserClassNodes = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesPrimary);
+		this.OtherClassNodes = new List<ClassControl.ClassNode>(eSIMILAR.eSIMILAR.ClassNodesSecondary);
+		this.FileIndex.ResetIndex(true);
 		this.Flags = 0;
-		this.cwt = this.cwu = this.cxf = this.Modified = false;
-		this.cxg = StringTable.aij(272650765);
-		this.cyr();
+		this.HasResults = this.SeparateSets = this.HasProjectFile = this.Modified = false;
+		this.ProjectPath = StringTable.aij(272650765);
+		this.RedrawTrees();
 		this.LoadGroupPanels();
 	}
 
@@ -200,7 +200,7 @@ public sealed partial class ScanSession : BaseForm {
 		folder.Node.Remove();
 		this.Modified = true;
 		this.RebuildClassBrowser();
-		return this.cwt;
+		return this.HasResults;
 	}
 
 	// Keeps the folders in the order of their tree nodes.
@@ -245,12 +245,12 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// "Include all" / "Exclude all": searches every folder below the node, or none.
-	public void gck(TreeNode node, bool include) {
+	public void SetSubfoldersIncluded(TreeNode node, bool include) {
 		foreach (TreeNode child in node.Nodes) {
 			this.SetFolderFlag((FolderNode)child.Tag, 1, !include);
-			this.gck(child, include);
+			this.SetSubfoldersIncluded(child, include);
 		}
-		this.cyr();
+		this.RedrawTrees();
 	}
 
 	// Expands or collapses the whole tree.
@@ -264,7 +264,7 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Redraws both trees: built again from the sections when another project was loaded, else greying the folders that are not searched or are missing.
-	public void cyr() {
+	public void RedrawTrees() {
 		if (this.FolderTreeView.Nodes.Count == 0 || this.FolderTreeView.Nodes[0].Tag != this.ActiveSection.Root) {
 			this.RebuildTree(100, this.FolderTreeView, this.ActiveSection, null);
 			this.RebuildTree(101, eSIMILAR.eSIMILAR.ClassBrowser.itemTree, this.FolderSection, null);
@@ -285,7 +285,7 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// The colour of a folder in a tree: greyed when not searched or missing, highlighted when it holds a match.
-	public Color cym(int kind, FolderNode folder, bool matched) {
+	public Color GetFolderColor(int kind, FolderNode folder, bool matched) {
 		if ((folder.Flags & 3) != 0) {
 			return eSIMILAR.eSIMILAR.Options.DisabledTextColor;
 		}
@@ -293,9 +293,9 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Counts the matches of every folder of a section with the result list's settings, and colours its tree.
-	public void cym(int kind, int excludeFlags, ExtractStats section, FileEntry3 only, FileEntry3 skip) {
+	public void UpdateMatchCounts(int kind, int excludeFlags, ExtractStats section, FileEntry3 only, FileEntry3 skip) {
 		this.CountMatches(section.Root, excludeFlags, only);
-		this.cyn(kind, section);
+		this.ColorSection(kind, section);
 	}
 
 	private void CountMatches(FolderNode folder, int excludeFlags, FileEntry3 only) {
@@ -307,14 +307,14 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Colours the folders of a section in its tree (100: this pane's, 101: the class browser's).
-	public void cyn(int kind, ExtractStats section) {
+	public void ColorSection(int kind, ExtractStats section) {
 		this.ColorFolder(kind, section.Root);
 	}
 
 	private void ColorFolder(int kind, FolderNode folder) {
 		TreeNode node = (kind == 101) ? folder.BrowserNode : folder.Node;
 		if (node != null) {
-			node.ForeColor = this.cym(kind, folder, false);
+			node.ForeColor = this.GetFolderColor(kind, folder, false);
 		}
 		foreach (FolderNode child in folder.Nodes) {
 			this.ColorFolder(kind, child);
@@ -322,18 +322,18 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// The number of entries the result list goes through for a folder (and the folders below it).
-	public int cym(TreeNode folder, bool notRecursive) {
+	public int CountEntries(TreeNode folder, bool notRecursive) {
 		int count = ((FolderNode)folder.Tag).Entries.Count;
 		if (!notRecursive) {
 			foreach (TreeNode child in folder.Nodes) {
-				count += this.cym(child, false);
+				count += this.CountEntries(child, false);
 			}
 		}
 		return count;
 	}
 
 	// The folder after 'folder' in the subtree of 'start' (forward: first child, else next sibling, else an ancestor's next sibling); null at the end.
-	public TreeNode cym(TreeNode start, bool forward, bool notRecursive, TreeNode folder) {
+	public TreeNode NextFolderNode(TreeNode start, bool forward, bool notRecursive, TreeNode folder) {
 		if (notRecursive) {
 			return null;
 		}
@@ -349,14 +349,14 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Shows the results of the selected folder, selecting the row of PendingPath.
-	public void cyp() {
-		this.cxn = false;
+	public void ShowSelectedFolder() {
+		this.SkipSelectListing = false;
 		eSIMILAR.eSIMILAR.FileList2.PopulateFolder(false, false, this.LastNode, true, this.PendingPath);
 		this.PendingPath = string.Empty;
 	}
 
 	// Shows the results of a folder again.
-	public void gcn(TreeNode folder) {
+	public void ReloadFolder(TreeNode folder) {
 		eSIMILAR.eSIMILAR.FileList2.PopulateFolder(false, true, folder, true, string.Empty);
 	}
 
@@ -379,7 +379,7 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Sets or clears the check mark of every entry of a file list.
-	public void cym(ChangeLog files, bool state, bool refresh) {
+	public void SetEntriesChecked(ChangeLog files, bool state, bool refresh) {
 		foreach (FileEntry3 entry in files.Items) {
 			entry.IsEncrypted = state;
 		}
@@ -389,21 +389,21 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Clears every check mark of the project.
-	public void cyq() {
-		this.cym(this.FolderSection.Entries, false, false);
-		this.cym(this.ActiveSection.Entries, false, true);
+	public void ClearAllChecks() {
+		this.SetEntriesChecked(this.FolderSection.Entries, false, false);
+		this.SetEntriesChecked(this.ActiveSection.Entries, false, true);
 		this.Modified = true;
 	}
 
 	// Empties the panes that show the selected group of the result list: its matches and the previews.
-	public void cyo() {
+	public void ClearMatchPanes() {
 		eSIMILAR.eSIMILAR.GroupPanels[0].ClearItems();
 		eSIMILAR.eSIMILAR.LeftPreview.ResetImage();
 		eSIMILAR.eSIMILAR.RightPreview.ResetImage();
 	}
 
 	// A thumbnail of at most width x height.
-	public Image cyn(Image image, int width, int height) {
+	public Image MakeThumbnail(Image image, int width, int height) {
 		return FormatHelper.Thumbnail(image, width, height, Color.Transparent);
 	}
 
@@ -429,8 +429,8 @@ public sealed partial class ScanSession : BaseForm {
 	private void OnTreeAfterSelect(object sender, TreeViewEventArgs e) {
 		if (!eSIMILAR.eSIMILAR.IsLoaded && eSIMILAR.eSIMILAR.Instance.Visible) {
 			this.LastNode = e.Node;
-			if (!this.cxn) {
-				this.cyp();
+			if (!this.SkipSelectListing) {
+				this.ShowSelectedFolder();
 			}
 			eSIMILAR.eSIMILAR.Instance.UpdateCommandState(true);
 		}
@@ -458,14 +458,14 @@ public sealed partial class ScanSession : BaseForm {
 
 	// Move up / move down: the Folder menu's items.
 	private void OnMoveClick(object sender, EventArgs e) {
-		eSIMILAR.eSIMILAR.Instance.ContextMenu01.Items[StringTable.aij((sender == this.cye) ? 272671498 : 272671557)].PerformClick();
+		eSIMILAR.eSIMILAR.Instance.ContextMenu01.Items[StringTable.aij((sender == this.MoveUpButton) ? 272671498 : 272671557)].PerformClick();
 	}
 
 	private void OnExpandClick(object sender, EventArgs e) {
-		this.SetNodesChecked(sender == this.cyg);
+		this.SetNodesChecked(sender == this.ExpandAllButton);
 	}
 
 	private void OnRefreshClick(object sender, EventArgs e) {
-		this.gcn(this.LastNode);
+		this.ReloadFolder(this.LastNode);
 	}
 }

@@ -162,7 +162,7 @@ public class PreviewTests
             Assert.Equal(255, node.ForeColor.A);
             MainWindowHost.Invoke(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
             Assert.Equal(folder, MainWindowHost.Window.StatusLabel.Text);
-            project.cym(true);
+            project.NewProject(true);
         });
     }
 

@@ -64,7 +64,7 @@ public class ProjectFileTests
 	// A new project with two folders and the results of a search: two similar pictures in one folder and a third in the other.
 	static void NewProjectWithResults(string dir)
 	{
-		Project.cym(true);
+		Project.NewProject(true);
 		Directory.CreateDirectory(Path.Combine(dir, "more"));
 		Project.AddIncludeFileOrDir(100, dir);
 		Project.AddIncludeFileOrDir(100, Path.Combine(dir, "more"));
@@ -75,10 +75,10 @@ public class ProjectFileTests
 		a.CanAccess(b, true, 9800, 1, 4);
 		b.CanAccess(a, true, 9800, 1, 4);
 		a.CanAccess(c, false, 9650, 0, 0);
-		Project.cwt = true;
-		Project.cwv.asw = "*.png";
-		Project.cwv.atg = 7;
-		Project.cwv.ath = 12.5m;
+		Project.HasResults = true;
+		Project.ScanOptions.asw = "*.png";
+		Project.ScanOptions.atg = 7;
+		Project.ScanOptions.ath = 12.5m;
 		Project.Flags = 4;
 	}
 
@@ -95,7 +95,7 @@ public class ProjectFileTests
 	// The project as text: flags, options, folders, entries with their signatures and matches.
 	static string Describe()
 	{
-		var text = new StringBuilder(Project.Flags + " " + Project.cwt + " " + Project.cwv.asw + " " + Project.cwv.atg + " " + Project.cwv.ath + "\n");
+		var text = new StringBuilder(Project.Flags + " " + Project.HasResults + " " + Project.ScanOptions.asw + " " + Project.ScanOptions.atg + " " + Project.ScanOptions.ath + "\n");
 		Describe(text, Project.ActiveSection.Root, "");
 		return text.ToString();
 	}
@@ -122,8 +122,8 @@ public class ProjectFileTests
 		MainWindowHost.Run(() => {
 			NewProjectWithResults(dir);
 			string saved = Describe();
-			Project.cxf = true;
-			Project.cxg = path;
+			Project.HasProjectFile = true;
+			Project.ProjectPath = path;
 			Click("MenuItem06"); // Save
 			Assert.False(Project.Modified);
 			Assert.Equal(path, Main.Options.RecentFiles[0]);
@@ -131,7 +131,7 @@ public class ProjectFileTests
 			Click("MenuItem04"); // New
 			Assert.Empty(Project.ActiveSection.Root.Nodes);
 			Click("MenuItem16"); // the first recent file
-			Assert.Equal(path, Project.cxg);
+			Assert.Equal(path, Project.ProjectPath);
 			Assert.Equal(saved, Describe());
 			Assert.Equal(dir, Project.FolderTreeView.Nodes[0].Nodes[0].Text);
 		});
@@ -142,10 +142,10 @@ public class ProjectFileTests
 	{
 		MainWindowHost.Run(() => {
 			string path = SavedProject("drop");
-			Project.cym(true);
+			Project.NewProject(true);
 			var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
 			MainWindowHost.Invoke(MainWindowHost.Window, "OnDragDrop", drop);
-			Assert.Equal(path, Project.cxg);
+			Assert.Equal(path, Project.ProjectPath);
 			Assert.Equal(2, Project.ActiveSection.Root.Nodes.Count);
 		});
 	}
@@ -157,7 +157,7 @@ public class ProjectFileTests
 			string path = SavedProject("command");
 			Project.Modified = true;
 			Assert.Empty(Answering(DialogResult.Cancel, () => Assert.True(MainWindowHost.Window.OpenProjectFile(path, false))));
-			Assert.Equal(path, Project.cxg);
+			Assert.Equal(path, Project.ProjectPath);
 		});
 	}
 
@@ -196,7 +196,7 @@ public class ProjectFileTests
 			zip.Save(archive);
 		}
 		MainWindowHost.Run(() => {
-			Project.cym(true);
+			Project.NewProject(true);
 			Project.AddIncludeFileOrDir(100, dir);
 			FolderNode folder = Project.ActiveSection.Root.Nodes[0];
 			var file = new FileEntry3 { FullPath = archive, Name = "pictures.zip", Details = folder };
@@ -208,7 +208,7 @@ public class ProjectFileTests
 				entry.Name = archive;
 				entry.Depth = 1;
 			}
-			Project.cwv.HasArchives = true;
+			Project.ScanOptions.HasArchives = true;
 			Assert.True(MainWindowHost.Window.SaveFile(path));
 			Assert.True(MainWindowHost.Window.OpenProjectFile(path, false));
 			List<FileEntry3> entries = Project.ActiveSection.Root.Nodes[0].Entries;
@@ -233,7 +233,7 @@ public class ProjectFileTests
 			Assert.False(opened);
 			Assert.Contains(truncated + StringTable.aij(272676493), Assert.Single(shown));
 			Assert.Empty(Project.ActiveSection.Root.Nodes);
-			Assert.False(Project.cxf);
+			Assert.False(Project.HasProjectFile);
 		});
 	}
 

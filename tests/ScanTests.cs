@@ -47,7 +47,7 @@ public class ScanTests
         {
             NewProjectAndSearch(folder);
             FileEntry3 first = Entry(folder, "first.png"), second = Entry(folder, "second.jpg"), other = Entry(folder, "other.png");
-            Assert.True(eSIMILAR.eSIMILAR.FolderTree.cwt);
+            Assert.True(eSIMILAR.eSIMILAR.FolderTree.HasResults);
             Assert.Equal(1, Entry(folder, "notes.txt").Category);
             Assert.True(first.Index.Entries[second].Level >= 9500 && second.Index.Entries[first].Level >= 9500);
             Assert.False(Linked(other, first) || Linked(other, second));
@@ -100,7 +100,7 @@ public class ScanTests
             esc.Tick += (sender, e) => { esc.Stop(); MainWindowHost.Window.SetPinned(true); };
             esc.Start();
             Click("OnRefreshClick");
-            Assert.False(eSIMILAR.eSIMILAR.FolderTree.cwt);
+            Assert.False(eSIMILAR.eSIMILAR.FolderTree.HasResults);
             Assert.True(eSIMILAR.eSIMILAR.FolderTree.ActiveSection.Entries.Items.TrueForAll(e => e.Index == null));
             Assert.Equal(StringTable.aij(272670731) + StringTable.aij(272744040), MainWindowHost.Window.StatusBarLabel.Text);
         });

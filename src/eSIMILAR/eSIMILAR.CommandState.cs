@@ -13,17 +13,17 @@ namespace eSIMILAR
 		public void UpdateCommandState(bool refresh)
 		{
 			bool modified = FolderTree.Modified;
-			Text = StringTable.aij(272670938) + Path.GetFileNameWithoutExtension(FolderTree.cxg) + (modified ? StringTable.aij(272670920) : string.Empty);
+			Text = StringTable.aij(272670938) + Path.GetFileNameWithoutExtension(FolderTree.ProjectPath) + (modified ? StringTable.aij(272670920) : string.Empty);
 			MenuItem06.Enabled = (RefreshButton.Enabled = true);
-			MenuItem04.Enabled = (MenuItem07.Enabled = (FolderTree.cxf | modified));
-			ChooseMenu.Text = ((!FolderTree.cwt) ? StringTable.aij(272670975) : StringTable.aij(272670736));
-			MenuItem32.Text = (RenameButton.Text = ((!FolderTree.cwt) ? StringTable.aij(272670731) : StringTable.aij(272670782)));
+			MenuItem04.Enabled = (MenuItem07.Enabled = (FolderTree.HasProjectFile | modified));
+			ChooseMenu.Text = ((!FolderTree.HasResults) ? StringTable.aij(272670975) : StringTable.aij(272670736));
+			MenuItem32.Text = (RenameButton.Text = ((!FolderTree.HasResults) ? StringTable.aij(272670731) : StringTable.aij(272670782)));
 			MenuItem32.Enabled = (RenameButton.Enabled = (FolderTree.ActiveSection.Root.NodeSet.Count != 0));
-			CopyDuplicatesMenu.Enabled = (CheckMenu.Enabled = FolderTree.cxf);
-			FileList2.FileList.Enabled = (FileList2.MainToolStrip.Enabled = FolderTree.cwt);
-			FileList2.FolderButton.Enabled = FolderTree.cwv.SearchFolders;
-			FileList2.PictureButton.Enabled = FolderTree.cwv.SearchPictures;
-			FileList2.MusicButton.Enabled = FolderTree.cwv.SearchSounds;
+			CopyDuplicatesMenu.Enabled = (CheckMenu.Enabled = FolderTree.HasProjectFile);
+			FileList2.FileList.Enabled = (FileList2.MainToolStrip.Enabled = FolderTree.HasResults);
+			FileList2.FolderButton.Enabled = FolderTree.ScanOptions.SearchFolders;
+			FileList2.PictureButton.Enabled = FolderTree.ScanOptions.SearchPictures;
+			FileList2.MusicButton.Enabled = FolderTree.ScanOptions.SearchSounds;
 			bool playerReady = ComparisonState.GetStatus() != StringTable.aij(272674275);
 			PathLabel.Enabled = (PathStatusLabel.Enabled = playerReady);
 			NextButton.Enabled = playerReady;
@@ -46,7 +46,7 @@ namespace eSIMILAR
 			bool nodesChecked = false;
 			bool checkEnabled = false;
 			bool checkChecked = false;
-			bool navigable = FolderTree.cwt && !IsBusy2;
+			bool navigable = FolderTree.HasResults && !IsBusy2;
 			bool navigationTarget = navigable;
 			bool canMoveFirst = false;
 			bool canMoveLast = false;
@@ -395,8 +395,8 @@ namespace eSIMILAR
 			bool canNavigate;
 			if (navigable)
 			{
-				FolderTree.cyg.Enabled = navigationTarget;
-				FolderTree.cyh.Enabled = navigationTarget;
+				FolderTree.ExpandAllButton.Enabled = navigationTarget;
+				FolderTree.CollapseAllButton.Enabled = navigationTarget;
 				canNavigate = navigationTarget;
 			}
 			else
@@ -405,8 +405,8 @@ namespace eSIMILAR
 			}
 			ListMenu.Enabled = canNavigate;
 			MenuItem62.Enabled = canNavigate;
-			FirstMenu.Enabled = (FolderTree.cye.Enabled = canMoveFirst);
-			LastMenu.Enabled = (FolderTree.cyf.Enabled = canMoveLast);
+			FirstMenu.Enabled = (FolderTree.MoveUpButton.Enabled = canMoveFirst);
+			LastMenu.Enabled = (FolderTree.MoveDownButton.Enabled = canMoveLast);
 			MenuItem65.Enabled = (ReviewButton.Enabled = canReview);
 			CheckFolderMenu.Enabled = folderCheckEnabled;
 			CheckFolderMenu.Checked = folderChecked;

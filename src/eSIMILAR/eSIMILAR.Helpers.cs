@@ -107,7 +107,7 @@ public partial class eSIMILAR :Form {
         GroupPanels[0].hoverTip.Hide(GroupPanels[0].itemList);
         GroupPanels[2].hoverTip.Hide(GroupPanels[2].itemList);
         GroupPanels[1].hoverTip.Hide(GroupPanels[1].itemList);
-        FolderTree.cyl.Hide(FolderTree.FolderTreeView);
+        FolderTree.HoverTip.Hide(FolderTree.FolderTreeView);
         ClassBrowser.hoverTip.Hide(ClassBrowser.itemTree);
         Options.StartupPage = ViewMode;
         if (Options.CreateBackups && WindowState == FormWindowState.Normal) {

@@ -135,26 +135,26 @@ namespace eSIMILAR {
 
         //  すでに読み込まれているクラスを配列化
         public Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>> GatherNodes(Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>> index, bool placeholder) {
-            AddNodesToIndex(index, FolderTree.cxj, placeholder);
+            AddNodesToIndex(index, FolderTree.FileTypeNodes, placeholder);
             if ((FolderTree.Flags & ClassMask) != 0) AddNodesToIndex(index, FolderTree.cxk, placeholder);
-            AddNodesToIndex(index, FolderTree.cxl, placeholder);
-            AddNodesToIndex(index, FolderTree.cxm, placeholder);
+            AddNodesToIndex(index, FolderTree.UserClassNodes, placeholder);
+            AddNodesToIndex(index, FolderTree.OtherClassNodes, placeholder);
             return index;
         }
 
         //  リソース系ノードを挿入
         public int InsertPathNode(string name, Dictionary<ulong, List<CLASS_CONTROL.ClassControl.ClassNode>> index, ulong code) {
             CLASS_CONTROL.ClassControl.ClassNode node;
-            string path = FolderTree.cxm[0].path + StringTable.aij(272685231) + name;
+            string path = FolderTree.OtherClassNodes[0].path + StringTable.aij(272685231) + name;
             int position;
             if ((position = FindNodeIndex(path)) == -1) {
                 node = new CLASS_CONTROL.ClassControl.ClassNode(4, path, false, 0, NextFreeCode(LastCode, index), false, string.Empty);
-                FolderTree.cxm.Insert((position = FolderTree.cxm.Count) - 1, node);
+                FolderTree.OtherClassNodes.Insert((position = FolderTree.OtherClassNodes.Count) - 1, node);
                 index.Add(node.classData.code, new List<CLASS_CONTROL.ClassControl.ClassNode>());
                 index[node.classData.code].Add(node);
             }
             node = new CLASS_CONTROL.ClassControl.ClassNode(4, path + StringTable.aij(272685231) + FormatHelper.LastPart(index[code][0].path, StringTable.aij(272685231)), false, 0, index[code][0].classData.code, false, index[code][0].classData.exts);
-            FolderTree.cxm.Insert(position, node);
+            FolderTree.OtherClassNodes.Insert(position, node);
             index[code][0] = node;
             return 2;                //　ステータスを２にしてＴＲＥＥ－ＮＯＤＥ追加する列挙へ
         }
@@ -181,9 +181,9 @@ namespace eSIMILAR {
 
         //  クラスノードのパスチェック
         public int FindNodeIndex(string path) {
-            if (FolderTree.cxm.Count != 0) {
-                for (int i = 0; i < FolderTree.cxm.Count; i++) {
-                    if (FolderTree.cxm[i].path == path) return i + 1;
+            if (FolderTree.OtherClassNodes.Count != 0) {
+                for (int i = 0; i < FolderTree.OtherClassNodes.Count; i++) {
+                    if (FolderTree.OtherClassNodes[i].path == path) return i + 1;
                 }
             }
             return -1;
@@ -510,7 +510,7 @@ namespace eSIMILAR {
                     if ((loadThumbnail) && (!LargeThumbImages.Images.ContainsKey(entry.FullPath))) {
                         Image thumbnail = null;
                         if (((EntryPayload)data).Data == null) {
-                            if (File.Exists(entry.FullPath)) thumbnail = FolderTree.cyn(Image.FromFile(entry.FullPath), 96, 96);
+                            if (File.Exists(entry.FullPath)) thumbnail = FolderTree.MakeThumbnail(Image.FromFile(entry.FullPath), 96, 96);
                         } else {
                             thumbnail = Image.FromStream(new MemoryStream(((EntryPayload)data).Data), false, false);
                         }
@@ -748,7 +748,7 @@ namespace eSIMILAR {
             bool result = true;
             try {
                 stats.atr = reader.ReadString();
-                if ((result = this.ReadFileList(reader, FolderTree.cxb, stats.Entries, StringTable.aij(272675723), options)) == true) {
+                if ((result = this.ReadFileList(reader, FolderTree.FileIndex, stats.Entries, StringTable.aij(272675723), options)) == true) {
                     if (Options.AutoSave) Application.DoEvents();
                     if ((result = this.ReadFolderTree(reader, stats.Root, stats.Entries, StringTable.aij(272675794))) == true) {
                         if (Options.AutoSave) Application.DoEvents();
@@ -786,7 +786,7 @@ namespace eSIMILAR {
             int count = reader.ReadInt32();
             for (int i = 0; i < count; i++) {
                 ExtractStats section = new ExtractStats();
-                if (!this.ReadProjectSection(reader, section, FolderTree.cwv)) return false;
+                if (!this.ReadProjectSection(reader, section, FolderTree.ScanOptions)) return false;
                 sections.Add(section);
             }
             return true;

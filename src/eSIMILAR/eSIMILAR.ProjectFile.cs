@@ -120,15 +120,15 @@ namespace eSIMILAR{
 					}
 					else{
 						int flags = FolderTree.Flags = reader.ReadInt32();
-						FolderTree.cwt = reader.ReadBoolean();
-						FolderTree.cwu = reader.ReadBoolean();
+						FolderTree.HasResults = reader.ReadBoolean();
+						FolderTree.SeparateSets = reader.ReadBoolean();
 						int kind = 0;
 						if((flags & 2) != 0){
-							FolderTree.cxj = firstNodes;
+							FolderTree.FileTypeNodes = firstNodes;
 							kind = 2;
 						}
 						else{
-							AddNodesToIndex(nodeIndex, FolderTree.cxj, false);
+							AddNodesToIndex(nodeIndex, FolderTree.FileTypeNodes, false);
 						}
 						string nodePath;
 						bool expand;
@@ -152,7 +152,7 @@ namespace eSIMILAR{
 							nodeIndex[code].Add(node);
 						}
 						while(nodePath != string.Empty);
-						FolderTree.cxl = secondNodes;
+						FolderTree.UserClassNodes = secondNodes;
 						kind = 3;
 						do{
 							nodePath = reader.ReadString();
@@ -169,7 +169,7 @@ namespace eSIMILAR{
 							nodeIndex[node.classData.code].Add(node);
 						}
 						while(nodePath != string.Empty);
-						FolderTree.cxm = thirdNodes;
+						FolderTree.OtherClassNodes = thirdNodes;
 						kind = 4;
 						do{
 							nodePath = reader.ReadString();
@@ -186,16 +186,16 @@ namespace eSIMILAR{
 							nodeIndex[node.classData.code].Add(node);
 						}
 						while(nodePath != string.Empty);
-						if(success = this.ReadOptions(reader, FolderTree.cwv, StringTable.aij(272676075), nodeIndex, version)){
-							if(success = this.ReadProjectSection(reader, FolderTree.ActiveSection, FolderTree.cwv)){
-								if(FolderTree.cwu){
-									success = this.ReadProjectSection(reader, FolderTree.FolderSection, FolderTree.cwv);
+						if(success = this.ReadOptions(reader, FolderTree.ScanOptions, StringTable.aij(272676075), nodeIndex, version)){
+							if(success = this.ReadProjectSection(reader, FolderTree.ActiveSection, FolderTree.ScanOptions)){
+								if(FolderTree.SeparateSets){
+									success = this.ReadProjectSection(reader, FolderTree.FolderSection, FolderTree.ScanOptions);
 								}
 								else{
 									FolderTree.FolderSection = FolderTree.ActiveSection;
 								}
 								if(success){
-									if(success = this.ReadProjectSection(reader, FolderTree.ResultSet, FolderTree.cwv)){
+									if(success = this.ReadProjectSection(reader, FolderTree.ResultSet, FolderTree.ScanOptions)){
 										success = this.ReadFileLinks(reader, FolderTree.ActiveSection.Entries, FolderTree.FolderSection.Entries, StringTable.aij(272675894));
 									}
 								}
@@ -220,9 +220,9 @@ namespace eSIMILAR{
 			writer.Write(StringTable.aij(272667768));
 			writer.Write(PrimaryPort.ToString());
 			writer.Write(FolderTree.Flags);
-			writer.Write(FolderTree.cwt);
-			writer.Write(FolderTree.cwu);
-			foreach(CLASS_CONTROL.ClassControl.ClassNode node in FolderTree.cxj){
+			writer.Write(FolderTree.HasResults);
+			writer.Write(FolderTree.SeparateSets);
+			foreach(CLASS_CONTROL.ClassControl.ClassNode node in FolderTree.FileTypeNodes){
 				writer.Write(node.path);
 				writer.Write(node.expand);
 				writer.Write(node.parent);
@@ -230,7 +230,7 @@ namespace eSIMILAR{
 				writer.Write(node.classData.link);
 				writer.Write(node.classData.exts);
 			}
-			foreach(CLASS_CONTROL.ClassControl.ClassNode node in FolderTree.cxl){
+			foreach(CLASS_CONTROL.ClassControl.ClassNode node in FolderTree.UserClassNodes){
 				writer.Write(node.path);
 				writer.Write(node.expand);
 				writer.Write(node.parent);
@@ -238,7 +238,7 @@ namespace eSIMILAR{
 				writer.Write(node.classData.link);
 				writer.Write(node.classData.exts);
 			}
-			foreach(CLASS_CONTROL.ClassControl.ClassNode node in FolderTree.cxm){
+			foreach(CLASS_CONTROL.ClassControl.ClassNode node in FolderTree.OtherClassNodes){
 				writer.Write(node.path);
 				writer.Write(node.expand);
 				writer.Write(node.parent);
@@ -247,9 +247,9 @@ namespace eSIMILAR{
 				writer.Write(node.classData.exts);
 			}
 			this.StepProgress();
-			if(success = this.WriteOptions(writer, FolderTree.cwv, StringTable.aij(272675929))){
+			if(success = this.WriteOptions(writer, FolderTree.ScanOptions, StringTable.aij(272675929))){
 				if(success = this.WriteProjectSection(writer, FolderTree.ActiveSection)){
-					if(FolderTree.cwu){
+					if(FolderTree.SeparateSets){
 						success = this.WriteProjectSection(writer, FolderTree.FolderSection);
 					}
 					if(success){
@@ -275,10 +275,10 @@ namespace eSIMILAR{
 				this.SetProgressMaximum((int)reader.BaseStream.Length);
 				this.SetStatusText(StringTable.aij(272676235));
 				this.SetBusy(true, true);
-				FolderTree.cym(true);
+				FolderTree.NewProject(true);
 				if(success = this.LoadProject(reader, path)){
-					FolderTree.cxg = path;
-					FolderTree.cxf = true;
+					FolderTree.ProjectPath = path;
+					FolderTree.HasProjectFile = true;
 				}
 				reader.Close();
 				stream.Close();
@@ -291,7 +291,7 @@ namespace eSIMILAR{
 			string tempPath = Path.ChangeExtension(path, StringTable.aij(272676293));
 			FileStream stream = new FileStream(tempPath, FileMode.Create, FileAccess.Write);
 			BinaryWriter writer = new BinaryWriter(stream, Encoding.GetEncoding(932));
-			this.SetProgressMaximum(3 + (FolderTree.cwt ? 4 : 0) + (FolderTree.cwu ? 2 : 0));
+			this.SetProgressMaximum(3 + (FolderTree.HasResults ? 4 : 0) + (FolderTree.SeparateSets ? 2 : 0));
 			this.SetStatusText(StringTable.aij(272676339));
 			this.SetBusy(true, true);
 			bool success = this.WriteProject(writer);
@@ -302,8 +302,8 @@ namespace eSIMILAR{
 					new FileInfo(path).Delete();
 				}
 				Directory.Move(tempPath, path);
-				FolderTree.cxg = path;
-				FolderTree.cxf = true;
+				FolderTree.ProjectPath = path;
+				FolderTree.HasProjectFile = true;
 			}
 			this.SetBusy(false, true);
 			this.SetStatusText(StringTable.aij(272676112));
@@ -311,15 +311,15 @@ namespace eSIMILAR{
 		}
 		public bool SaveFileAs(){
 			this.SaveDialog.DefaultExt = StringTable.aij(272676109);
-			this.SaveDialog.Title = StringTable.aij(272676155) + Path.GetFileName(FolderTree.cxg) + StringTable.aij(272691998);
-			this.SaveDialog.InitialDirectory =   Path.GetDirectoryName(FolderTree.cxg);
-			this.SaveDialog.FileName = Path.GetFileName(FolderTree.cxg);
+			this.SaveDialog.Title = StringTable.aij(272676155) + Path.GetFileName(FolderTree.ProjectPath) + StringTable.aij(272691998);
+			this.SaveDialog.InitialDirectory =   Path.GetDirectoryName(FolderTree.ProjectPath);
+			this.SaveDialog.FileName = Path.GetFileName(FolderTree.ProjectPath);
 			this.SaveDialog.FilterIndex = 1;
 			this.SaveDialog.Filter = StringTable.aij(272676176);
 			this.SaveDialog.RestoreDirectory = false;
 			if(System.Windows.Forms.DialogResult.OK == this.SaveDialog.ShowDialog() && this.SaveFile(this.SaveDialog.FileName)){
-				FolderTree.cxg = this.SaveDialog.FileName;
-				Options.UpdateRecentItem(FolderTree.cxg, true);
+				FolderTree.ProjectPath = this.SaveDialog.FileName;
+				Options.UpdateRecentItem(FolderTree.ProjectPath, true);
 				this.RebuildRecentMenu();
 				FolderTree.Modified = false;
 				return true;
@@ -328,7 +328,7 @@ namespace eSIMILAR{
 		}
 		public bool ResetProject(){
 			if(this.ConfirmDiscard(true)){
-				FolderTree.cym(true);
+				FolderTree.NewProject(true);
 				this.RefreshTree();
 			}
 			return true;
@@ -373,16 +373,16 @@ namespace eSIMILAR{
 		}
 		public bool SaveCurrent(){
 			bool success = true;
-			if(!FolderTree.cxf){
+			if(!FolderTree.HasProjectFile){
 				success = this.SaveFileAs();
 			}
-			else if(this.SaveFile(FolderTree.cxg)){
-				Options.UpdateRecentItem(FolderTree.cxg, true);
+			else if(this.SaveFile(FolderTree.ProjectPath)){
+				Options.UpdateRecentItem(FolderTree.ProjectPath, true);
 				this.RebuildRecentMenu();
 				FolderTree.Modified = false;
 			}
 			else{
-				MessageDialog dialog = new MessageDialog(Path.GetFileName(FolderTree.cxg) + StringTable.aij(272676380), string.Empty, StringTable.aij(272676415), this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
+				MessageDialog dialog = new MessageDialog(Path.GetFileName(FolderTree.ProjectPath) + StringTable.aij(272676380), string.Empty, StringTable.aij(272676415), this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
 				dialog.ShowInTaskbar = false;
 				dialog.ShowDialog();
 				dialog.Dispose();
@@ -394,8 +394,8 @@ namespace eSIMILAR{
 			bool success = true;
 			this.OpenDialog.DefaultExt = StringTable.aij(272676109);
 			this.OpenDialog.Title = StringTable.aij(272676396);
-			this.OpenDialog.InitialDirectory =   Path.GetDirectoryName(FolderTree.cxg);
-			this.OpenDialog.FileName = Path.GetFileName(FolderTree.cxg);
+			this.OpenDialog.InitialDirectory =   Path.GetDirectoryName(FolderTree.ProjectPath);
+			this.OpenDialog.FileName = Path.GetFileName(FolderTree.ProjectPath);
 			this.OpenDialog.FilterIndex = 1;
 			this.OpenDialog.Filter = StringTable.aij(272676467);
 			this.OpenDialog.RestoreDirectory = false;
@@ -407,9 +407,9 @@ namespace eSIMILAR{
 		public bool OpenProjectFile(string path, bool askToSave){
 			bool success = this.OpenFile(path, askToSave);
 			if(!success){
-				FolderTree.cym(true);
+				FolderTree.NewProject(true);
 			}
-			if(FolderTree.cwt){
+			if(FolderTree.HasResults){
 				FileList2.ToggleSelection(true);
 			}
 			else{
@@ -421,12 +421,12 @@ namespace eSIMILAR{
 		public bool ConfirmDiscard(bool askToSave){
 			bool proceed = true;
 			if(askToSave & FolderTree.Modified){
-				MessageDialog dialog = new MessageDialog(Path.GetFileName(FolderTree.cxg) + StringTable.aij(272676818), StringTable.aij(272676815), StringTable.aij(272676832), this.Font, SystemIcons.Question, 3, DialogResult.Yes, DialogResult.No, DialogResult.Cancel);
+				MessageDialog dialog = new MessageDialog(Path.GetFileName(FolderTree.ProjectPath) + StringTable.aij(272676818), StringTable.aij(272676815), StringTable.aij(272676832), this.Font, SystemIcons.Question, 3, DialogResult.Yes, DialogResult.No, DialogResult.Cancel);
 				dialog.ShowInTaskbar = false;
 				DialogResult answer = dialog.ShowDialog();
 				dialog.Dispose();
 				if(answer == System.Windows.Forms.DialogResult.Yes){
-					if(FolderTree.cxf){
+					if(FolderTree.HasProjectFile){
 						proceed = this.SaveCurrent();
 					}
 					else{
@@ -444,12 +444,12 @@ namespace eSIMILAR{
 			Cursor.Current = Cursors.WaitCursor;
 			eSIMILAR.IsBusy2 = true;
 			FolderTree.PendingPath = StringTable.aij(272683966);
-			FolderTree.cxn = true;
-			FolderTree.cyr();
+			FolderTree.SkipSelectListing = true;
+			FolderTree.RedrawTrees();
 			FileList.ShowRootFolder();
-			FileList2.SetActiveButton((object)(FolderTree.cwt ? null : FileList2.FileButton));
+			FileList2.SetActiveButton((object)(FolderTree.HasResults ? null : FileList2.FileButton));
 			FolderTree.LastNode = FolderTree.FolderTreeView.SelectedNode = FolderTree.FolderTreeView.Nodes[0];
-			FolderTree.cyp();
+			FolderTree.ShowSelectedFolder();
 			this.Text = FileList2.GetTitleText();
 			eSIMILAR.IsBusy2 = false;
 			Cursor.Current = previousCursor;
@@ -554,7 +554,7 @@ namespace eSIMILAR{
 		}
 		private void OnResetClick(object sender, EventArgs e){
 			if(this.ConfirmDiscard(true)){
-				FolderTree.cym(true);
+				FolderTree.NewProject(true);
 				FileList.UpdateActive(true);
 				this.RefreshTree();
 			}
@@ -575,7 +575,7 @@ namespace eSIMILAR{
 		private void OnEditSelectionClick(object sender, EventArgs e){
 			List<ulong> firstCodes = new List<ulong>();
 			List<ulong> secondCodes = new List<ulong>();
-			SelectionForm.LoadClassSelection(StringTable.aij(272672902) + System.IO.Path.GetFileName(FolderTree.cxg) + StringTable.aij(272672951), true, false, true, FolderTree.cxj, FolderTree.cxl, FolderTree.cxm, secondCodes, firstCodes);
+			SelectionForm.LoadClassSelection(StringTable.aij(272672902) + System.IO.Path.GetFileName(FolderTree.ProjectPath) + StringTable.aij(272672951), true, false, true, FolderTree.FileTypeNodes, FolderTree.UserClassNodes, FolderTree.OtherClassNodes, secondCodes, firstCodes);
 			if(System.Windows.Forms.DialogResult.OK == SelectionForm.ShowDialog()){
 				FolderTree.Modified = true;
 			}
@@ -587,12 +587,12 @@ namespace eSIMILAR{
 			DialogResult answer = dialog.ShowDialog();
 			dialog.Dispose();
 			if(DialogResult.Yes == answer){
-				FolderTree.cyq();
+				FolderTree.ClearAllChecks();
 			}
 		}
 		private void OnRefreshClick(object sender, EventArgs e){
-			if(FolderTree.cym((FolderNode)null)){
-				if(FolderTree.cwt){
+			if(FolderTree.Search((FolderNode)null)){
+				if(FolderTree.HasResults){
 					FileList2.ToggleSelection(true);
 				}
 				this.RefreshTree();
@@ -602,7 +602,7 @@ namespace eSIMILAR{
 		private void OnClassMenuClick(object sender, EventArgs e){
 			TreeNode node;
 			if(null != (node = GetSelectedTreeNodes()[0])){
-				FolderTree.gck(node, sender == this.ClassMenuItem);
+				FolderTree.SetSubfoldersIncluded(node, sender == this.ClassMenuItem);
 				FolderTree.Modified = true;
 			}
 		}
@@ -611,9 +611,9 @@ namespace eSIMILAR{
 			string format = StringTable.aij(272672829);
 			string filesA = StringTable.aij(272672829);
 			string filesB = StringTable.aij(272672829);
-			if(FolderTree.cxf){
-				format = StringTable.aij(272672811) + (FolderTree.cwt ? StringTable.aij(272672843) : StringTable.aij(272672860));
-				fileName = Path.GetFileName(FolderTree.cxg);
+			if(FolderTree.HasProjectFile){
+				format = StringTable.aij(272672811) + (FolderTree.HasResults ? StringTable.aij(272672843) : StringTable.aij(272672860));
+				fileName = Path.GetFileName(FolderTree.ProjectPath);
 				filesA = ((FolderTree.ActiveSection == FolderTree.FolderSection) ? StringTable.aij(272672865) : StringTable.aij(272672886)) + StringTable.aij(272673178) + FolderTree.ActiveSection.FolderCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.ActiveSection.FileCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.ActiveSection.PictureCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.ActiveSection.MusicCount.ToString(StringTable.aij(272691902)).PadRight(7);
 				if(FolderTree.ActiveSection != FolderTree.FolderSection){
 					filesB = StringTable.aij(272673278) + FolderTree.FolderSection.FolderCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673201) + FolderTree.FolderSection.FileCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673196) + FolderTree.FolderSection.PictureCount.ToString(StringTable.aij(272691902)).PadRight(7) + StringTable.aij(272673223) + FolderTree.FolderSection.MusicCount.ToString(StringTable.aij(272691902)).PadRight(7);
@@ -730,12 +730,12 @@ namespace eSIMILAR{
 					}
 					FolderTree.RebuildClassBrowser();
 				}
-				if(FolderTree.FolderTreeView.Nodes[0].Nodes.Count == 0 && FolderTree.cwt){
+				if(FolderTree.FolderTreeView.Nodes[0].Nodes.Count == 0 && FolderTree.HasResults){
 					MessageDialog emptyDialog = new MessageDialog(StringTable.aij(272673942), string.Empty, StringTable.aij(272674015), this.Font, SystemIcons.Information, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
 					emptyDialog.ShowInTaskbar = false;
 					emptyDialog.ShowDialog();
 					emptyDialog.Dispose();
-					FolderTree.cym(true);
+					FolderTree.NewProject(true);
 				}
 				this.RefreshTree();
 				this.UpdateCommandState(true);
@@ -781,7 +781,7 @@ namespace eSIMILAR{
 					FolderTree.SetFolderMarked(node, (((FolderNode)node.Tag).Flags & 1) == 0);
 				}
 				FileList.ShowRootFolder();
-				FolderTree.cyr();
+				FolderTree.RedrawTrees();
 				FolderTree.UpdateResults(string.Empty);
 				FolderTree.Modified = true;
 				this.UpdateCommandState(true);

@@ -445,7 +445,7 @@ public partial class eSIMILAR : Form
                 {
                     entry.Flags = entry.Flags & -16397 | 1048576;
                     eSIMILAR.FolderTree.ActiveSection.Entries.Track(entry, false);
-                    eSIMILAR.FolderTree.cxb.AddEntry(entry);
+                    eSIMILAR.FolderTree.FileIndex.AddEntry(entry);
                 }
                 eSIMILAR.FolderTree.Modified = true;
             }
