@@ -6,12 +6,12 @@ public sealed class ChangeLog {
 	public List<FileEntry3> Items = new List<FileEntry3>();
 
 	// Takes an entry out of the list.
-	public void Track(FileEntry3 entry) {
+	public void Remove(FileEntry3 entry) {
 		this.Items.Remove(entry);
 	}
 
 	// Adds an entry to the list; when 'unique', only if it is not in it yet.
-	public void Track(FileEntry3 entry, bool unique) {
+	public void Add(FileEntry3 entry, bool unique) {
 		if (!unique || !this.Items.Contains(entry)) {
 			this.Items.Add(entry);
 		}

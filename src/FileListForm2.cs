@@ -2358,7 +2358,7 @@ public sealed class FileListForm2 : BaseForm
             parent.Index.Attach(entry);
         }
         entry.Details.RemoveEntry(entry);
-        eSIMILAR.eSIMILAR.FolderTree.FolderSection.Entries.Track(entry);
+        eSIMILAR.eSIMILAR.FolderTree.FolderSection.Entries.Remove(entry);
         return true;
     }
 

@@ -110,7 +110,7 @@ public sealed partial class ScanSession {
 		folder.NodeSet.Clear();
 		folder.Entries.Clear();
 		folder.OwnEntry.Index = null;
-		section.Entries.Track(folder.OwnEntry, true);
+		section.Entries.Add(folder.OwnEntry, true);
 		found.Add(folder.OwnEntry);
 		section.FolderCount++;
 		if (!this.Report(folder.FullPath)) {
@@ -182,7 +182,7 @@ public sealed partial class ScanSession {
 		entry.Index = null;
 		entry.Details = folder;
 		folder.AddEntry(entry);
-		section.Entries.Track(entry, false);
+		section.Entries.Add(entry, false);
 		this.FileIndex.AddEntry(entry);
 		found.Add(entry);
 		section.FileCount++;

@@ -188,7 +188,7 @@ public sealed partial class ScanSession : BaseForm {
 			entry.Created = folder.dateModified = Directory.GetLastWriteTime(path);
 		}
 		parent.AddChild(folder, entry);
-		section.Entries.Track(entry, false);
+		section.Entries.Add(entry, false);
 		this.Modified = true;
 		return folder;
 	}
@@ -226,12 +226,12 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// "Include subfolders" (bit 0x1000) of a search target.
-	public bool SetFolderChecked(TreeNode node, bool state) {
+	public bool SetIncludeSubfolders(TreeNode node, bool state) {
 		return this.SetFolderFlag((FolderNode)node.Tag, 4096, state);
 	}
 
 	// "Include archives" (bit 0x2000) of a search target: the members of its zip files are searched too.
-	public bool SetNodesChecked(TreeNode node, bool state) {
+	public bool SetIncludeArchives(TreeNode node, bool state) {
 		return this.SetFolderFlag((FolderNode)node.Tag, 8192, state);
 	}
 
@@ -254,7 +254,7 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	// Expands or collapses the whole tree.
-	public void SetNodesChecked(bool state) {
+	public void ExpandAll(bool state) {
 		if (state) {
 			this.FolderTreeView.ExpandAll();
 		} else {
@@ -462,7 +462,7 @@ public sealed partial class ScanSession : BaseForm {
 	}
 
 	private void OnExpandClick(object sender, EventArgs e) {
-		this.SetNodesChecked(sender == this.ExpandAllButton);
+		this.ExpandAll(sender == this.ExpandAllButton);
 	}
 
 	private void OnRefreshClick(object sender, EventArgs e) {

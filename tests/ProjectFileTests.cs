@@ -56,7 +56,7 @@ public class ProjectFileTests
 			var entry = new FileEntry3 { FullPath = path, Name = Path.GetFileName(path), Category = 2, Size = 1000, Details = folder };
 			entry.Cookie = new EntryPayload(entry, 128, 128, null, ImageSignatureExtractorTests.Extract(image));
 			folder.AddEntry(entry);
-			Project.ActiveSection.Entries.Track(entry, false);
+			Project.ActiveSection.Entries.Add(entry, false);
 			return entry;
 		}
 	}
@@ -201,7 +201,7 @@ public class ProjectFileTests
 			FolderNode folder = Project.ActiveSection.Root.Nodes[0];
 			var file = new FileEntry3 { FullPath = archive, Name = "pictures.zip", Details = folder };
 			folder.AddEntry(file);
-			Project.ActiveSection.Entries.Track(file, false);
+			Project.ActiveSection.Entries.Add(file, false);
 			foreach (string member in new[] { "inside/a.png", "inside/gone.png" })
 			{
 				FileEntry3 entry = AddPicture(folder, archive + "/" + member, Color.Red);

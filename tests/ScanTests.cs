@@ -122,7 +122,7 @@ public class ScanTests
             Assert.Equal(new[] { Path.Combine(folder, "kept") }, target.Nodes.ConvertAll(f => f.FullPath));
             Assert.Equal(new[] { Path.Combine(folder, "kept", "note.txt") }, target.Nodes[0].Entries.ConvertAll(e => e.FullPath));
 
-            eSIMILAR.eSIMILAR.FolderTree.SetFolderChecked(target.Node, false);
+            eSIMILAR.eSIMILAR.FolderTree.SetIncludeSubfolders(target.Node, false);
             Click("OnRefreshClick");
             Assert.Empty(target.Nodes);
         });

@@ -364,7 +364,7 @@ namespace eSIMILAR
             MenuItem62.Name = StringTable.aij(272671882);
             MenuItem62.Size = new System.Drawing.Size(209, 22);
             MenuItem62.Text = StringTable.aij(272671914);
-            MenuItem62.Click += new System.EventHandler(SelectAllNodes);
+            MenuItem62.Click += new System.EventHandler(ExpandAllNodes);
             // 
             // ListMenu
             // 
@@ -374,7 +374,7 @@ namespace eSIMILAR
             ListMenu.Name = StringTable.aij(272671965);
             ListMenu.Size = new System.Drawing.Size(209, 22);
             ListMenu.Text = StringTable.aij(272671969);
-            ListMenu.Click += new System.EventHandler(ClearAllNodes);
+            ListMenu.Click += new System.EventHandler(CollapseAllNodes);
             // 
             // MarkMenu
             // 

@@ -103,7 +103,7 @@ namespace eSIMILAR
                     {
                         foreach (System.Windows.Forms.TreeNode treeNode2 in list2)
                         {
-                            if (!eSIMILAR.FolderTree.SetFolderChecked(treeNode2, flag))
+                            if (!eSIMILAR.FolderTree.SetIncludeSubfolders(treeNode2, flag))
                             {
                                 break;
                             }
@@ -113,7 +113,7 @@ namespace eSIMILAR
                     {
                         foreach (System.Windows.Forms.TreeNode treeNode3 in list2)
                         {
-                            if (!eSIMILAR.FolderTree.SetNodesChecked(treeNode3, flag))
+                            if (!eSIMILAR.FolderTree.SetIncludeArchives(treeNode3, flag))
                             {
                                 break;
                             }
@@ -149,14 +149,14 @@ namespace eSIMILAR
             }
         }
 
-        private void SelectAllNodes(object obj, System.EventArgs e)
+        private void ExpandAllNodes(object obj, System.EventArgs e)
         {
-            eSIMILAR.FolderTree.SetNodesChecked(true);
+            eSIMILAR.FolderTree.ExpandAll(true);
         }
 
-        private void ClearAllNodes(object obj, System.EventArgs e)
+        private void CollapseAllNodes(object obj, System.EventArgs e)
         {
-            eSIMILAR.FolderTree.SetNodesChecked(false);
+            eSIMILAR.FolderTree.ExpandAll(false);
         }
 
         private void OpenItemLocation(object obj, System.EventArgs e)

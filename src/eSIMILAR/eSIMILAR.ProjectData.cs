@@ -635,7 +635,7 @@ namespace eSIMILAR {
                 int count = reader.ReadInt32();
                 for (int i = 0; i < count; i++) {
                     FileEntry3 entry = new FileEntry3();
-                    files.Track(entry, false);
+                    files.Add(entry, false);
                     if ((Options.AutoSave) && (i % (count / 1000 + 100) == 0)) Application.DoEvents();
                     if (ReadFileEntry(reader, entry, CurrentVersion, true)) {
                         switch (entry.Depth) {

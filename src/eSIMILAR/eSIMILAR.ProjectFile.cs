@@ -791,7 +791,7 @@ namespace eSIMILAR{
 			List<TreeNode> nodes = GetSelectedTreeNodes();
 			if(nodes != null){
 				foreach(TreeNode node in nodes){
-					if(!FolderTree.SetFolderChecked(node, (((FolderNode)node.Tag).Flags & 4096) == 0)){
+					if(!FolderTree.SetIncludeSubfolders(node, (((FolderNode)node.Tag).Flags & 4096) == 0)){
 						return;
 					}
 					FileList.ShowRootFolder();
@@ -804,7 +804,7 @@ namespace eSIMILAR{
 			List<TreeNode> nodes = GetSelectedTreeNodes();
 			if(nodes != null){
 				foreach(TreeNode node in nodes){
-					if(!FolderTree.SetNodesChecked(node, (((FolderNode)node.Tag).Flags & 8192) == 0)){
+					if(!FolderTree.SetIncludeArchives(node, (((FolderNode)node.Tag).Flags & 8192) == 0)){
 						break;
 					}
 				}

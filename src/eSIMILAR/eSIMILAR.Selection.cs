@@ -444,7 +444,7 @@ public partial class eSIMILAR : Form
                 if (!force)
                 {
                     entry.Flags = entry.Flags & -16397 | 1048576;
-                    eSIMILAR.FolderTree.ActiveSection.Entries.Track(entry, false);
+                    eSIMILAR.FolderTree.ActiveSection.Entries.Add(entry, false);
                     eSIMILAR.FolderTree.FileIndex.AddEntry(entry);
                 }
                 eSIMILAR.FolderTree.Modified = true;
@@ -714,7 +714,7 @@ public partial class eSIMILAR : Form
         if (target != null)
             target.Index.Attach(file);
         file.Details.RemoveEntry(file);
-        eSIMILAR.FolderTree.FolderSection.Entries.Track(file);
+        eSIMILAR.FolderTree.FolderSection.Entries.Remove(file);
         return true;
     }
 
