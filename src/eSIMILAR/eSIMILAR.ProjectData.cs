@@ -510,7 +510,7 @@ namespace eSIMILAR {
                     if ((loadThumbnail) && (!LargeThumbImages.Images.ContainsKey(entry.FullPath))) {
                         Image thumbnail = null;
                         if (((EntryPayload)data).Data == null) {
-                            if (File.Exists(entry.FullPath)) thumbnail = FolderTree.MakeThumbnail(Image.FromFile(entry.FullPath), 96, 96);
+                            if (File.Exists(entry.FullPath)) using (Image picture = Image.FromFile(entry.FullPath)) thumbnail = FolderTree.MakeThumbnail(picture, 96, 96);
                         } else {
                             thumbnail = Image.FromStream(new MemoryStream(((EntryPayload)data).Data), false, false);
                         }
