@@ -34,7 +34,7 @@ namespace eSIMILAR
                 Thread current = Thread.CurrentThread;
                 while (this.worker == current)
                 {
-                    if ((COMMON_LIB.Win32.GetAsyncKeyState(27) & 0x8000) != 0)
+                    if ((COMMON_LIB.Win32.GetAsyncKeyState((int)Keys.Escape) & 0x8000) != 0)
                     {
                         this.callback(true);
                     }
