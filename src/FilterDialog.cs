@@ -427,7 +427,6 @@ public sealed class FilterDialog : Form
 		int changed = 0;
 		bool value;
 		changed |= ((!object.Equals(filter.FileName = (value = this.fileNameCheck.Checked), previous.FileName)) ? 1 : 0);
-		changed |= ((!object.Equals(filter.NameMode = (this.nameNormalRadio.Checked ? TextMode.Normal : (this.nameRegularRadio.Checked ? TextMode.Regular : (this.nameIncludeRadio.Checked ? TextMode.Include : (this.nameExcludeRadio.Checked ? TextMode.Exclude : filter.NameMode)))), previous.NameMode)) ? 1 : 0);
 		if (this.nameNormalRadio.Checked)
 		{
 			filter.NameMode = TextMode.Normal;
@@ -819,7 +818,10 @@ public sealed class FilterDialog : Form
 			}
 			catch (Exception ex)
 			{
-				MessageDialog dialog = new MessageDialog(ex.Message, string.Empty, this.Text, this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK);
+				MessageDialog dialog = new MessageDialog(ex.Message, string.Empty, this.Text, this.Font, SystemIcons.Error, 3, DialogResult.None, DialogResult.None, DialogResult.OK)
+				{
+					ShowInTaskbar = false
+				};
 				dialog.ShowDialog();
 				dialog.Dispose();
 				return;
